@@ -1,0 +1,44 @@
+using System.Threading;
+using MELRILIX.Document.ClientLogic.Classes;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels.Ipc;
+
+namespace DocumentServiceNotify
+{
+    internal class InstanceManager
+    {
+        public static bool IsApplicationInstanceAlreadyRunning(out EventWaitHandle eventWaitHandle)
+        {
+            eventWaitHandle = null;
+            bool doesNotExist = false;
+            try
+            {
+                eventWaitHandle = EventWaitHandle.OpenExisting(InstanceName);
+            }
+            catch (WaitHandleCannotBeOpenedException)
+            {
+                doesNotExist = true;
+            }
+
+            if (doesNotExist)
+            {
+                eventWaitHandle = new
+                EventWaitHandle(false, EventResetMode.AutoReset, InstanceName);
+                return false;
+            }
+            return true; 
+        }
+        public static void StartIpcServer()
+        {
+            IpcChannel ipcChannel = new IpcChannel(SyncHelper.IpcServerName);
+            ChannelServices.RegisterChannel(ipcChannel, false);
+            RemotingConfiguration.RegisterWellKnownServiceType(typeof(SyncService), "SyncService", WellKnownObjectMode.Singleton);
+        }
+        public static void ActivateRunningApplication()
+        {
+        }
+
+        private static string InstanceName = "DocumentServiceNotify.exe_{505445B8-E9BE-4166-A966-8F6B08DD8844}";
+    }
+}
