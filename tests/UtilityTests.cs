@@ -62,7 +62,7 @@ namespace MELRILIX.Document.Tests
             metadata.DocumentGuid = Guid.NewGuid();
             metadata.ClientName = "Smith & Sons";
             metadata.Status = DocumentStatus.CheckedOut;
-            metadata.State = DocumentState.CheckedIn;
+            metadata.State = DocumentState.New | DocumentState.Renamed | DocumentState.Downloaded;
             metadata.LastModified = new DateTime(2024, 3, 5, 14, 30, 0);
             metadata.Version = 3;
 
@@ -72,7 +72,7 @@ namespace MELRILIX.Document.Tests
             Assert.Equal(metadata.DocumentGuid, back.DocumentGuid);
             Assert.Equal("Smith & Sons", back.ClientName);
             Assert.Equal(DocumentStatus.CheckedOut, back.Status);
-            Assert.Equal(DocumentState.CheckedIn, back.State);
+            Assert.Equal(DocumentState.New | DocumentState.Renamed | DocumentState.Downloaded, back.State);
             Assert.Equal(metadata.LastModified, back.LastModified);
             Assert.Equal((short)3, back.Version);
         }

@@ -4,6 +4,7 @@
     using System.Web.Services.Protocols;
     using System;
     using System.Xml.Serialization;
+    using MELRILIX.Document.ClientLogic;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.4927")]

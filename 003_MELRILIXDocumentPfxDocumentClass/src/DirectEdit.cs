@@ -1,3 +1,4 @@
+using MELRILIX.Document.ClientLogic.Classes;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,12 +1,12 @@
+using MELRILIX.Document.ClientLogic.Classes;
 using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
-using MELRILIX.Document.Services.Config;
 using MELRILIX.Document.Services.Entity;
 using MELRILIX.Document.PfxDocument.Interfaces;
 using MELRILIX.Document.PfxDocument.Forms;
-using MELRILIX.Document.PfxDocument.Datasets.Users;
+using UserRow = MELRILIX.Document.ClientLogic.DataSets.Users.UserRow;
 
 namespace MELRILIX.Document.PfxDocument.Classes
 {

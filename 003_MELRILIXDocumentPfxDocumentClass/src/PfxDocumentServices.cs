@@ -1,3 +1,4 @@
+using MELRILIX.Document.ClientLogic.Classes;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -1279,7 +1280,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
         public void SyncXmlData(SyncXmlCallbackDelegate syncXmlCallback)
         {
             if (ConnectionStatus == ConnectionStates.Offline)
-                throw new ApplicationException("Could not " + GeneralFunctions.GetConvertionValue("Synchronize").ToLower() + " in offline mode");
+                throw new ApplicationException("Could not " + GeneralFunctions.GetConversionValue("Synchronize").ToLower() + " in offline mode");
 
             if (syncXmlCallback == null)
             {
@@ -1306,7 +1307,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 throw new ArgumentNullException("syncDocumentCallback");
 
             if (this.ConnectionStatus == ConnectionStates.Offline)
-                throw new ApplicationException("Could not " + GeneralFunctions.GetConvertionValue("Synchronize").ToLower() + " in offline mode");
+                throw new ApplicationException("Could not " + GeneralFunctions.GetConversionValue("Synchronize").ToLower() + " in offline mode");
 
             SyncDocumentEntityList syncFailList = new SyncDocumentEntityList();
             SyncDocumentModule objSyncDocumentModule = SyncDocumentModule.Add;
@@ -1390,7 +1391,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
             }
             catch (Exception err)
             {
-                throw new ApplicationException("Unable to " + GeneralFunctions.GetConvertionValue("Synchronize").ToLower() + " the document(s).", err);
+                throw new ApplicationException("Unable to " + GeneralFunctions.GetConversionValue("Synchronize").ToLower() + " the document(s).", err);
             }
             return syncFailList;
         }
@@ -1503,7 +1504,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 //Restore the User preference information.
                 if (tempFileName != null ? File.Exists(tempFileName) : false)
                     File.Copy(tempFileName, UserClassSubClassXML, true);
-                throw new ApplicationException("Unable to " + GeneralFunctions.GetConvertionValue("Synchronize").ToLower() + " class/subclass.", err);
+                throw new ApplicationException("Unable to " + GeneralFunctions.GetConversionValue("Synchronize").ToLower() + " class/subclass.", err);
             }
             finally
             {
@@ -1558,7 +1559,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
             {
                 if (tempFileName != null ? File.Exists(tempFileName) : false)
                     File.Copy(tempFileName, UserCabinetsXML, true);
-                throw new ApplicationException("Unable to " + GeneralFunctions.GetConvertionValue("Synchronize").ToLower() + " cabinets/folders.", err);
+                throw new ApplicationException("Unable to " + GeneralFunctions.GetConversionValue("Synchronize").ToLower() + " cabinets/folders.", err);
             }
             finally
             {
@@ -1606,7 +1607,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
             {
                 if (tempFileName != null ? File.Exists(tempFileName) : false)
                     File.Copy(tempFileName, UserYearXML, true);
-                throw new ApplicationException("Unable to " + GeneralFunctions.GetConvertionValue("Synchronize").ToLower() + " years.", err);
+                throw new ApplicationException("Unable to " + GeneralFunctions.GetConversionValue("Synchronize").ToLower() + " years.", err);
             }
             finally
             {

@@ -1062,7 +1062,11 @@ namespace MELRILIX.Document.Services.Entity
         Modified,
         [XmlEnum("3")]
         [Description("Deleted")]
-        Deleted
+        Deleted,
+        // Names the client code uses for the same states.
+        Add = New,
+        Update = Modified,
+        Delete = Deleted
     }
 
     /// <summary>
@@ -1136,7 +1140,15 @@ namespace MELRILIX.Document.Services.Entity
         [XmlEnum("0")]
         Local = 0,
         [XmlEnum("1")]
-        Server = 1
+        Server = 1,
+        [XmlEnum("2")]
+        Protected = 2,
+        [XmlEnum("3")]
+        NonProtected = 3,
+        // Names the client code uses for the same modes.
+        Offline = Local,
+        Online = Server,
+        ReadOnly = Protected
     }
 
     /// <summary>
@@ -1154,7 +1166,9 @@ namespace MELRILIX.Document.Services.Entity
         [XmlEnum("H")]
         HyperLink = 2,
         [XmlEnum("T")]
-        TaxDocument = 3
+        TaxDocument = 3,
+        // Name the routing code uses for the same source.
+        Line = TaxDocument
     }
 
     /// <summary>
@@ -1211,6 +1225,35 @@ namespace MELRILIX.Document.Services.Entity
         NoFile = 0x80000,
         [XmlEnum("1048576")]
         DirectEditing = 0x100000,
+        [XmlEnum("2097152")]
+        Cataloged = 0x200000,
+        [XmlEnum("4194304")]
+        Failed = 0x400000,
+        [XmlEnum("8388608")]
+        DownloadFailed = 0x800000,
+        [XmlEnum("16777216")]
+        UploadFailed = 0x1000000,
+        [XmlEnum("33554432")]
+        OutlookCheckin = 0x2000000,
+        // Names the client and service code use for the same bits.
+        Normal = Unchanged,
+        Indexing = New,
+        TextExtracting = CheckedIn,
+        CheckedOutToPeer = CheckedOut,
+        CancelCheckIn = CancelCheckout,
+        CancelCheckOut = CancelCheckout,
+        Purged = Deleted,
+        SavePortal = SaveLocalCopy,
+        Publish = Published,
+        NextVersionAvailable = VersionDiffers,
+        OldVersion = VersionDiffers,
+        LocalFile = Downloaded,
+        DownloadedAndNotCheckedOut = Downloaded,
+        NotStored = NoFile,
+        Notification = DirectEditing,
+        OpenInDocExpIP = DirectEditing,
+        CheckedoutDirectEdit = DirectEditing,
+        IsDownloading = DirectEditing,
         /// <summary>
         /// Combines every property-edit bit, so one mask test such as (state &amp; PropertyChanged)
         /// != 0 catches any of the eight. It has no XmlEnum, so the serializer writes it as the
@@ -1253,7 +1296,15 @@ namespace MELRILIX.Document.Services.Entity
         PortalCheckedIn = 7,
         [XmlEnum("Z")]
         [Description("Checked Out in Portal")]
-        PortalCheckedOut = 8
+        PortalCheckedOut = 8,
+        // Names the client and service code use for the same statuses.
+        Available = New,
+        None = New,
+        Active = CheckedIn,
+        TextExtracting = CheckedIn,
+        NotCheckedOut = CheckedIn,
+        Checkedout = CheckedOut,
+        NoSpawningClient = Deleted
     }
 
     /// <summary>
@@ -1264,7 +1315,10 @@ namespace MELRILIX.Document.Services.Entity
         [XmlEnum("0")]
         System = 0,
         [XmlEnum("1")]
-        Application = 1
+        Application = 1,
+        // Names the service code uses for the same types.
+        Default = System,
+        ApplicationError = Application
     }
 
     /// <summary>
@@ -1297,7 +1351,11 @@ namespace MELRILIX.Document.Services.Entity
         Uploaded = 0x10,
         [Description("Overwrite")]
         [XmlEnum("32")]
-        Overwrite = 0x20
+        Overwrite = 0x20,
+        // Names the routing code uses for the same bits.
+        UnSent = New,
+        Failed = Error,
+        AwaitingOverwrite = Overwrite
     }
 
     /// <summary>
@@ -1318,7 +1376,15 @@ namespace MELRILIX.Document.Services.Entity
         [XmlEnum("2")]
         CheckInDocument = 2,
         [XmlEnum("3")]
-        CancelCheckout = 3
+        CancelCheckout = 3,
+        // Names the sync code uses for the same modules.
+        Progress = Count,
+        Add = AddDocument,
+        Checkin = CheckInDocument,
+        DocumentData = Count,
+        DatabaseData = AddDocument,
+        HDrive = CheckInDocument,
+        ImageRoot = CancelCheckout
     }
 
     /// <summary>
@@ -1331,7 +1397,11 @@ namespace MELRILIX.Document.Services.Entity
         [XmlEnum("Offline")]
         Offline = 0,
         [XmlEnum("Online")]
-        Online = 1
+        Online = 1,
+        // Names the client and service code use for the same states.
+        Disconnected = Offline,
+        Live = Online,
+        Ready = Online
     }
 
     /// <summary>

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using MELRILIX.Document.ClientLogic.Classes;
 using MELRILIX.Document.Services.Entity;
-using MELRILIX.Document.Services.Entity.Repositories;
 using MELRILIX.Document.PfxDocument;
 using MELRILIX.Document.PfxDocument.Classes;
 using MELRILIX.Document.Utility;

@@ -6,7 +6,6 @@ using System.Data;
 using DevExpress.XtraEditors;
 using MELRILIX.Document.ClientLogic.Classes;
 using MELRILIX.Document.Services.Entity;
-using MELRILIX.Document.ClientLogic.Forms;
 
 namespace MELRILIX.Document.ClientLogic
 {

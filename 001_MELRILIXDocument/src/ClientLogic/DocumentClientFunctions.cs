@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Xml;
 using System.IO;
 
+using MELRILIX.Document.EmailManagement;
 using MELRILIX.Document.Services.Entity;
 using MELRILIX.Document.ClientLogic.UI.Controls;
 using MELRILIX.Document.PfxDocument.Classes;

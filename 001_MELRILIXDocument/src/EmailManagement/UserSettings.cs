@@ -1,6 +1,7 @@
 using System.Security.Principal;
 using System.Windows.Forms;
 using MELRILIX.Document.Services.Entity;
+using MELRILIX.Document.ClientLogic.Classes;
 using DocServices =  MELRILIX.Document.PfxDocument.Classes.PfxDocumentServices;
 
 namespace MELRILIX.Document.EmailManagement
@@ -15,6 +16,14 @@ namespace MELRILIX.Document.EmailManagement
         /// </summary>
         static UserSettings()
         {
+        }
+
+        /// <summary>
+        /// The signed-in user's settings, the instance the session holds.
+        /// </summary>
+        public static DocumentUserSettings Default
+        {
+            get { return UserSessionManager.CurrentInstance.DocUserSettings; }
         }
     }
 }

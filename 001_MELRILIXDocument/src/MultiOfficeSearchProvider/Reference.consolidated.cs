@@ -1,12 +1,10 @@
-namespace MultiOfficeSearchProvider {
+namespace MELRILIX.Document.ClientLogic {
     using System;
     using System.Web.Services;
     using System.Diagnostics;
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
-    using MELRILIX.Document.ClientLogic.MultiOffice;
-    using MELRILIX.Document.ClientLogic.Entity;
-    using MELRILIX.Document.PfxDocument.Classes.PfxDocumentServices;
+    using static MELRILIX.Document.PfxDocument.Classes.PfxDocumentServices;
     using MELRILIX.Document.ClientLogic.Classes;
     using System.Web;
     

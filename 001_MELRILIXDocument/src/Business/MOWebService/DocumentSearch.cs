@@ -1,4 +1,4 @@
-namespace MELRILIX.Document.Business.MOWebService {
+namespace MELRILIX.Document.ClientLogic {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.4927")]

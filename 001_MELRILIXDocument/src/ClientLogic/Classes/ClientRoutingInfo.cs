@@ -1,5 +1,4 @@
 using System;
-using EntityClientInfo = MELRILIX.Document.Services.Entity.ClientInformation;
 using MELRILIX.Document.Services.Entity;
 using System.Windows.Forms;
 using DocServices = MELRILIX.Document.PfxDocument.Classes.PfxDocumentServices;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Xml;
-using EntityUser = MELRILIX.Document.Services.Entity.User;
 using MELRILIX.Document.Services.Entity;
 using MELRILIX.Document.PfxDocument.Classes;
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using MELRILIX.Document.Services.Entity;
 using MELRILIX.Document.PfxDocument.Classes;
 using MELRILIX.Document.ClientLogic.DataSets;
-using MELRILIX.Document.ClientLogic.UI.UserControls;
 using MELRILIX.Document.ClientLogic.UI.Forms;
 
 namespace MELRILIX.Document.ClientLogic.Classes

@@ -440,6 +440,119 @@ namespace MELRILIX.Document.ClientLogic.Classes
             return userRow;
         }
 
+        /// <summary>
+        /// Keeps the signed-in user and token under the current user's sign-on key, so every
+        /// program of the client shares the session. An empty UserId or Token logs off.
+        /// </summary>
+        public static void SetUserDetails(UserEntity userEntity)
+        {
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(GetDeskTopSSORegistryKeyPath());
+            try
+            {
+                key.SetValue("UserId", userEntity.UserId == null ? string.Empty : userEntity.UserId);
+                key.SetValue("Token", userEntity.Token == null ? string.Empty : userEntity.Token);
+            }
+            finally
+            {
+                key.Close();
+            }
+        }
+
+        /// <summary>
+        /// Returns the user kept by SetUserDetails, or null when nobody is signed in.
+        /// </summary>
+        public static UserEntity GetUserDetails()
+        {
+            RegistryKey key = Registry.CurrentUser.OpenSubKey(GetDeskTopSSORegistryKeyPath());
+            if (key == null)
+                return null;
+            try
+            {
+                string userId = Convert.ToString(key.GetValue("UserId", string.Empty));
+                string token = Convert.ToString(key.GetValue("Token", string.Empty));
+                if (userId == string.Empty || token == string.Empty)
+                    return null;
+                UserEntity userEntity = new UserEntity();
+                userEntity.UserId = userId;
+                userEntity.Token = token;
+                return userEntity;
+            }
+            finally
+            {
+                key.Close();
+            }
+        }
+
+        /// <summary>
+        /// After a sign-in, records the user in Users.xml when online, so a later offline
+        /// sign-in finds the user, and keeps the session.
+        /// </summary>
+        public void UpdateUserDetails(UserEntity userEntity, ConnectionStates connectionStatus)
+        {
+            if (connectionStatus == ConnectionStates.Online)
+            {
+                DataSets.Users usersXml = new DataSets.Users();
+                try
+                {
+                    string usersXmlPath = GeneralFunctions.ApplicationDataPath + UserXMLFileName;
+                    if (File.Exists(usersXmlPath))
+                        usersXml.ReadXml(usersXmlPath);
+                    DataSets.Users.UserRow userRow = (DataSets.Users.UserRow)usersXml.User.Rows.Find(userEntity.UserId);
+                    if (userRow == null)
+                    {
+                        userRow = usersXml.User.NewUserRow();
+                        SetUserInformation(userRow, userEntity);
+                        usersXml.User.AddUserRow(userRow);
+                    }
+                    else
+                    {
+                        SetUserInformation(userRow, userEntity);
+                    }
+                    usersXml.WriteXml(usersXmlPath);
+                }
+                finally
+                {
+                    usersXml.Dispose();
+                }
+            }
+            SetUserDetails(userEntity);
+        }
+
+        private static string GetDeskTopSSORegistryKeyPath()
+        {
+            return GetInstallationVersion().ToUpper() == "NONASP" ? DeskTopSSONONASPRegistryKeyPath : DeskTopSSOASPRegistryKeyPath;
+        }
+
+        /// <summary>
+        /// True when the documents kept in the user's check-out and download folders have
+        /// reached the cache size of the user preferences.
+        /// </summary>
+        internal static bool IsStorageAreaExceeded()
+        {
+            long filesCount = 0;
+            if (Directory.Exists(PfxDocumentServices.UserCheckOutPath))
+                filesCount += GetFilesCount(PfxDocumentServices.UserCheckOutPath);
+            if (Directory.Exists(PfxDocumentServices.UserDownloadPath))
+                filesCount += GetFilesCount(PfxDocumentServices.UserDownloadPath);
+            return filesCount >= GetCacheSize();
+        }
+
+        /// <summary>
+        /// The document URL of an office, from the user's Organizations.XML, without a trailing '/'.
+        /// </summary>
+        public static string GetDocumentUrl(int officeId)
+        {
+            return new OrganizationDataServices().GetDocumentUrl(officeId).Trim().TrimEnd('/');
+        }
+
+        /// <summary>
+        /// The document web service of an office.
+        /// </summary>
+        public static string GetWebserviceUrl(int officeId)
+        {
+            return GetDocumentUrl(officeId) + "/DocumentWebservice/DocumentWebService.asmx";
+        }
+
         public static string ComputeMD5Hash(string value)
         {
             MD5CryptoServiceProvider md5;
@@ -473,9 +586,11 @@ namespace MELRILIX.Document.ClientLogic.Classes
             {
                 XmlDocument xmlUserPreference = new XmlDocument();
                 xmlUserPreference.Load(PfxDocumentServices.UserPreferenceXML);
+                XmlNamespaceManager nsmgr = new XmlNamespaceManager(xmlUserPreference.NameTable);
+                nsmgr.AddNamespace("pfxns", "http://profxdocument/schemas/UserPreference.xsd");
                 // A missing file, a missing node, or a non-numeric value all surface as one
                 // ApplicationException, with the original error kept as the inner exception.
-                return Convert.ToInt64(xmlUserPreference.SelectSingleNode("/UserPreferences/CacheSize").InnerText);
+                return Convert.ToInt64(xmlUserPreference.SelectSingleNode("/pfxns:UserPreferences/pfxns:CacheSize", nsmgr).InnerText);
             }
             catch (Exception ex)
             {

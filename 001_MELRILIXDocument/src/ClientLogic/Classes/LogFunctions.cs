@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Microsoft.Win32;
-using MELRILIX.Document.Services.DataObjects;
 using MELRILIX.Document.PfxDocument.Classes;
 using System.Runtime.InteropServices;
 

@@ -7,7 +7,6 @@ using System.IO;
 using System.Threading;
 using MELRILIX.Document.ClientLogic.DataSets;
 using MELRILIX.Document.PfxDocument.Classes;
-using PFXDocumentWrapper.Win.HelperClasses;
 using System.Xml;
 
 namespace MELRILIX.Document.ClientLogic.Classes

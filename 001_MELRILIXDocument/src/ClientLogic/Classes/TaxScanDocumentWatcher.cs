@@ -216,4 +216,22 @@ namespace MELRILIX.Document.ClientLogic.Classes
             DocumentFunctions.AddScanDocument(fileName, true, false, false);
         }
     }
+
+    public sealed class TaxDocumentWatcher : TaxScanDocumentWatcherBase
+    {
+        public TaxDocumentWatcher()
+            : base(UserSessionManager.CurrentInstance.DocUserSettings.TaxWatcherFolder, "*.*")
+        {
+            if (UserSessionManager.CurrentInstance.UserSettings != null)
+            {
+                FirstDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.TaxFileFirstDelay * 1000;
+                SecondDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.TaxFileSecondDelay * 1000;
+            }
+        }
+
+        protected override void ProcessFile(string fileName)
+        {
+            DocumentFunctions.AddTaxDocument(fileName, true, false, false);
+        }
+    }
  }

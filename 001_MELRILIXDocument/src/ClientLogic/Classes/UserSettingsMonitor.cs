@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using MELRILIX.Document.ClientLogic.RemotingServices;
 
 namespace MELRILIX.Document.ClientLogic.Classes
 {

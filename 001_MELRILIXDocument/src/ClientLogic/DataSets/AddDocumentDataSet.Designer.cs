@@ -688,8 +688,8 @@ namespace MELRILIX.Document.ClientLogic.DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.cl != null)) {
-                    this.cl(this, new PublishedFileDataRowChangeEvent(((PublishedFileDataRow)(e.Row)), e.Action));
+                if ((this.PublishedFileDataRowDeleting != null)) {
+                    this.PublishedFileDataRowDeleting(this, new PublishedFileDataRowChangeEvent(((PublishedFileDataRow)(e.Row)), e.Action));
                 }
             }
             

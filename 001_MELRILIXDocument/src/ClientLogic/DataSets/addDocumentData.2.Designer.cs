@@ -494,14 +494,6 @@ namespace MELRILIX.Document.ClientLogic.DataSets {
 			
 			private global::System.Data.DataColumn columnIsPermanent;
 			
-			private DeletedFileMetadataRowChangeEventHandler DeletedFileMetadataRowChanging;
-			
-			private DeletedFileMetadataRowChangeEventHandler DeletedFileMetadataRowChanged;
-			
-			private DeletedFileMetadataRowChangeEventHandler DeletedFileMetadataRowDeleting;
-			
-			private DeletedFileMetadataRowChangeEventHandler DeletedFileMetadataRowDeleted;
-
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 			public DeletedFileMetadataDataTable() {
 				this.TableName = "DeletedFileMetadata";

@@ -12,7 +12,6 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
     using MELRILIX.Document.PfxDocument.Classes;
     using MELRILIX.Document.Services.Entity;
     using DevExpress.XtraEditors;
-    using Masterpage;
     using MELRILIX.Document.ClientLogic.UI;
 
     /// <summary>

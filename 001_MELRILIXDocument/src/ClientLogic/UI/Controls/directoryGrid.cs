@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
+using MELRILIX.Document.EmailManagement;
 using MELRILIX.Document.ClientLogic.Classes;
 using MELRILIX.Document.ClientLogic.DataSets;
 using MELRILIX.Document.ClientLogic.Delegates;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using MELRILIX.Document.ClientLogic.Classes;
 using MELRILIX.Document.ClientLogic.UI.Forms;
-using MELRILIX.Document.ClientLogic.Controller;
 using MELRILIX.Document.ClientLogic.UI.Controls;
 
 using MELRILIX.Document.Services.Entity;

@@ -1,4 +1,4 @@
-namespace MELRILIX.ClientLogic.MOService {
+namespace MELRILIX.Document.ClientLogic {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.4927")]

@@ -1,4 +1,4 @@
-namespace MELRILIX.ClientLogic.MOService {
+namespace MELRILIX.Document.ClientLogic {
     using System.Xml.Serialization;
     
     
