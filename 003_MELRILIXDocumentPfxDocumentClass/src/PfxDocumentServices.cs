@@ -429,6 +429,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
             _userDownloadPath = GeneralFunctions.ApplicationDataPath + UserEntity.UserId + Path.DirectorySeparatorChar + "Download" + Path.DirectorySeparatorChar;
             _userTaxFolderPath = GeneralFunctions.ApplicationDataPath + UserEntity.UserId + Path.DirectorySeparatorChar + "Tax" + Path.DirectorySeparatorChar;
             _userScanFolderPath = GeneralFunctions.ApplicationDataPath + UserEntity.UserId + Path.DirectorySeparatorChar + "Scan" + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(_userCheckInPath);
 
             _userCabinetsXML = _userDataPath + "CabinetFolders.XML";
             _userClassSubClassXML = _userDataPath + "ClassSubClass.XML";

@@ -377,7 +377,7 @@ namespace MELRILIX.Document.ClientLogic
 					txtEmaidID.Text = _metaDataEntity.Emails;
 					// The local copy box starts checked only when the stored state carries the
 					// SaveLocalCopy flag.
-					chkSaveLocalCopy.Checked =((_metaDataEntity.State & DocumentTypes.DocumentState.SaveLocalCopy)== DocumentTypes.DocumentState.SaveLocalCopy) ? true :false;
+					chkSaveLocalCopy.Checked =((_metaDataEntity.State & DocumentState.SaveLocalCopy)== DocumentState.SaveLocalCopy) ? true :false;
 				}
 				
 				// Checked Out By is filled from the first document even when several are selected.

@@ -90,7 +90,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
 			newFavorite.Attributes.Append(nameAttr);
 	
 			bool bExists = false;
-			System.Collections.IEnumerator xmlEnum = UserSessionManager.CurrentInstance.DocUserSettings.FavoritesList.GetEnumerator();
+			System.Collections.IEnumerator xmlEnum = ((System.Collections.IEnumerable)UserSessionManager.CurrentInstance.DocUserSettings.FavoritesList).GetEnumerator();
 			while(xmlEnum.MoveNext()) 
 			{
 				XmlDocument favDoc = new XmlDocument();
@@ -185,7 +185,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
 				newEntry.Attributes.Append(nameAttr);
 
 				bool bExists = false;
-				System.Collections.IEnumerator xmlEnum = UserSessionManager.CurrentInstance.DocUserSettings.RecentClientsList.GetEnumerator();
+				System.Collections.IEnumerator xmlEnum = ((System.Collections.IEnumerable)UserSessionManager.CurrentInstance.DocUserSettings.RecentClientsList).GetEnumerator();
 				while(xmlEnum.MoveNext()) 
 				{
 					XmlDocument favDoc = new XmlDocument();

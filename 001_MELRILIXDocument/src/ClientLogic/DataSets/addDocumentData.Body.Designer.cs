@@ -845,18 +845,10 @@ namespace MELRILIX.Document.ClientLogic.DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ParentFileMetadataRow Row {
-                get {
-                    return this.eventRow;
-                }
-            }
+            public ParentFileMetadataRow Row { get { return this.eventRow; } }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataRowAction Action {
-                get {
-                    return this.eventAction;
-                }
-            }
+            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
         }
         
         /// <summary>
@@ -875,18 +867,10 @@ namespace MELRILIX.Document.ClientLogic.DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ChildFileMetadataRow Row {
-                get {
-                    return this.eventRow;
-                }
-            }
+            public ChildFileMetadataRow Row { get { return this.eventRow; } }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataRowAction Action {
-                get {
-                    return this.eventAction;
-                }
-            }
+            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
         }
         
         /// <summary>
@@ -905,18 +889,10 @@ namespace MELRILIX.Document.ClientLogic.DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public DeletedFileMetadataRow Row {
-                get {
-                    return this.eventRow;
-                }
-            }
+            public DeletedFileMetadataRow Row { get { return this.eventRow; } }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataRowAction Action {
-                get {
-                    return this.eventAction;
-                }
-            }
+            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
         }
         
         /// <summary>
@@ -935,18 +911,10 @@ namespace MELRILIX.Document.ClientLogic.DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public RemovedFileMetadataRow Row {
-                get {
-                    return this.eventRow;
-                }
-            }
+            public RemovedFileMetadataRow Row { get { return this.eventRow; } }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataRowAction Action {
-                get {
-                    return this.eventAction;
-                }
-            }
+            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
         }
         
         /// <summary>
@@ -965,18 +933,10 @@ namespace MELRILIX.Document.ClientLogic.DataSets {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public PublishedFileDataRow Row {
-                get {
-                    return this.eventRow;
-                }
-            }
+            public PublishedFileDataRow Row { get { return this.eventRow; } }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataRowAction Action {
-                get {
-                    return this.eventAction;
-                }
-            }
+            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
         }
     }
 }

@@ -586,7 +586,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
             // keep their previous state.
             try
             {
-                OrganizationEntity organization = Classes.DocumentClientFunctions.GetOrgEntFromCompanyID((string)this.CompanyDropdown.SelectedValue, (int)this.OfficeDropdown.SelectedValue);
+                OrganizationEntity organization = DocumentClientFunctions.GetOrgEntFromCompanyID((string)this.CompanyDropdown.SelectedValue, (int)this.OfficeDropdown.SelectedValue);
                 this.SelectedCompanyID = organization.OrganizationCode;
 
                 //// Rule for Client templates

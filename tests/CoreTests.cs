@@ -1,0 +1,200 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Xml;
+using MELRILIX.Document.ClientLogic.Classes;
+using MELRILIX.Document.ClientLogic.DataSets;
+using MELRILIX.Document.PfxDocument.Classes;
+using MELRILIX.Document.Services.Entity;
+using Microsoft.Win32;
+using Xunit;
+
+namespace MELRILIX.Document.Tests
+{
+    /// <summary>
+    /// Signs a user in offline, the way the client does when the sign-on server can't be reached,
+    /// over the data files an earlier online session left behind.
+    /// </summary>
+    public class OfflineSessionFixture : IDisposable
+    {
+        public readonly string UserId = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        public readonly PfxDocumentServices Services;
+        private readonly string installDir;
+        private readonly string keyPath;
+        private readonly object oldInstallDir, oldInstallVersion;
+
+        public OfflineSessionFixture()
+        {
+            // The install key is the one GeneralFunctions opens.
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "MELRILIX.Document.sln")))
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            string source = File.ReadAllText(Path.Combine(root, "001_MELRILIXDocument/src/ClientLogic/Classes/GeneralFunctions.cs"));
+            keyPath = Regex.Match(source, @"OpenSubKey\(@""(SOFTWARE\\MELRILIX Incorporated\\[^""]+)""\)").Groups[1].Value;
+
+            // An install whose servers don't answer.
+            installDir = Path.Combine(Path.GetTempPath(), "install-" + UserId);
+            Directory.CreateDirectory(Path.Combine(installDir, "Config"));
+            File.WriteAllText(Path.Combine(installDir, "Config/Document Client.config"),
+                "<configuration><DocumentWebServiceURL>http://127.0.0.1:1/DocumentWebservice/DocumentWebService.asmx</DocumentWebServiceURL>" +
+                "<SingleSignOnWebServiceURL>http://127.0.0.1:1/DeskTopSSO/DeskTopSSOWebService.asmx</SingleSignOnWebServiceURL></configuration>");
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(keyPath))
+            {
+                oldInstallDir = key.GetValue("INSTALLDIR");
+                oldInstallVersion = key.GetValue("INSTALLVERSION");
+                key.SetValue("INSTALLDIR", installDir);
+                key.SetValue("INSTALLVERSION", "NONASP");
+            }
+
+            string data = GeneralFunctions.ApplicationDataPath + UserId + "/Data/";
+            Directory.CreateDirectory(data);
+            File.WriteAllText(data + "Organizations.XML",
+                "<Accounts xmlns='http://profxdocument/schemas/Organizations.xsd'><Account AccountId='1' Name='Firm'>" +
+                "<Office OfficeId='1' Name='Main' DocumentUrl='http://127.0.0.1:1' Default='true'>" +
+                "<Organization Code='ORG' Name='Org' Default='true'><ClientsCount>1</ClientsCount><Templates></Templates>" +
+                "<Config Name='SYSCURRENTTAXYEAR' Value='2024' /></Organization></Office></Account></Accounts>");
+            File.WriteAllText(data + "Metadata.XML", "<Clients xmlns='http://profxdocument/schemas/Metadata.xsd' />");
+            File.WriteAllText(data + "TaxDocuments.XML", "<TaxDocuments xmlns='http://profxdocument/schemas/TaxDocuments.xsd' />");
+            File.WriteAllText(data + "ScanDocuments.XML", "<ScanDocuments xmlns='http://profxdocument/schemas/ScanDocuments.xsd' />");
+
+            // The session the sign-on left.
+            UserEntity user = new UserEntity();
+            user.UserId = UserId;
+            user.Token = "token-" + UserId;
+            GeneralFunctions.SetUserDetails(user);
+
+            Services = new PfxDocumentServices();
+            string userId = UserId;
+            Services.GetToken(ref userId, string.Empty, false, false);
+        }
+
+        public void Dispose()
+        {
+            GeneralFunctions.SetUserDetails(new UserEntity());
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(keyPath))
+            {
+                if (oldInstallDir != null) key.SetValue("INSTALLDIR", oldInstallDir); else key.DeleteValue("INSTALLDIR");
+                if (oldInstallVersion != null) key.SetValue("INSTALLVERSION", oldInstallVersion); else key.DeleteValue("INSTALLVERSION");
+            }
+            Directory.Delete(GeneralFunctions.ApplicationDataPath + UserId, true);
+            Directory.Delete(installDir, true);
+        }
+    }
+
+    public class CoreTests : IClassFixture<OfflineSessionFixture>
+    {
+        private readonly OfflineSessionFixture session;
+
+        public CoreTests(OfflineSessionFixture session)
+        {
+            this.session = session;
+        }
+
+        [Fact]
+        public void OfflineSignInLoadsProfileAndCreatesDefaultPreferences()
+        {
+            Assert.Equal(ConnectionStates.Offline, session.Services.ConnectionStatus);
+            Assert.Equal(session.UserId, session.Services.CurrentUser.UserId);
+            Assert.Equal(1, session.Services.CurrentUser.DefaultOffice.OfficeId);
+
+            XmlDocument preferences = new XmlDocument();
+            preferences.Load(PfxDocumentServices.UserPreferenceXML);
+            Assert.Equal("100", preferences.DocumentElement["CacheSize"].InnerText);
+            Assert.Equal("true", preferences.DocumentElement["DisplayTaxFolder"].InnerText);
+        }
+
+        [Fact]
+        public void TaxAndScanQueuesKeepTheirEntries()
+        {
+            RoutingServices routing = new RoutingServices();
+            TaxEntity tax = new TaxEntity();
+            tax.Name = "1040.pdf";
+            routing.AddTaxDocument(ref tax, null);
+            Assert.Equal(RoutingStatus.UnSent, routing.GetTaxDocument(tax.DocumentGuid).Status);
+            Assert.Equal("1040-final.pdf", routing.RenameTaxDocument(tax.DocumentGuid, "1040-final.pdf").Name);
+            Assert.Equal(tax.DocumentGuid, routing.GetTaxDocument("1040-final.pdf").DocumentGuid);
+            routing.DeleteTaxDocument(tax.DocumentGuid);
+            Assert.False(routing.IsTaxDocumentExists(tax.DocumentGuid));
+
+            ScanEntity scan = new ScanEntity();
+            scan.Name = "receipt.tif";
+            routing.AddScanDocument(ref scan, null);
+            Assert.Single(routing.GetScanDocuments());
+            Assert.True(routing.IsScanDocumentExists(scan.DocumentGuid));
+            routing.DeleteScanDocument(scan.DocumentGuid);
+            Assert.Empty(routing.GetScanDocuments());
+        }
+
+        [Fact]
+        public void OfflineAddKeepsMetadataAndFile()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "engagement letter");
+            MetadataEntity metadata = new MetadataEntity();
+            metadata.OfficeId = 1;
+            metadata.OrganizationCode = "ORG";
+            metadata.ClientGuid = Guid.NewGuid();
+            metadata.ClientId = "C001";
+            metadata.ClientName = "Smith & Sons";
+            metadata.DisplayName = "letter.txt";
+            metadata.SourceFileName = file;
+            metadata.Keywords = "engagement";
+            metadata.ExpirationDate = new DateTime(2030, 1, 31);
+            session.Services.AddDocument(ref metadata, file);
+            File.Delete(file);
+
+            MetadataEntity stored = session.Services.GetMetadataLocal(1, metadata.DocumentGuid);
+            Assert.Equal("letter.txt", stored.DisplayName);
+            Assert.Equal("engagement", stored.Keywords);
+            Assert.Equal(new DateTime(2030, 1, 31), stored.ExpirationDate);
+            Assert.Equal(DocumentStatus.New, stored.Status);
+            Assert.Equal(DocumentState.New, stored.State & DocumentState.New);
+            Assert.Equal("engagement letter", File.ReadAllText(
+                GeneralFunctions.GetPath(PfxDocumentServices.UserCheckInPath, metadata.DocumentGuid, "letter.txt")));
+
+            DocumentEntityList documents = session.Services.GetDocuments(1, metadata.ClientGuid);
+            Assert.Single(documents);
+            Assert.Equal(metadata.DocumentGuid, documents[0].DocumentGuid);
+        }
+
+        [Fact]
+        public void ClientListCacheWrittenAndReadBack()
+        {
+            clientListCache cache = new clientListCache();
+            clientListCache.AccountRow account = cache.Account.NewAccountRow();
+            account.AccountID = 1;
+            account.FirmName = "Firm";
+            cache.Account.AddAccountRow(account);
+            clientListCache.OfficeRow office = cache.Office.NewOfficeRow();
+            office.OfficeID = 1;
+            office.OfficeName = "Main";
+            office.DocumentURL = "http://127.0.0.1:1";
+            office.AccountRow = account;
+            cache.Office.AddOfficeRow(office);
+            clientListCache.CompanyRow company = cache.Company.NewCompanyRow();
+            company.CompanyID = "ORG";
+            company.CompanyName = "Org";
+            company.OfficeRow = office;
+            cache.Company.AddCompanyRow(company);
+            clientListCache.ClientRow client = cache.Client.NewClientRow();
+            client.ClientGuid = Guid.NewGuid();
+            client.ClientID = "C001";
+            client.ClientName = "Smith & Sons";
+            client.CompanyRow = company;
+            cache.Client.AddClientRow(client);
+
+            string file = Path.GetTempFileName();
+            cache.WriteXml(file, System.Data.XmlWriteMode.WriteSchema);
+            clientListCache read = new clientListCache();
+            read.ReadXml(file);
+            File.Delete(file);
+
+            clientListCache.ClientRow[] clients = (clientListCache.ClientRow[])read.Client.Select("ClientGuid = '" + client.ClientGuid + "'");
+            Assert.Single(clients);
+            Assert.Equal("Smith & Sons", clients[0].ClientName);
+            Assert.Equal("Org", clients[0].CompanyRow.CompanyName);
+            Assert.Equal("Main", clients[0].CompanyRow.OfficeRow.OfficeName);
+            Assert.Single(((clientListCache.OfficeRow)read.Office.Rows[0]).GetCompanyRows());
+        }
+    }
+}
