@@ -24,7 +24,7 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 		private const long MAX_PATH = 260;
 		 
 		[DllImport("user32", SetLastError=true, CharSet=CharSet.Ansi, ExactSpelling=true, EntryPoint="FindWindowA")]
-		private static extern int FindWindow([MarshalAs(UnmanagedType.VBByRefStr)]ref string lpClassName, [MarshalAs(UnmanagedType.VBByRefStr)]ref string lpWindowName);
+		private static extern int FindWindow(string lpClassName, [MarshalAs(UnmanagedType.VBByRefStr)]ref string lpWindowName);
 		[DllImport("user32", SetLastError=true, CharSet=CharSet.Ansi, ExactSpelling=true, EntryPoint="FindWindowExA")]
 		public static extern int FindWindowEx(int hWnd1, int hwnd2, [MarshalAs(UnmanagedType.VBByRefStr)]ref string lpsz1, [MarshalAs(UnmanagedType.VBByRefStr)]ref string lpsz2);
 		[DllImport("kernel32", SetLastError=true, CharSet=CharSet.Ansi, ExactSpelling=true, EntryPoint="CloseHandle")]
@@ -48,7 +48,7 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 			int result;
 			// A null class name matches windows of any class, so only the title is compared.
 			string ClassName=null;
-			result = FindWindow(ref ClassName, ref title);
+			result = FindWindow(ClassName, ref title);
 			return result;
 		}
 		public static string GetApplicationName(ref int hwnd)

@@ -1075,6 +1075,8 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
         {
             // Goes through frmSettings_Closing like the Close button, so it hides the window
             // unless mblnIsClosingFromExitButton is true.
+            mblnIsClosingFromExitButton = true;
+            onExitClicked();
             this.Close();
         }
 		#endregion

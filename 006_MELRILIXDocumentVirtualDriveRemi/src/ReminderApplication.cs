@@ -1,0 +1,124 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace MELRILIX.Document.VirtualDrive.Reminder
+{
+	/// <summary>
+	/// The reminder's start: keeps the settings window behind a tray icon and, while reminders are
+	/// enabled, polls for a monitored dialog of another program and shows the reminder for it.
+	/// </summary>
+	public class ReminderApplication : ApplicationContext
+	{
+		#region " Member Variables Declared"
+		const string SettingsFileName = "ReminderSettings.xml";
+		AppSettings oAppSetting;
+		frmSettings ofrmSettings;
+		NotifyIcon oNotifyIcon;
+		Timer oPollTimer;
+		Icon oIcon;
+		int intRemindedWindow;
+		#endregion
+
+		/// <summary>
+		/// usage: MELRILIX.Document.VirtualDrive.Reminder.exe [settings file]
+		/// </summary>
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Application.Run(new ReminderApplication(args.Length > 0 ? args[0] : null));
+		}
+
+		/// <summary>
+		/// The settings file defaults to the user's own copy, made from the one shipped beside the
+		/// program on the first start. The settings window opens at the start, as a desktop may have
+		/// no tray to open it from.
+		/// </summary>
+		public ReminderApplication(string XMLFileName)
+		{
+			string strShipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SettingsFileName);
+			string strXMLFileName = XMLFileName ?? Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Document Drive"), SettingsFileName);
+			if (!File.Exists(strXMLFileName))
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(strXMLFileName)));
+				File.Copy(strShipped, strXMLFileName);
+			}
+			oAppSetting = AppSettings.Load(strXMLFileName);
+			oAppSetting.PollingStatusChanged += oAppSetting_PollingStatusChanged;
+			oIcon = new Icon(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Virtual Drive.ico"));
+
+			ofrmSettings = new frmSettings(ref oAppSetting, strXMLFileName);
+			ofrmSettings.ExitClicked += ofrmSettings_ExitClicked;
+
+			oNotifyIcon = new NotifyIcon();
+			oNotifyIcon.Icon = oIcon;
+			oNotifyIcon.Text = "Document Drive Reminder";
+			oNotifyIcon.ContextMenu = new ContextMenu(new MenuItem[] { new MenuItem("Settings", oNotifyIcon_DoubleClick) });
+			oNotifyIcon.DoubleClick += oNotifyIcon_DoubleClick;
+			oNotifyIcon.Visible = true;
+
+			oPollTimer = new Timer();
+			oPollTimer.Interval = Math.Max(oAppSetting.DialogPollingFreq, 1);
+			oPollTimer.Tick += oPollTimer_Tick;
+			oAppSetting.PollingStatus = oAppSetting.PollingStatus;
+			ShowSettings();
+		}
+
+		public void ShowSettings()
+		{
+			ofrmSettings.Show();
+			ofrmSettings.Activate();
+		}
+
+		#region " Event Handlers Region "
+		private void oNotifyIcon_DoubleClick(object sender, EventArgs e)
+		{
+			ShowSettings();
+		}
+
+		private void oAppSetting_PollingStatusChanged(object sender, PollingStatusEventArgs e)
+		{
+			oPollTimer.Enabled = e.PollingStatus == PollingStatusValues.Enable;
+			intRemindedWindow = 0;
+		}
+
+		/// <summary>
+		/// Shows the reminder once for each window titled as a monitored dialog, unless the program
+		/// that owns it is excluded. Once no such window is left, or reminders are enabled again, the
+		/// next one is new even if the display gives it the same handle.
+		/// </summary>
+		private void oPollTimer_Tick(object sender, EventArgs e)
+		{
+			int intFound = 0;
+			foreach (DialogInfo oDlg in oAppSetting.DialogTitles)
+			{
+				int intHwnd = Win32.FindWindowName(oDlg.Title);
+				intFound = intFound == 0 ? intHwnd : intFound;
+				if (intHwnd == 0 || intHwnd == intRemindedWindow)
+				{
+					continue;
+				}
+				intRemindedWindow = intHwnd;
+				string strApp = Win32.GetApplicationName(ref intHwnd);
+				if (!oAppSetting.ExcludeApplication.Contains(strApp))
+				{
+					new frmReminder(oIcon, strApp).Show();
+				}
+				return;
+			}
+			if (intFound == 0)
+			{
+				intRemindedWindow = 0;
+			}
+		}
+
+		private void ofrmSettings_ExitClicked(object sender, EventArgs e)
+		{
+			oPollTimer.Stop();
+			oNotifyIcon.Dispose();
+			ExitThread();
+		}
+		#endregion
+	}
+}
