@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Install step: writes the registry values the client reads (INSTALLDIR, INSTALLVERSION, Country)
-# for a build output, under the key that GeneralFunctions opens. Under Mono the registry is kept
-# in files, so the values are written there.
+# for a build output, under the key that GeneralFunctions opens, and for 010 the practice program's
+# PrClient.dll (its stand-in built beside the wrapper) with TimeEntryDll under the current user's key
+# PrClient opens. Under Mono the registry is kept in files, so the values are written there.
 # usage: bash install.sh [install dir]   (default: the client library's build output)
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -19,3 +20,16 @@ cat > "$root/LocalMachine/$key/values.xml" <<XML
 </values>
 XML
 echo "installed: $dir"
+
+pr=010_PrClientWrapper/bin/Debug
+if [ -e "$pr/libPrClient.so" ]; then
+    ln -sf libPrClient.so "$pr/PrClient.dll"
+    prkey=$(grep -o 'PracticeRegistryKey = @"[^"]*' 010_PrClientWrapper/src/PrClient.cs | sed 's/.*@"//; s|\\|/|g' | tr 'A-Z' 'a-z')
+    mkdir -p "$HOME/.mono/registry/CurrentUser/$prkey"
+    cat > "$HOME/.mono/registry/CurrentUser/$prkey/values.xml" <<XML
+<values>
+<value name="TimeEntryDll" type="string">$(cd "$pr" && pwd)/PrClient.dll</value>
+</values>
+XML
+    echo "installed: $(cd "$pr" && pwd)/PrClient.dll"
+fi

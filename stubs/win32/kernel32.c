@@ -2,11 +2,16 @@
  * libwin32.so and mapped onto the Windows DLL names with Mono's dllmap. Each call does on Linux
  * what it means there. */
 #include <dirent.h>
+#include <dlfcn.h>
 #include <errno.h>
+#include <signal.h>
+#include <spawn.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <unistd.h>
+
+extern char **environ;
 
 /* Linux has no 8.3 names: the short path of an existing path is the path itself. */
 unsigned int GetShortPathName(const char *longPath, char *shortPath, unsigned int size)
@@ -29,8 +34,8 @@ int _controlfp(int newControl, int mask)
     return 0;
 }
 
-/* Handles are small multiples of 4 (they fit the int handles of 32-bit callers): a toolhelp
- * snapshot of the processes. */
+/* Handles are small multiples of 4 (they fit the int handles of 32-bit callers): a process opened
+ * by OpenProcess, or a toolhelp snapshot of the processes. */
 typedef struct
 {
     unsigned int dwSize, cntUsage, th32ProcessID, th32DefaultHeapID, th32ModuleID, cntThreads, th32ParentProcessID;
@@ -43,6 +48,7 @@ typedef struct
 static struct
 {
     int used;
+    pid_t pid;
     PROCESSENTRY32 *entries;
     int count, next;
 } handles[MAX_HANDLES];
@@ -75,6 +81,23 @@ int CloseHandle(unsigned int handle)
     free(handles[i].entries);
     handles[i].used = 0;
     return 1;
+}
+
+/* A process handle, when the process exists and this user may signal it. */
+long OpenProcess(unsigned int desiredAccess, int inheritHandle, unsigned int processId)
+{
+    int handle;
+    if (processId == 0 || kill((pid_t)processId, 0) != 0 || (handle = NewHandle()) == 0)
+        return 0;
+    handles[Slot(handle)].pid = (pid_t)processId;
+    return handle;
+}
+
+/* Ends the process at once (SIGKILL; Linux gives it no exit code of the caller's choosing). */
+int TerminateProcess(unsigned int processHandle, unsigned int exitCode)
+{
+    int i = Slot(processHandle);
+    return i >= 0 && handles[i].pid != 0 && kill(handles[i].pid, SIGKILL) == 0;
 }
 
 /* Snapshot of the processes in /proc: id, parent, threads and executable file name. */
@@ -152,4 +175,41 @@ int Process32First(unsigned int snapshot, PROCESSENTRY32 *entry)
     if (i >= 0)
         handles[i].next = 0;
     return Process32Next(snapshot, entry);
+}
+
+/* Starts the command line's program, found on PATH; the show flag has no meaning here. Like
+ * WinExec it answers more than 31 when the program started, else an error code (2: not found). */
+unsigned int WinExec(const char *commandLine, unsigned int cmdShow)
+{
+    char *copy = strdup(commandLine), *argv[64], *p = copy;
+    int argc = 0, quoted;
+    pid_t pid;
+    while (*p && argc < 63)
+    {
+        while (*p == ' ' || *p == '\t')
+            p++;
+        if (!*p)
+            break;
+        quoted = *p == '"';
+        argv[argc++] = p += quoted;
+        while (*p && (quoted ? *p != '"' : *p != ' ' && *p != '\t'))
+            p++;
+        if (*p)
+            *p++ = 0;
+    }
+    argv[argc] = NULL;
+    argc = argc == 0 ? ENOENT : posix_spawnp(&pid, argv[0], NULL, NULL, argv, environ);
+    free(copy);
+    return argc == 0 ? 33 : argc == ENOENT ? 2 : argc == ENOEXEC ? 11 : 0;
+}
+
+/* Loads a shared object (of any file name) and frees it. */
+void *LoadLibraryA(const char *fileName)
+{
+    return dlopen(fileName, RTLD_NOW);
+}
+
+int FreeLibrary(void *module)
+{
+    return module != NULL && dlclose(module) == 0;
 }
