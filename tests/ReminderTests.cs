@@ -161,9 +161,10 @@ namespace MELRILIX.Document.Tests
                 Pump(() => Reminders().Length > 0, 15000);
                 Assert.Single(Reminders());
                 Assert.Equal("Reminder", Reminders()[0].Text);
-                Reminders()[0].Close();
                 first.Kill();
                 first.WaitForExit();
+                Pump(() => false, 500);
+                foreach (Form reminder in Reminders()) reminder.Close();
 
                 // xterm excluded: its dialog gets no reminder.
                 Add(settings, "txtExclusion", "xterm", "cmdAddExclusions");
