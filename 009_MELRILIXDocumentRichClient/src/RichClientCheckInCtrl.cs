@@ -901,13 +901,13 @@ namespace MELRILIX.Document.RichClient
     /// Logs to the event log.
     /// </summary>
     /// <param name="infoMsg"></param>
-    public static void LogInfo(string infoMsg, bool isError)
+    public static void LogInfo(string infoMsg, bool logException)
     {
       // When LogErrors is false, logging is skipped entirely. EventLog.WriteEntry can throw if the
       // source cannot be created under the current rights.
       if (!LogErrors) return;
 
-      if (isError)
+      if (logException)
         EventLog.WriteEntry(RichClientLog, infoMsg, EventLogEntryType.Error);
       else
         EventLog.WriteEntry(RichClientLog, infoMsg, EventLogEntryType.Information);

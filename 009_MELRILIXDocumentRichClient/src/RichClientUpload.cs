@@ -10,7 +10,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 
 using MELRILIX.Document.RichClient.Classes;
-using MELRILIX.Document.RichClient.WebService;
 using MELRILIX.Document.Entity;
 using MELRILIX.Document.Entity.Document;
 
