@@ -8,6 +8,7 @@
 #include <X11/Xlib.h>
 #include <X11/Xatom.h>
 #include <X11/Xutil.h>
+#include <X11/extensions/XRes.h>
 
 #define WM_SETTEXT 0x0C
 #define WM_GETTEXT 0x0D
@@ -158,6 +159,22 @@ unsigned int GetWindowThreadProcessId(unsigned int hwnd, unsigned int *processId
             pid = (unsigned int)*(unsigned long *)data;
         if (data)
             XFree(data);
+        if (pid == 0)
+        {
+            /* A window that doesn't name its process yet: ask the server which client made it. */
+            XResClientIdSpec spec;
+            XResClientIdValue *values = NULL;
+            long n = 0, i;
+            spec.client = hwnd;
+            spec.mask = XRES_CLIENT_ID_PID_MASK;
+            if (XResQueryClientIds(display, 1, &spec, &n, &values) == Success)
+            {
+                for (i = 0; i < n && pid == 0; i++)
+                    if (XResGetClientPid(&values[i]) > 0)
+                        pid = (unsigned int)XResGetClientPid(&values[i]);
+                XResClientIdsDestroy(n, values);
+            }
+        }
         End(previous);
     }
     if (processId != NULL)
