@@ -1,12 +1,10 @@
 using System;
 using System.IO;
-using System.Text.RegularExpressions;
 using System.Xml;
 using MELRILIX.Document.ClientLogic.Classes;
 using MELRILIX.Document.ClientLogic.DataSets;
 using MELRILIX.Document.PfxDocument.Classes;
 using MELRILIX.Document.Services.Entity;
-using Microsoft.Win32;
 using Xunit;
 
 namespace MELRILIX.Document.Tests
@@ -19,32 +17,12 @@ namespace MELRILIX.Document.Tests
     {
         public readonly string UserId = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
         public readonly PfxDocumentServices Services;
-        private readonly string installDir;
-        private readonly string keyPath;
-        private readonly object oldInstallDir, oldInstallVersion;
+        private readonly IDisposable install;
 
         public OfflineSessionFixture()
         {
-            // The install key is the one GeneralFunctions opens.
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "MELRILIX.Document.sln")))
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
-            string source = File.ReadAllText(Path.Combine(root, "001_MELRILIXDocument/src/ClientLogic/Classes/GeneralFunctions.cs"));
-            keyPath = Regex.Match(source, @"OpenSubKey\(@""(SOFTWARE\\MELRILIX Incorporated\\[^""]+)""\)").Groups[1].Value;
-
             // An install whose servers don't answer.
-            installDir = Path.Combine(Path.GetTempPath(), "install-" + UserId);
-            Directory.CreateDirectory(Path.Combine(installDir, "Config"));
-            File.WriteAllText(Path.Combine(installDir, "Config/Document Client.config"),
-                "<configuration><DocumentWebServiceURL>http://127.0.0.1:1/DocumentWebservice/DocumentWebService.asmx</DocumentWebServiceURL>" +
-                "<SingleSignOnWebServiceURL>http://127.0.0.1:1/DeskTopSSO/DeskTopSSOWebService.asmx</SingleSignOnWebServiceURL></configuration>");
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(keyPath))
-            {
-                oldInstallDir = key.GetValue("INSTALLDIR");
-                oldInstallVersion = key.GetValue("INSTALLVERSION");
-                key.SetValue("INSTALLDIR", installDir);
-                key.SetValue("INSTALLVERSION", "NONASP");
-            }
+            install = TestInstall.Register(false);
 
             string data = GeneralFunctions.ApplicationDataPath + UserId + "/Data/";
             Directory.CreateDirectory(data);
@@ -71,13 +49,10 @@ namespace MELRILIX.Document.Tests
         public void Dispose()
         {
             GeneralFunctions.SetUserDetails(new UserEntity());
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(keyPath))
-            {
-                if (oldInstallDir != null) key.SetValue("INSTALLDIR", oldInstallDir); else key.DeleteValue("INSTALLDIR");
-                if (oldInstallVersion != null) key.SetValue("INSTALLVERSION", oldInstallVersion); else key.DeleteValue("INSTALLVERSION");
-            }
+            install.Dispose();
             Directory.Delete(GeneralFunctions.ApplicationDataPath + UserId, true);
-            Directory.Delete(installDir, true);
+            if (Directory.GetFileSystemEntries(GeneralFunctions.ApplicationDataPath).Length == 0)
+                Directory.Delete(GeneralFunctions.ApplicationDataPath);
         }
     }
 

@@ -106,6 +106,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
             encryptionProvider = null;
 
             // Save the document.
+            Directory.CreateDirectory(Path.GetDirectoryName(_autoLoginFileName));
             document.Save(_autoLoginFileName);
 
             // Set only after the save succeeds; if the save throws, the old file is already

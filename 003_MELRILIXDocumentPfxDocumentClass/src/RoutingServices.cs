@@ -899,6 +899,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     throw new ApplicationException("Unable to upload scan document.");
 
                 }
+                httpWebResponse.Close();
                 #endregion
 
                 // The entry and the file are removed only after the server has confirmed the

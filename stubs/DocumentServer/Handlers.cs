@@ -174,7 +174,7 @@ namespace DocumentServer
             metadata.LastDownloaded = DateTime.MinValue;
             metadata.UploadFlag = true;
             metadata.Status = keepCheckedOut ? DocumentStatus.CheckedOut : DocumentStatus.CheckedIn;
-            metadata.State = keepCheckedOut ? DocumentState.CheckedOut : DocumentState.CheckedIn;
+            metadata.State = keepCheckedOut ? DocumentState.Normal : DocumentState.CheckedIn;
             metadata.CheckedoutUser = keepCheckedOut ? user.UserId : null;
             metadata.CheckedoutDate = keepCheckedOut ? DateTime.Now : DateTime.MinValue;
             if (!keepCheckedOut)
@@ -197,7 +197,8 @@ namespace DocumentServer
             bool directEdit = Flag(context.Request, Tags.IsDirectEdit);
             MetadataEntity m = document.Metadata;
             m.Status = DocumentStatus.CheckedOut;
-            m.State = directEdit ? DocumentState.CheckedOut | DocumentState.CheckedoutDirectEdit : DocumentState.CheckedOut;
+            // as the client keeps a document checked out to its user (it marks a direct edit itself)
+            m.State = DocumentState.Normal;
             m.CheckedoutUser = user.UserId;
             m.CheckedoutDate = DateTime.Now;
             m.ExpectedReturn = request.ExpectedReturn;

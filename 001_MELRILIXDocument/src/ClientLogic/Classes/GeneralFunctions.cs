@@ -165,11 +165,10 @@ namespace MELRILIX.Document.ClientLogic.Classes
         static GeneralFunctions()
         {
             ApplicationPath = GetApplicationDirectory();
-            // No separator is appended after "DocumentClient", so callers that concatenate a name
-            // directly (such as UserXMLFileName or a user id) get a sibling path like
-            // "...DocumentClientUsers.xml", not a file inside the folder.
+            // Ends with a separator, so callers that concatenate a name directly (such as
+            // UserXMLFileName or a user id) get a path inside the folder.
             ApplicationDataPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal)
-                                + System.IO.Path.DirectorySeparatorChar + "DocumentClient";
+                                + System.IO.Path.DirectorySeparatorChar + "DocumentClient" + System.IO.Path.DirectorySeparatorChar;
         }
         #endregion
 
