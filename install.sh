@@ -2,7 +2,8 @@
 # Install step: writes the registry values the client reads (INSTALLDIR, INSTALLVERSION, Country)
 # for a build output, under the key that GeneralFunctions opens, and for 010 the practice program's
 # PrClient.dll (its stand-in built beside the wrapper) with TimeEntryDll under the current user's key
-# PrClient opens. Under Mono the registry is kept in files, so the values are written there.
+# PrClient opens. Under Mono the registry is kept in files ($MONO_REGISTRY_PATH, or /etc/mono/registry),
+# so the values are written there.
 # usage: bash install.sh [install dir]   (default: the client library's build output)
 set -euo pipefail
 cd "$(dirname "$0")"
