@@ -8,8 +8,8 @@ cd "$(dirname "$0")"
 dir=$(cd "${1:-001_MELRILIXDocument/bin/Debug}" && pwd)
 key=$(grep -o 'OpenSubKey(@"SOFTWARE\\MELRILIX Incorporated\\[^"]*' 001_MELRILIXDocument/src/ClientLogic/Classes/GeneralFunctions.cs \
       | head -1 | sed 's/.*@"//; s|\\|/|g' | tr 'A-Z' 'a-z')
-root=/etc/mono/registry
-[ -w /etc/mono ] || root=$HOME/.mono/registry
+root=${MONO_REGISTRY_PATH:-/etc/mono/registry}
+[ -n "${MONO_REGISTRY_PATH:-}" ] || [ -w /etc/mono ] || root=$HOME/.mono/registry
 mkdir -p "$root/LocalMachine/$key"
 cat > "$root/LocalMachine/$key/values.xml" <<XML
 <values>

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MELRILIX.Document.ClientLogic.Classes;
-using MELRILIX.Document.ClientLogic.Enums;
-using MELRILIX.Document.ClientLogic.LoginUtilities;
 
 
 namespace DocumentExplorer

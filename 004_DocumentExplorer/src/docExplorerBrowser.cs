@@ -13,9 +13,9 @@ using MELRILIX.Document.ClientLogic.DataSets.clientListCacheTableAdapters;
 using MELRILIX.Document.ClientLogic.Delegates;
 using MELRILIX.Document.ClientLogic.UI.Controls;
 using MELRILIX.Document.ClientLogic.UI.Forms;
-using MELRILIX.Document.ClientLogic.ValueObjects;
 using MELRILIX.Document.Services.Entity;
 using MELRILIX.Document.PfxDocument.Classes;
+using DocumentSearch = global::DocumentSearch1;
 
 namespace DocumentExplorer
 {
@@ -344,25 +344,25 @@ namespace DocumentExplorer
           returnDocEntity.Status = DocumentStatus.Deleted;
           break;
         case "H":
-          returnDocEntity.Status = DocumentStatus.History;
+          returnDocEntity.Status = DocumentStatus.HyperLink;
           break;
         case "L":
-          returnDocEntity.Status = DocumentStatus.LockedAdmin;
+          returnDocEntity.Status = DocumentStatus.Locked;
           break;
         case "T":
-          returnDocEntity.Status = DocumentStatus.Template;
+          returnDocEntity.Status = DocumentStatus.PortalCheckedIn;
           break;
         case "Z":
-          returnDocEntity.Status = DocumentStatus.SnapshotReadOnly;
+          returnDocEntity.Status = DocumentStatus.PortalCheckedOut;
           break;
         case "S":
-          returnDocEntity.Status = DocumentStatus.Snapshot;
+          returnDocEntity.Status = DocumentStatus.RoutingSlip;
           break;
         default:
           break;
       }
 
-      returnDocEntity.Size = (long)searchResult.do_filesize;
+      returnDocEntity.Size = (int)searchResult.do_filesize;
       returnDocEntity.Version = (short)searchResult.do_version;
 
       return returnDocEntity;

@@ -1148,7 +1148,9 @@ namespace MELRILIX.Document.Services.Entity
         // Names the client code uses for the same modes.
         Offline = Local,
         Online = Server,
-        ReadOnly = Protected
+        ReadOnly = Protected,
+        // Name the search code gives a document found on the server.
+        Search = Server
     }
 
     /// <summary>

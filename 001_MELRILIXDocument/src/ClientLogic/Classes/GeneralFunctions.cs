@@ -165,11 +165,10 @@ namespace MELRILIX.Document.ClientLogic.Classes
         static GeneralFunctions()
         {
             ApplicationPath = GetApplicationDirectory();
-            // No separator is appended after "DocumentClient", so callers that concatenate a name
-            // directly (such as UserXMLFileName or a user id) get a sibling path like
-            // "...DocumentClientUsers.xml", not a file inside the folder.
+            // Ends with a separator, as callers append a name (UserXMLFileName, a user id) directly,
+            // so the user's folder is the "DocumentClient\<UserId>" the settings file sits in.
             ApplicationDataPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal)
-                                + System.IO.Path.DirectorySeparatorChar + "DocumentClient";
+                                + System.IO.Path.DirectorySeparatorChar + "DocumentClient" + System.IO.Path.DirectorySeparatorChar;
         }
         #endregion
 

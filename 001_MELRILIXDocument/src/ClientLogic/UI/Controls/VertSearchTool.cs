@@ -797,9 +797,14 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
 			if (UserSessionManager.CurrentInstance.IsUserLoggedIn)
 			{
 				clientListCacheBindingSource.DataSource = UserSessionManager.ClientList;
+				// Mono clears a BindingSource's DataMember when its DataSource is set, as the designer
+				// does after the member, so the tables are named again and the lists' fields reread.
+				officeBindingSource.DataMember = "Office";
+				companyBindingSource.DataMember = "Company";
+				clientBindingSource.DataMember = "Client";
 				clientListCacheBindingSource.ResetBindings(false);
-				officeBindingSource.ResetBindings(false);
-				companyBindingSource.ResetBindings(false);
+				officeBindingSource.ResetBindings(true);
+				companyBindingSource.ResetBindings(true);
 				OfficeDropdown.SelectionChangeCommitted += new System.EventHandler(OfficeDropdown_SelectionChangeCommitted);
 				CompanyDropdown.SelectionChangeCommitted += new System.EventHandler(CompanyDropdown_SelectionChangeCommitted);
 
@@ -1083,7 +1088,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
 
 		private void OfficeDropdown_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (OfficeDropdown.SelectedValue != null)
+			if (OfficeDropdown.SelectedValue is int)
 			{
 				// SelectedValue is cast to int, so OfficeID in the bound office rows must be an
 				// int. Each office change also reloads the year list.
