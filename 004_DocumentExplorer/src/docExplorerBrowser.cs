@@ -210,6 +210,7 @@ namespace DocumentExplorer
           }
 
           // Delete the temp files recorded in the user settings each time the app closes.
+          if (UserSessionManager.CurrentInstance.DocUserSettings.TempFilesToDelete != null)
           foreach (string s in UserSessionManager.CurrentInstance.DocUserSettings.TempFilesToDelete)
           {
             FileInfo fi = new FileInfo(s);

@@ -126,7 +126,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
                 {
                     //Since App was installed after a check for valid directory
                     //we can assume a valid directory is stored in the registry.
-                    dir = Convert.ToString(key.GetValue("INSTALLDIR")).Trim().TrimEnd(new char[] { '\\', '/' }) + @"\";
+                    dir = Convert.ToString(key.GetValue("INSTALLDIR")).Trim().TrimEnd(new char[] { '\\', '/' }) + Path.DirectorySeparatorChar;
 
                     //Just play it safe and make sure a valid dir is really returned.
                     if ((dir == null) || !Directory.Exists(dir))

@@ -2231,6 +2231,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                     {
                         DirectEditInfoUpdatedArgs de = new DirectEditInfoUpdatedArgs();
                         de.DirectEditFilePath = doc.DisplayName;
+                        de.DirectEditing = true;
                         OnPerformDirectEdit(this, de);
                     }
                 }
