@@ -15,7 +15,6 @@ using Microsoft.Win32;
 using Xunit;
 
 // The explorer's jobs share the registry, the user's folder and the server with the other tests.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace MELRILIX.Document.Tests
 {
