@@ -63,7 +63,7 @@ namespace MELRILIX.Document.Tests
                 key.SetValue("INSTALLDIR", Dir);
                 key.SetValue("INSTALLVERSION", "NONASP");
             }
-            if (GeneralFunctions.ApplicationPath.TrimEnd('\\') != Dir)
+            if (GeneralFunctions.ApplicationPath.TrimEnd('\\', '/') != Dir)
                 throw new InvalidOperationException("The client was started from another install: " + GeneralFunctions.ApplicationPath);
             return registration;
         }
