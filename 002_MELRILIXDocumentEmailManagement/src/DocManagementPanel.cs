@@ -516,7 +516,7 @@ namespace MELRILIX.Document.EmailManagement
             // SyncInterval and the attachment box have no data binding, so Load copies their saved
             // values in again. SyncInterval accepts only 5 to 1380 minutes, so a saved value
             // outside that range cannot be assigned.
-            SyncInterval.Value = UserSettings.Default.ClientSyncTimerMinuteCount;
+            SyncInterval.Value = Math.Max(SyncInterval.Minimum, Math.Min(SyncInterval.Maximum, UserSettings.Default.ClientSyncTimerMinuteCount));
             // The handlers fired by the radio checks above show this label. Hiding it afterwards
             // keeps it hidden until the user actually changes something.
             RestartOutlookLabel.Visible = false;

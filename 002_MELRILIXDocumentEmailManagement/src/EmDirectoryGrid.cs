@@ -23,17 +23,6 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace MELRILIX.Document.EmailManagement
 {
-    /// <summary>
-    /// Delegates for the events this grid raises. The host form handles them to update its title
-    /// bar, refresh the view, track recent folders, show progress, rerun a search and accept
-    /// dragged rows.
-    /// </summary>
-    public delegate void DirectoryTitleEventHandler(object sender, UpdateDirectoryViewArgs e);
-    public delegate void UpdateDirectoryViewEventHandler(object sender, UpdateDirectoryViewArgs e);
-    public delegate void AddRecentFolderEventHandler(object sender, RecentFolderEventArgs e);
-    public delegate void ProgressEventHandler(object sender, ProgressChangedEventArgs e);
-    public delegate void RefreshSearchResultsEventHandler(object sender, EventArgs e);
-    public delegate void DragRowsAsItemsEventHandler(object sender, DragEventArgs e);
     public partial class EmDirectoryGrid : DevExpress.XtraEditors.XtraUserControl
     {
         #region Private Variables

@@ -7,11 +7,6 @@ using AddinExpress.MSO;
 using System.ComponentModel;
 using MELRILIX.Document.ClientLogic.Classes;
 using MELRILIX.Document.ClientLogic;
-using EventLog = MELRILIX.Document.ClientLogic.Data.EventLog;
-using DataFactory = MELRILIX.Document.ClientLogic.Data.DataFactory;
-using CDBN = MELRILIX.Document.ClientLogic.Data.CaseEvolutionDBNames;
-using Navigator = MELRILIX.Document.ClientLogic.Classes.Navigator;
-using NodeData = MELRILIX.Document.ClientLogic.Classes.NodeData;
 
 namespace MELRILIX.Document.EmailManagement
 {

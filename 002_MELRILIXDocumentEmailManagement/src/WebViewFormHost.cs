@@ -440,28 +440,28 @@ namespace MELRILIX.Document.EmailManagement
             switch (searchResult.do_status)
             {
                 case "I":
-                    newEntity.Status = DocumentStatus.Unlocked;
+                    newEntity.Status = DocumentStatus.CheckedIn;
                     break;
                 case "O":
                     newEntity.Status = DocumentStatus.Checkedout;
                     break;
                 case "D":
-                    newEntity.Status = DocumentStatus.Historical;
+                    newEntity.Status = DocumentStatus.Deleted;
                     break;
                 case "H":
-                    newEntity.Status = DocumentStatus.Version;
+                    newEntity.Status = DocumentStatus.HyperLink;
                     break;
                 case "L":
                     newEntity.Status = DocumentStatus.Locked;
                     break;
                 case "T":
-                    newEntity.Status = DocumentStatus.Template;
+                    newEntity.Status = DocumentStatus.PortalCheckedIn;
                     break;
                 case "Z":
-                    newEntity.Status = DocumentStatus.Checkedout_Template;
+                    newEntity.Status = DocumentStatus.PortalCheckedOut;
                     break;
                 case "S":
-                    newEntity.Status = DocumentStatus.System;
+                    newEntity.Status = DocumentStatus.RoutingSlip;
                     break;
                 // Status codes outside this list leave Status at its default value.
                 default:
@@ -496,28 +496,28 @@ namespace MELRILIX.Document.EmailManagement
             switch (searchResult.do_status)
             {
                 case "I":
-                    newEntity.Status = DocumentStatus.Unlocked;
+                    newEntity.Status = DocumentStatus.CheckedIn;
                     break;
                 case "O":
                     newEntity.Status = DocumentStatus.Checkedout;
                     break;
                 case "D":
-                    newEntity.Status = DocumentStatus.Historical;
+                    newEntity.Status = DocumentStatus.Deleted;
                     break;
                 case "H":
-                    newEntity.Status = DocumentStatus.Version;
+                    newEntity.Status = DocumentStatus.HyperLink;
                     break;
                 case "L":
                     newEntity.Status = DocumentStatus.Locked;
                     break;
                 case "T":
-                    newEntity.Status = DocumentStatus.Template;
+                    newEntity.Status = DocumentStatus.PortalCheckedIn;
                     break;
                 case "Z":
-                    newEntity.Status = DocumentStatus.Checkedout_Template;
+                    newEntity.Status = DocumentStatus.PortalCheckedOut;
                     break;
                 case "S":
-                    newEntity.Status = DocumentStatus.System;
+                    newEntity.Status = DocumentStatus.RoutingSlip;
                     break;
                 default:
                     break;
@@ -925,6 +925,7 @@ namespace MELRILIX.Document.EmailManagement
             this.DocumentSearchInput.TabIndex = 0;
             this.DocumentSearchInput.Text = "  Word Search";
             this.DocumentSearchInput.TextChanged += new System.EventHandler(this.DocumentSearchInput_TextChanged);
+            this.DocumentSearchInput.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.DocumentSearchInput_KeyPress);
             this.DocumentSearchInput.Leave += new System.EventHandler(this.DocumentSearchInput_Leave);
             this.DocumentSearchInput.Enter += new System.EventHandler(this.DocumentSearchInput_Enter);
             // 
@@ -982,8 +983,8 @@ namespace MELRILIX.Document.EmailManagement
             this.searchTool.Size = new System.Drawing.Size(560, 218);
             this.searchTool.TabIndex = 0;
             this.searchTool.WordSearchEnt = null;
-            this.searchTool.ResetSearch += new MELRILIX.Document.ClientLogic.UI.Controls.SearchResetEventHandler(this.documentSearchTool_DoSearch);
-            this.searchTool.DoSearch += new MELRILIX.Document.ClientLogic.UI.Controls.SearchEntitiesUpdatedEventHandler(this.documentSearchTool_DoSearch);
+            this.searchTool.ResetSearch += new MELRILIX.Document.ClientLogic.UI.Controls.SearchTool.SearchResetEventHandler(this.documentSearchTool_DoSearch);
+            this.searchTool.DoSearch += new MELRILIX.Document.ClientLogic.UI.Controls.SearchTool.SearchEntitiesUpdatedEventHandler(this.documentSearchTool_DoSearch);
             // 
             // directoryView
             // 
@@ -995,6 +996,7 @@ namespace MELRILIX.Document.EmailManagement
             this.directoryView.DirectoryTitleEvent += new DirectoryTitleEventHandler(this.directoryView_DirectoryTitleEvent);
             this.directoryView.AddRecentFolderEvent += new AddRecentFolderEventHandler(this.directoryView_AddRecentFolderEvent);
             this.directoryView.DoubleClick += new System.EventHandler(this.directoryView_DoubleClick);
+            this.directoryView.HandleCreated += new System.EventHandler(this.directoryView_HandleCreated);
             this.directoryView.RefreshSearchEvent += new RefreshSearchResultsEventHandler(this.directoryView_RefreshSearchEvent);
             this.directoryView.UpdateDirectoryViewEvent += new UpdateDirectoryViewEventHandler(this.directoryView_UpdateDirectoryViewEvent);
             // 

@@ -488,6 +488,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 // The server's metadata replaces the caller's object, so server-assigned values
                 // come back through the ref parameter.
                 metadata = ReadMetadata(webResponse.Headers);
+                webResponse.Close();
                 if (pub == true)
                 {
                     metadata.PublishArea = publish;
@@ -649,6 +650,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 }
 
                 metadata = ReadMetadata(webResponse.Headers);
+                webResponse.Close();
 
                 DriveDataServices driveDataServices = new DriveDataServices();
                 // checkedInMetadata is the local drive record found before it is replaced. If no

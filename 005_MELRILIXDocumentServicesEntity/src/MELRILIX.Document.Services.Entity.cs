@@ -1148,7 +1148,9 @@ namespace MELRILIX.Document.Services.Entity
         // Names the client code uses for the same modes.
         Offline = Local,
         Online = Server,
-        ReadOnly = Protected
+        ReadOnly = Protected,
+        // Name the Outlook add-in gives search results.
+        Word = Server
     }
 
     /// <summary>
@@ -1254,6 +1256,10 @@ namespace MELRILIX.Document.Services.Entity
         OpenInDocExpIP = DirectEditing,
         CheckedoutDirectEdit = DirectEditing,
         IsDownloading = DirectEditing,
+        // Names the Outlook add-in uses: a cabinet view entry, and publishing every version.
+        CabinetView = Cataloged,
+        [XmlEnum("67108864")]
+        PublishAllVersion = 0x4000000,
         /// <summary>
         /// Combines every property-edit bit, so one mask test such as (state &amp; PropertyChanged)
         /// != 0 catches any of the eight. It has no XmlEnum, so the serializer writes it as the

@@ -5,8 +5,10 @@
 // generated copies with the same member names, so the criteria and results go by member name.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using MELRILIX.Document.ClientLogic;
@@ -94,6 +96,23 @@ namespace DocumentServer
             yield return Number(q, "do_version", m.Version);
             yield return Range(q, "do_createdFrom", "do_createdTo", m.CreatedDate);
             yield return Range(q, "do_modifiedFrom", "do_modifiedTo", m.LastModified);
+            yield return Words(Get(q, "WordSearchData"), m);
+        }
+
+        /// <summary>
+        /// The word search: the words of SearchText (a phrase in double quotes) in the document's
+        /// name, keywords, description or latest file; any of them for type 1, all for type 2.
+        /// </summary>
+        private static bool? Words(object wordSearch, MetadataEntity m)
+        {
+            string text = Get(wordSearch, "SearchText") as string;
+            string[] words = Regex.Matches(text ?? string.Empty, "\"[^\"]*\"|[^\\s\"]+").Cast<Match>().Select(w => w.Value.Trim('"')).Where(w => w.Trim().Length > 0).ToArray();
+            if (words.Length == 0)
+                return null;
+            string file = Store.VersionFile(m);
+            string body = m.DisplayName + "\n" + m.Keywords + "\n" + m.Description + "\n" + (File.Exists(file) ? File.ReadAllText(file) : string.Empty);
+            Func<string, bool> found = w => body.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0;
+            return Get(wordSearch, "SearchType").ToString() == "Item1" ? words.Any(found) : words.All(found);
         }
 
         private static IEnumerable<bool?> ClientConditions(object q, Client c)

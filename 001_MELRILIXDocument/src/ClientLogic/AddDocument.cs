@@ -191,6 +191,8 @@ namespace MELRILIX.Document.ClientLogic
             // 
             this.cmdOk.Location = new System.Drawing.Point(592, 7);
             this.cmdOk.Text = "&Upload";
+            // The dialog closes from cmdOk_Click once everything went up, not on the click itself.
+            this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdOk.Click += new System.EventHandler(this.cmdOk_Click);
             // 
             // cmdCancel

@@ -568,7 +568,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                         this.DirectoryPath.Tag = clientInfo.FolderCode;
                         this.LoadYearsForComboBox(cachedClient.CompanyRow.OfficeRow.AccountID, clientDirectory.Attributes["n"].Value);
                     }
-                    this.clientLookupEdit.EditValue = cachedClient;
+                    this.clientLookupEdit.EditValue = cachedClient.ClientGuid;
                 }
                 else
                 {

@@ -626,7 +626,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
         {
             // SelectedValue can be null while the office list rebinds, and in that case the last
             // office ID is kept.
-            if (this.OfficeDropdown.SelectedValue != null)
+            if (this.OfficeDropdown.SelectedValue is int)
             {
                 this.SelectedOfficeID = (int)this.OfficeDropdown.SelectedValue;
             }
