@@ -1149,6 +1149,8 @@ namespace MELRILIX.Document.Services.Entity
         Offline = Local,
         Online = Server,
         ReadOnly = Protected,
+        // Name the search code gives a document found on the server.
+        Search = Server,
         // Name the Outlook add-in gives search results.
         Word = Server
     }
