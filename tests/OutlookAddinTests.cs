@@ -255,6 +255,7 @@ namespace MELRILIX.Document.Tests
             Choose("Acme Corporation");
 
             Assert.Equal("Acme Corporation in Demo Company", host.WebViewFormHostLabel.Text);
+            Assert.Equal(host.CurrentDirectoryView.Handle, AddinModule.CurrentDVPtr);
             Assert.Contains("Trial Balance.csv", Rows());
             Assert.Contains(UserSettings.Default.RecentClientsList.Cast<string>(), entry => entry.Contains("Name=\"Acme Corporation\""));
 

@@ -43,7 +43,7 @@ namespace MELRILIX.Document.EmailManagement
         public AddinModule()
         {
             InitializeComponent();
-            // The forms show after the start-up handler above has signed the user in.
+            // The forms manager shows the forms once the start-up handler has signed the user in.
             formsManager.Initialize(this);
         }
 
@@ -122,7 +122,6 @@ namespace MELRILIX.Document.EmailManagement
             this.currentCLP.AddRecentClients += new AddRecentClientsEventHandler(this.CurrentCLP_AddRecentClients);
             // The tab, the folder lists and the alphabetical grouping come from the settings.
             this.currentCLP.PopulateClientLists();
-            this.currentCLP.RefreshDataSources();
 
             Outlook.Application application = (Outlook.Application)this.HostApplication;
             application.ItemSend += new Outlook.ApplicationEvents_11_ItemSendEventHandler(this.OutlookApp_ItemSend);
@@ -224,7 +223,7 @@ namespace MELRILIX.Document.EmailManagement
                 Guid documentGuid = Guid.NewGuid();
                 Outlook.UserProperty stamp = mail.UserProperties.Find("CCHUID", true);
                 if (stamp == null)
-                    stamp = mail.UserProperties.Add("CCHUID", Outlook.OlUserPropertyType.olText, false, 1);
+                    stamp = mail.UserProperties.Add("CCHUID", Outlook.OlUserPropertyType.olText, false, Type.Missing);
                 stamp.Value = documentGuid.ToString();
 
                 string name = (mail.Subject == null) ? string.Empty : mail.Subject.Trim();
