@@ -334,6 +334,8 @@ namespace DocumentServiceNotify
                 catch { }
 
                 UserSessionManager.CurrentInstance.DocService.GetToken(ref cred1, cred2);
+                // Loads the user's settings and client list and starts the watchers, as Login does.
+                PerformLoginTasks();
             }
             if (UserSessionManager.CurrentInstance.IsUserLoggedIn)
             {
@@ -347,8 +349,7 @@ namespace DocumentServiceNotify
 
                 DocUserPreferences userPreferences = new DocUserPreferences();
 
-                // Watchers and timers are rebuilt only after OK. The Settings menu item saves but
-                // does not rebuild them.
+                // Watchers and timers are rebuilt only after OK, as after the Settings menu item.
                 if (userPreferences.ShowDialog() == DialogResult.OK)
                 {
                     UserSessionManager.CurrentInstance.DocUserSettings.Save();
@@ -378,6 +379,8 @@ namespace DocumentServiceNotify
 
         private void clientListSyncTimer_Tick(object sender, EventArgs e)
         {
+            if (UserSessionManager.CurrentInstance.IsUserLoggedIn)
+                ClientListSync();
         }
 
         private void documentUploadWatcher_Changed(object sender, FileSystemEventArgs e)
@@ -488,13 +491,15 @@ namespace DocumentServiceNotify
 
             UserSessionManager.CurrentInstance.DocUserSettings = null;
             UserSessionManager.ClientList = null;
-            this.taxFolderWatcher = null;
-            this.scanFolderWatcher = null;
-            this.documentUploadWatcher = null;
-            this.engagementWatcher = null;
+            // Stopped, not only dropped: a watcher left running would upload for nobody.
+            if (this.taxFolderWatcher != null) this.taxFolderWatcher.Dispose();
+            if (this.scanFolderWatcher != null) this.scanFolderWatcher.Dispose();
+            this.documentUploadWatcher.Dispose();
+            this.engagementWatcher.Dispose();
             this.dropboxWatcherSyncTimer.Stop();
             this.clientListSyncTimer.Stop();
             this.clientListFullSyncTimer.Stop();
+            this.purgeTempTimer.Stop();
         }
 
         /// <summary>
@@ -509,30 +514,32 @@ namespace DocumentServiceNotify
 
                 #region Set up TaxDocument File Watcher
 
-                taxFolderWatcher = null;
+                // The watchers of the previous call are stopped, or they would go on uploading.
+                if (taxFolderWatcher != null) taxFolderWatcher.Dispose();
                 this.taxFolderWatcher = new TaxDocumentWatcher();
                 this.taxFolderWatcher.WacthingDirectory = UserSessionManager.CurrentInstance.DocUserSettings.TaxWatcherFolder;
-                this.taxFolderWatcher.FirstDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.TaxFileFirstDelay;
-                this.taxFolderWatcher.SecondDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.TaxFileSecondDelay;
+                this.taxFolderWatcher.FirstDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.TaxFileFirstDelay * 1000;
+                this.taxFolderWatcher.SecondDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.TaxFileSecondDelay * 1000;
                 this.taxFolderWatcher.Start();
                 #endregion
 
                 #region Set up ScanDocument File Watcher
 
-                scanFolderWatcher = null;
+                if (scanFolderWatcher != null) scanFolderWatcher.Dispose();
                 this.scanFolderWatcher = new ScanDocumentWatcher();
                 this.scanFolderWatcher.WacthingDirectory = UserSessionManager.CurrentInstance.DocUserSettings.ScanWatcherFolder;
-                this.scanFolderWatcher.FirstDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.ScanFileFirstDelay;
-                this.scanFolderWatcher.SecondDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.ScanFileSecondDelay;
+                this.scanFolderWatcher.FirstDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.ScanFileFirstDelay * 1000;
+                this.scanFolderWatcher.SecondDelayInMilliSeconds = UserSessionManager.CurrentInstance.UserSettings.ScanFileSecondDelay * 1000;
                 this.scanFolderWatcher.Start();
                 
                 #endregion
                 
                 #region Set up DropBox Upload Watcher
 
-                documentUploadWatcher = null;
+                if (documentUploadWatcher != null) documentUploadWatcher.Dispose();
                 this.documentUploadWatcher = new FileSystemWatcher();
-                this.documentUploadWatcher.Path = UserSessionManager.CurrentInstance.DocUserSettings.DropboxWatcherFolder;
+                // A watcher needs an existing folder, and a folder chosen in the settings may be new.
+                this.documentUploadWatcher.Path = Directory.CreateDirectory(UserSessionManager.CurrentInstance.DocUserSettings.DropboxWatcherFolder).FullName;
                 this.documentUploadWatcher.EnableRaisingEvents = true;
                 this.documentUploadWatcher.NotifyFilter = (
                     NotifyFilters.FileName |
@@ -550,14 +557,14 @@ namespace DocumentServiceNotify
 
                 #region Set up Eng Import Watcher
 
-                engagementWatcher = null;
+                if (engagementWatcher != null) engagementWatcher.Dispose();
                 this.engagementWatcher = new FileSystemWatcher();
                 // The engagement folder is fixed as Personal\DocumentClient\Watcher and does not
-                // use the UserSettingsFolder setting.
-                this.engagementWatcher.Path = Environment.GetFolderPath
+                // use the UserSettingsFolder setting. It is created on first use.
+                this.engagementWatcher.Path = Directory.CreateDirectory(Environment.GetFolderPath
                       (Environment.SpecialFolder.Personal) + System.IO.Path.DirectorySeparatorChar +
                       "DocumentClient" + System.IO.Path.DirectorySeparatorChar +
-                      "Watcher";
+                      "Watcher").FullName;
 
                 this.engagementWatcher.EnableRaisingEvents = true;
                 this.engagementWatcher.NotifyFilter = (
@@ -607,6 +614,7 @@ namespace DocumentServiceNotify
                 // ArgumentOutOfRangeException.
                 this.clientListFullSyncTimer.Interval = UserSessionManager.CurrentInstance.DocUserSettings.ClientSyncTimerMinuteCount * 60000;
                 this.clientListFullSyncTimer.Start();
+                this.purgeTempTimer.Start();
 
 
                 // Restarts the sync cycle at Account and puts the character cursor on the first
@@ -978,6 +986,8 @@ namespace DocumentServiceNotify
             if (userPreferences.ShowDialog() == DialogResult.OK)
             {
                 UserSessionManager.CurrentInstance.DocUserSettings.Save();
+                // Folders and intervals changed in the dialog take effect at once.
+                this.UpdateDocUserPreferences();
             }
         }
 
@@ -987,7 +997,9 @@ namespace DocumentServiceNotify
         /// </summary>
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            UserSessionManager.CurrentInstance.DocUserSettings.Save();
+            // Exit is offered after Logout too, when there are no settings to save.
+            if (UserSessionManager.CurrentInstance.DocUserSettings != null)
+                UserSessionManager.CurrentInstance.DocUserSettings.Save();
             UserSessionManager.CurrentInstance.DocService.LogOff();
 
             UserSessionManager.CurrentInstance.DocUserSettings = null;
@@ -1003,8 +1015,8 @@ namespace DocumentServiceNotify
         }
 
         /// <summary>
-        /// Runs every ClientSyncTimerMinuteCount minutes. The full rebuild happens only when a tick
-        /// falls in minute 0 of the chosen hour.
+        /// Runs every ClientSyncTimerMinuteCount minutes. The full rebuild happens only on the tick
+        /// that falls in the first ClientSyncTimerMinuteCount minutes of the chosen hour.
         /// </summary>
         private void clientListFullSyncTimer_Tick(object sender, EventArgs e)
         {
@@ -1012,11 +1024,11 @@ namespace DocumentServiceNotify
             if (UserSessionManager.CurrentInstance.DocUserSettings.FullClientListSyncEnabled)
             {
                 // Converts the 12-hour setting to a 24-hour hour. For example, 7 with "AM" gives
-                // 7, and 7 with anything else gives 19. The AMPM comparison is an exact match on
-                // "AM".
+                // 7, 7 with anything else gives 19, 12 AM gives 0 and 12 PM gives 12. The AMPM
+                // comparison is an exact match on "AM".
                 int setTime = UserSessionManager.CurrentInstance.DocUserSettings.FullClientListSyncAMPM == "AM" ?
-                    UserSessionManager.CurrentInstance.DocUserSettings.FullClientListSyncTimeOfDay :
-                    UserSessionManager.CurrentInstance.DocUserSettings.FullClientListSyncTimeOfDay + 12;
+                    UserSessionManager.CurrentInstance.DocUserSettings.FullClientListSyncTimeOfDay % 12 :
+                    UserSessionManager.CurrentInstance.DocUserSettings.FullClientListSyncTimeOfDay % 12 + 12;
 
                 DateTime rightNow = DateTime.Now;
 
@@ -1024,7 +1036,8 @@ namespace DocumentServiceNotify
                 
                 if (timeOfDay.Hours == setTime)
                 {
-                    if (DateTime.Now.TimeOfDay.Minutes < 1)
+                    // One tick of every ClientSyncTimerMinuteCount minutes falls in this span.
+                    if (DateTime.Now.TimeOfDay.Minutes < UserSessionManager.CurrentInstance.DocUserSettings.ClientSyncTimerMinuteCount)
                     {
                         UserSessionManager.CurrentInstance.CreateClientListXml();
                         UserSessionManager.CurrentInstance.CacheClientList();
@@ -1077,9 +1090,13 @@ namespace DocumentServiceNotify
         {
         }
 
+        /// <summary>
+        /// A new file is never idle when it is created, so it waits in the drop-box queue, whose
+        /// timer offers it once it is.
+        /// </summary>
         private void engagementWatcher_Created(object sender, FileSystemEventArgs e)
         {
-            UploadFileQueuesToDocument(e.FullPath);
+            documentUploadWatcher_Created(sender, e);
         } 
 
         private void engagementWatcher_Deleted(object sender, FileSystemEventArgs e)
@@ -1098,6 +1115,9 @@ namespace DocumentServiceNotify
                 UserSessionManager.CurrentInstance.DocUserSettings.TempFilePurgeDayCount)
             {
                 DocumentClientFunctions.PurgeTempFiles();
+                // Recorded, so the next purge waits for the day count again.
+                UserSessionManager.CurrentInstance.DocUserSettings.TempFilePurgeLastRun = DateTime.Now;
+                UserSessionManager.CurrentInstance.DocUserSettings.Save();
             }
         }
 

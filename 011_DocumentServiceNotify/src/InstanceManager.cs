@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using MELRILIX.Document.ClientLogic.Classes;
 using System.Runtime.Remoting.Channels;
@@ -35,8 +36,22 @@ namespace DocumentServiceNotify
             ChannelServices.RegisterChannel(ipcChannel, false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(SyncService), "SyncService", WellKnownObjectMode.Singleton);
         }
-        public static void ActivateRunningApplication()
+        /// <summary>
+        /// Asks the running instance, through the sync service it publishes, to come forward.
+        /// Returns false when no instance answers on the IPC channel.
+        /// </summary>
+        public static bool ActivateRunningApplication()
         {
+            try
+            {
+                ISyncService runningService = (ISyncService)Activator.GetObject(typeof(ISyncService), "ipc://" + SyncHelper.IpcServerName + "/SyncService");
+                runningService.ActivateApplication();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         private static string InstanceName = "DocumentServiceNotify.exe_{505445B8-E9BE-4166-A966-8F6B08DD8844}";

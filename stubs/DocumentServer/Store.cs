@@ -204,6 +204,17 @@ namespace DocumentServer
         /// </summary>
         public void Complete(MetadataEntity metadata, User user, bool addDirectory)
         {
+            // A tax return from the client's tax folder names no client: it stays with the office
+            // and company it names until it is routed to a client.
+            if (metadata.Source == DocumentSource.TaxDocument && metadata.ClientGuid == Guid.Empty)
+            {
+                Office taxOffice = FindOffice(metadata.OfficeId, user);
+                metadata.OrganizationName = FindOrganization(taxOffice, metadata.OrganizationCode).Name;
+                metadata.OfficeName = taxOffice.Name;
+                metadata.AccountId = taxOffice.AccountId;
+                metadata.FirmName = Accounts.First(a => a.AccountId == taxOffice.AccountId).FirmName;
+                return;
+            }
             Client client = FindClient(metadata.ClientGuid, user);
             Office office = FindOffice(client.OfficeId, user);
             Organization organization = FindOrganization(office, client.OrganizationCode);

@@ -59,6 +59,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
 				{
 				
 					XmlSerializer serializer = new XmlSerializer(typeof(DocumentUserSettings));
+					Directory.CreateDirectory(Path.GetDirectoryName(this.CurrentUserSettingsPath));
 					System.Xml.XmlWriter xwriter = System.Xml.XmlWriter.Create(this.CurrentUserSettingsPath);
 					serializer.Serialize(xwriter, this);
 					xwriter.Close();										

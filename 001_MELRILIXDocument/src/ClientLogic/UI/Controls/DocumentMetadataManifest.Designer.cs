@@ -478,8 +478,8 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
             // 
             // clientBindingSource
             // 
-            this.clientBindingSource.DataMember = "Client";
             this.clientBindingSource.DataSource = this.clientListCacheBindingSource;
+            this.clientBindingSource.DataMember = "Client";
             // 
             // clientListCacheBindingSource
             // 
@@ -526,8 +526,8 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
             // 
             // companyBindingSource
             // 
-            this.companyBindingSource.DataMember = "Company";
             this.companyBindingSource.DataSource = this.clientListCacheBindingSource;
+            this.companyBindingSource.DataMember = "Company";
             // 
             // OfficeDropdown
             // 
@@ -544,8 +544,8 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
             // 
             // officeBindingSource
             // 
-            this.officeBindingSource.DataMember = "Office";
             this.officeBindingSource.DataSource = this.clientListCacheBindingSource;
+            this.officeBindingSource.DataMember = "Office";
             // 
             // ShowDirectoryListButton
             // 

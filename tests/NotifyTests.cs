@@ -1,0 +1,306 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Microsoft.CSharp;
+using Xunit;
+
+namespace MELRILIX.Document.Tests
+{
+    /// <summary>
+    /// The tray program's jobs, each from the program's start against the server stand-in.
+    /// </summary>
+    public class NotifyTests : IClassFixture<NotifyServerFixture>
+    {
+        private readonly NotifyServerFixture server;
+
+        public NotifyTests(NotifyServerFixture server)
+        {
+            this.server = server;
+        }
+
+        private static void WaitUntil(Func<bool> condition, int seconds)
+        {
+            NotifyProgram.WaitUntil(condition, seconds);
+        }
+
+        private XElement[] ServerDocuments(string displayName)
+        {
+            return server.LoadStore().Descendants("Document").Where(d => d.Descendants("DisplayName").Any(n => n.Value == displayName)).ToArray();
+        }
+
+        [Fact]
+        public void TrayMenuLogsInLogsOutAndExits()
+        {
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                Assert.Equal(new[] { "Login", "Exit" }, run.Program.EnabledMenuItems());
+                run.Login();
+                Assert.True(run.Program.LoggedIn);
+                Assert.Equal(new[] { "Logout", "Settings", "Sync Client List", "Sync Data Files", "Exit" }, run.Program.EnabledMenuItems());
+                Assert.Contains("Acme Corporation", run.ClientList);
+
+                run.Program.Click("Logout");
+                run.Program.WaitIdle();
+                Assert.False(run.Program.LoggedIn);
+                Assert.Equal(new[] { "Login", "Exit" }, run.Program.EnabledMenuItems());
+
+                // Logged in again, one scan watcher takes the file: it goes up once, with no error.
+                run.Login();
+                File.WriteAllText(Path.Combine(run.UserFolder, "Scan", "again.pdf"), "scanned page");
+                WaitUntil(() => File.Exists(Path.Combine(server.Data, "scan", run.UserId, "again.pdf")), 60);
+                System.Threading.Thread.Sleep(3000);
+                Assert.Throws<TimeoutException>(() => run.Program.WaitForDialog(1));
+
+                run.Program.Click("Logout");
+                Assert.True(run.Program.Exit());
+            }
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndTheWatchersFollowThem()
+        {
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                run.Login();
+                string dropBox = Path.Combine(run.UserFolder, "Drop-Box");
+                string newDropBox = Path.Combine(run.UserFolder, "Inbox");
+                run.Program.Click("Settings");
+                Assert.Equal("DocUserPreferences", run.Program.WaitForDialog(30));
+                run.Program.Retype(dropBox, newDropBox);
+                run.Program.Accept();
+                run.Program.WaitIdle();
+
+                Assert.Contains("<DropboxWatcherFolder>" + newDropBox + "</DropboxWatcherFolder>", File.ReadAllText(Path.Combine(run.UserFolder, "DocumentUserSettings.xml")));
+                run.Program.SetInterval("dropboxWatcherSyncTimer", 300);
+                // The old folder is no longer watched; the new one is.
+                DropIdle(Path.Combine(dropBox, "old.txt"));
+                Assert.Throws<TimeoutException>(() => run.Program.WaitForDialog(3));
+                DropIdle(Path.Combine(newDropBox, "letter.txt"));
+                Assert.Equal("AddDocument", run.Program.WaitForDialog(30));
+                run.Program.Cancel();
+            }
+        }
+
+        [Fact]
+        public void DoubleClickSignsInAndOpensTheSettings()
+        {
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                run.Program.DoubleClickTray();
+                run.SignIn();
+                Assert.Equal("DocUserPreferences", run.Program.WaitForDialog(30));
+                run.Program.Accept();
+                run.Program.WaitIdle();
+
+                Assert.True(run.Program.LoggedIn);
+                Assert.True(File.Exists(Path.Combine(run.UserFolder, "DocumentUserSettings.xml")));
+                Assert.Contains("Baker &amp; Sons", run.ClientList);
+            }
+        }
+
+        [Fact]
+        public void SyncClientListRebuildsTheCacheAndSyncDataFilesShowsTheSync()
+        {
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                run.Login();
+                string cache = Path.Combine(run.UserFolder, "ClientList.xml");
+                File.WriteAllText(cache, "<clientListCache />");
+                run.Program.Click("Sync Client List");
+                run.Program.WaitIdle();
+                Assert.Contains("Carter Family Trust", File.ReadAllText(cache));
+
+                // The synchronization dialog closes by itself once nothing failed.
+                run.Program.Click("Sync Data Files");
+                Assert.Equal("SynchronizationDialog", run.Program.WaitForDialog(30));
+                run.Program.WaitIdle();
+            }
+        }
+
+        [Fact]
+        public void ScanAndTaxFilesAreUploaded()
+        {
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                run.Login();
+                File.WriteAllText(Path.Combine(run.UserFolder, "Tax", "1040-" + run.UserId + ".pdf"), "tax return");
+                // A scan written in two goes, seconds apart, waits for the second.
+                string scan = Path.Combine(run.UserFolder, "Scan", "receipt.pdf");
+                File.WriteAllText(scan, "scanned ");
+                System.Threading.Thread.Sleep(3000);
+                File.AppendAllText(scan, "receipt");
+
+                string uploaded = Path.Combine(server.Data, "scan", run.UserId, "receipt.pdf");
+                WaitUntil(() => File.Exists(uploaded), 60);
+                WaitUntil(() => ServerDocuments("1040-" + run.UserId + ".pdf").Length == 1, 60);
+                Assert.False(File.Exists(scan));
+                Assert.Equal("scanned receipt", File.ReadAllText(uploaded));
+            }
+        }
+
+        [Fact]
+        public void DropBoxFileIsOfferedOnceIdleThenUploadedAndMoved()
+        {
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                run.Login();
+                UploadThroughTheDialog(run, Path.Combine(run.UserFolder, "Drop-Box"), "dropped-" + run.UserId + ".txt");
+            }
+        }
+
+        [Fact]
+        public void EngagementFolderFileIsOfferedOnceIdleThenUploadedAndMoved()
+        {
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                run.Login();
+                UploadThroughTheDialog(run, Path.Combine(server.Home, "DocumentClient", "Watcher"), "engagement-" + run.UserId + ".txt");
+            }
+        }
+
+        /// <summary>
+        /// The file as the drop-box queue sees it half a minute after it was written.
+        /// </summary>
+        private static void Idle(string file)
+        {
+            DateTime idle = DateTime.Now.AddSeconds(-40);
+            File.SetLastWriteTime(file, idle);
+            File.SetLastAccessTime(file, idle);
+        }
+
+        private static void DropIdle(string file)
+        {
+            File.WriteAllText(file, "letter");
+            Idle(file);
+        }
+
+        private void UploadThroughTheDialog(NotifyRun run, string folder, string name)
+        {
+            run.Program.SetInterval("dropboxWatcherSyncTimer", 300);
+            string file = Path.Combine(folder, name);
+            File.WriteAllText(file, "letter");
+            System.Threading.Thread.Sleep(1500);
+            // Not offered while it may still be written to.
+            Assert.Throws<TimeoutException>(() => run.Program.WaitForDialog(1));
+
+            Idle(file);
+            Assert.Equal("AddDocument", run.Program.WaitForDialog(30));
+            run.Program.Upload(new Guid("b7d2e4f1-6a3c-4d8e-9f12-2e0c8a1b3c22"));
+
+            WaitUntil(() => File.Exists(Path.Combine(folder, "Complete", name)), 60);
+            Assert.False(File.Exists(file));
+            XElement document = ServerDocuments(name).Single();
+            Assert.Equal("Baker & Sons", document.Descendants("ClientName").First().Value);
+        }
+
+        [Fact]
+        public void ClientListTimerBringsInAClientAddedOnTheServer()
+        {
+            string userId;
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                userId = run.UserId;
+                run.Login();
+                Assert.True(run.Program.Exit());
+            }
+            server.AddClient("Abbott Holdings");
+            using (NotifyRun run = new NotifyRun(server, userId))
+            {
+                run.Login();
+                Assert.DoesNotContain("Abbott Holdings", run.ClientList);
+                run.Program.SetInterval("clientListSyncTimer", 200);
+                WaitUntil(() => run.ClientList.Contains("Abbott Holdings"), 90);
+            }
+        }
+
+        [Fact]
+        public void FullRebuildRunsInTheConfiguredHourAndTempFilesArePurged()
+        {
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                run.Login();
+                string cache = Path.Combine(run.UserFolder, "ClientList.xml");
+                File.WriteAllText(cache, "<clientListCache />");
+                int hour = DateTime.Now.Hour;
+                run.Program.SetSetting("FullClientListSyncEnabled", true);
+                run.Program.SetSetting("FullClientListSyncTimeOfDay", (hour + 1) % 12 == 0 ? 12 : (hour + 1) % 12);
+                run.Program.SetSetting("FullClientListSyncAMPM", hour + 1 < 12 || hour + 1 == 24 ? "AM" : "PM");
+                run.Program.SetSetting("ClientSyncTimerMinuteCount", 60);
+                run.Program.SetInterval("clientListFullSyncTimer", 200);
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal("<clientListCache />", File.ReadAllText(cache));
+
+                run.Program.SetSetting("FullClientListSyncTimeOfDay", hour % 12 == 0 ? 12 : hour % 12);
+                run.Program.SetSetting("FullClientListSyncAMPM", hour < 12 ? "AM" : "PM");
+                WaitUntil(() => File.ReadAllText(cache).Contains("Acme Corporation"), 30);
+
+                // The purge timer empties the Complete folders, then waits the day count again.
+                string complete = Path.Combine(run.UserFolder, "Scan", "Complete");
+                Directory.CreateDirectory(complete);
+                File.WriteAllText(Path.Combine(complete, "old.pdf"), "x");
+                run.Program.SetInterval("purgeTempTimer", 200);
+                WaitUntil(() => !Directory.Exists(complete), 30);
+                Assert.Contains("<TempFilePurgeLastRun>" + DateTime.Now.ToString("yyyy-MM-dd"), File.ReadAllText(Path.Combine(run.UserFolder, "DocumentUserSettings.xml")));
+                Directory.CreateDirectory(complete);
+                File.WriteAllText(Path.Combine(complete, "new.pdf"), "x");
+                System.Threading.Thread.Sleep(1000);
+                Assert.True(File.Exists(Path.Combine(complete, "new.pdf")));
+            }
+        }
+
+        [Fact]
+        public void AnotherProcessRefreshesTheClientListAndASecondStartFindsTheFirst()
+        {
+            string userId;
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                userId = run.UserId;
+                run.Login();
+                Assert.True(run.Program.Exit());
+            }
+            server.AddClient("Ipswich Partners");
+            using (NotifyRun run = new NotifyRun(server, userId))
+            {
+                run.Login();
+                Assert.DoesNotContain("Ipswich Partners", run.ClientList);
+                Assert.Equal(0, RunProcess(CompileRefreshClient()));
+                Assert.Contains("Ipswich Partners", run.ClientList);
+
+                // A second start asks the first to come forward and ends.
+                Assert.Equal(0, RunProcess(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DocumentServiceNotify.exe")));
+                Assert.True(run.Program.Running);
+            }
+        }
+
+        /// <summary>
+        /// A small program of its own that asks the tray program, over its IPC channel, to
+        /// refresh the client list.
+        /// </summary>
+        private string CompileRefreshClient()
+        {
+            string exe = Path.Combine(server.Folder, "RefreshClientList.exe");
+            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MELRILIX.Document.ClientLogic.dll") }, exe);
+            parameters.GenerateExecutable = true;
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(parameters,
+                "using System; using MELRILIX.Document.ClientLogic.Classes;" +
+                "class RefreshClientList { static void Main() { ((ISyncService)Activator.GetObject(typeof(ISyncService), \"ipc://\" + SyncHelper.IpcServerName + \"/SyncService\")).RefreshClientList(); } }");
+            Assert.Empty(results.Errors);
+            return exe;
+        }
+
+        private static int RunProcess(string exe)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\"");
+            start.UseShellExecute = false;
+            start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
+            using (Process process = Process.Start(start))
+            {
+                Assert.True(process.WaitForExit(60000));
+                return process.ExitCode;
+            }
+        }
+    }
+}
