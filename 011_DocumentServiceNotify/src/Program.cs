@@ -14,10 +14,10 @@ namespace DocumentServiceNotify
         static void Main()
         {
             EventWaitHandle instanceHandle;
-            // Named handles are seen only inside their own process on Mono, so a running instance
-            // is also looked for on its IPC channel.
-            if (InstanceManager.IsApplicationInstanceAlreadyRunning(out instanceHandle) ||
-                InstanceManager.ActivateRunningApplication())
+            bool running = InstanceManager.IsApplicationInstanceAlreadyRunning(out instanceHandle);
+            // Named handles are seen only inside their own process on Mono, so the running
+            // instance is also asked on its IPC channel, which brings it forward.
+            if (InstanceManager.ActivateRunningApplication() || running)
             {
                 return;
             }
@@ -26,8 +26,8 @@ namespace DocumentServiceNotify
             // Other programs refresh the client list through this instance's sync service.
             InstanceManager.StartIpcServer();
             Application.Run(new DocServiceNotify());
-            // The handle marks this instance as running until the end.
-            GC.KeepAlive(instanceHandle);
+            // The handle marks this instance as running until here.
+            instanceHandle.Close();
         }
     }
 }
