@@ -1150,7 +1150,9 @@ namespace MELRILIX.Document.Services.Entity
         Online = Server,
         ReadOnly = Protected,
         // Name the search code gives a document found on the server.
-        Search = Server
+        Search = Server,
+        // Name the Outlook add-in gives search results.
+        Word = Server
     }
 
     /// <summary>
@@ -1256,6 +1258,10 @@ namespace MELRILIX.Document.Services.Entity
         OpenInDocExpIP = DirectEditing,
         CheckedoutDirectEdit = DirectEditing,
         IsDownloading = DirectEditing,
+        // Names the Outlook add-in uses: a cabinet view entry, and publishing every version.
+        CabinetView = Cataloged,
+        [XmlEnum("67108864")]
+        PublishAllVersion = 0x4000000,
         /// <summary>
         /// Combines every property-edit bit, so one mask test such as (state &amp; PropertyChanged)
         /// != 0 catches any of the eight. It has no XmlEnum, so the serializer writes it as the
