@@ -73,10 +73,10 @@ namespace MELRILIX.Document.Tests
         [Fact] public void MainWindowShowsClientsRecentFoldersAlphaGroupsAndLocalFiles() { Run("MainWindow"); }
         [Fact] public void ChoosingAClientFillsTheGrid() { Run("ChooseClient"); }
         [Fact] public void GridCheckOutAndCancelCheckOut() { Run("GridCommands"); }
-        [Fact(Skip = "Mono 6.8 starts no handler for a document (Process.Start on a .txt gives Access denied)")] public void EditChecksOutOpensAndChecksInWhenTheEditorCloses() { Run("DirectEdit"); }
+        [Fact] public void EditChecksOutOpensAndChecksInWhenTheEditorCloses() { Run("DirectEdit"); }
         [Fact(Skip = "The word search's results did not reach the grid in time; not yet investigated")] public void WordAndAdvancedSearchFillTheGrid() { Run("Search"); }
         [Fact] public void SettingsAreSavedAndReadBack() { Run("Settings"); }
-        [Fact(Skip = "Mono 6.8 starts no handler for a document (Process.Start on a .pdf gives Access denied)")] public void HelpOpensThePdfThroughTheFileAssociation() { Run("Help"); }
+        [Fact] public void HelpOpensThePdfThroughTheFileAssociation() { Run("Help"); }
     }
 
     /// <summary>
@@ -301,11 +301,11 @@ namespace MELRILIX.Document.Tests
             On(dialog, () => Field<Button>(dialog, "cmdOk").PerformClick());
         }
 
-        /// <summary>The editor the desktop opened for a file, found by the file on its command line.</summary>
-        private static Process Editor(string fileName)
+        /// <summary>The program the desktop opened for a file (xedit, or xpdf.real for a PDF), found by the file on its command line.</summary>
+        private static Process Editor(string fileName, string program = "xedit")
         {
             Process found = null;
-            WaitFor(() => (found = Process.GetProcessesByName("xedit").FirstOrDefault(p => File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(fileName))) != null, "an editor for " + fileName);
+            WaitFor(() => (found = Process.GetProcessesByName(program).FirstOrDefault(p => File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(fileName))) != null, program + " for " + fileName);
             editors.Add(found);
             return found;
         }
@@ -442,9 +442,7 @@ namespace MELRILIX.Document.Tests
         {
             StartSignedIn();
             Post(window, () => Field<ToolStripMenuItem>(window, "helpToolStripMenuItem").PerformClick());
-            Process viewer = null;
-            WaitFor(() => (viewer = Process.GetProcessesByName("xpdf").FirstOrDefault(p => File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("Document Explorer Help.pdf"))) != null, "the help viewer");
-            editors.Add(viewer);
+            Editor("Document Explorer Help.pdf", "xpdf.real");
         }
 
     }

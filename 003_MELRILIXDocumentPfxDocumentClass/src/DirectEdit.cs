@@ -204,7 +204,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
             {
                 process = (CustomProcess)sender;
                 this.services.CheckInDocument(process.Metadata.OfficeId, process.Metadata.DocumentGuid, string.Empty,
-                    string.Empty, process.StartInfo.FileName, false, false);
+                    string.Empty, process.FileName, false, false);
                 process.Dispose();
             }
             catch (Exception exp)

@@ -1064,7 +1064,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
 
         public void OpenDocument(string fileLocation)
         {
-            System.Diagnostics.Process.Start(fileLocation);
+            System.Diagnostics.Process.Start(GeneralFunctions.GetShellStartInfo(new System.Diagnostics.ProcessStartInfo(fileLocation)));
         }
 
         #endregion

@@ -825,7 +825,7 @@ namespace DocumentExplorer
       {
         //Start the associated program.
         string filePath = ((FileInfo)matchInfo).FullName;
-        System.Diagnostics.Process.Start(filePath);
+        UserSessionManager.CurrentInstance.DocService.OpenDocument(filePath);
       }
 
     }
@@ -940,7 +940,7 @@ namespace DocumentExplorer
     private void helpToolStripMenuItem_Click(object sender, EventArgs e)
     {
       string docExHelpLocation = PfxDocumentServices.ApplicationPath + System.IO.Path.DirectorySeparatorChar + "Document Explorer Help.pdf";
-      System.Diagnostics.Process.Start(docExHelpLocation);
+      UserSessionManager.CurrentInstance.DocService.OpenDocument(docExHelpLocation);
     }
 
     private void vertSearchTool_DoWordSearch(object sender, AdvancedSearchArgs e)

@@ -247,7 +247,7 @@ namespace MELRILIX.Document.ClientLogic
                 // only if check-in succeeds.
                 process = (CustomProcess)sender;
                 //Check the document Into Document Storage, false for checkedOutByLawcontrol
-                UserSessionManager.CurrentInstance.DocService.CheckInDocument(process.Metadata.OfficeId, process.Metadata.DocumentGuid, string.Empty, string.Empty, process.StartInfo.FileName, false, false);
+                UserSessionManager.CurrentInstance.DocService.CheckInDocument(process.Metadata.OfficeId, process.Metadata.DocumentGuid, string.Empty, string.Empty, process.FileName, false, false);
                 DirectEditCompleteArgs oargs = new DirectEditCompleteArgs(process.Metadata);
                 OnDirectEditComplete(sender, oargs);
                 process.Dispose();

@@ -20,6 +20,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
     {
         #region Variable Declarations
         private MetadataEntity _metadataToCheckIn;
+        private string _fileName;
         private System.Threading.Timer _fileTimer;
         private System.Threading.Timer _switcherTimer;
         private int _fileTimerInterval;
@@ -49,10 +50,11 @@ namespace MELRILIX.Document.ClientLogic.Classes
             startInfo.FileName = Path.Combine(GeneralFunctions.GetShortPathName(Path.GetDirectoryName(startInfo.FileName)),
                 Path.GetFileName(startInfo.FileName));
 
-            // The short path name is kept in StartInfo.FileName, so CanOpen later tests the same
-            // path that was opened.
+            // The short path name is kept in _fileName, so CanOpen later tests the same path that
+            // was opened.
             CustomProcess process = new CustomProcess();
-            process.StartInfo = startInfo;
+            process._fileName = startInfo.FileName;
+            process.StartInfo = GeneralFunctions.GetShellStartInfo(startInfo);
             process._metadataToCheckIn = metadata;
 
             LogFunctions.WriteLogW(String.Format("Process Starting : Document Name [{0}]", process._metadataToCheckIn.DisplayName));
@@ -106,6 +108,15 @@ namespace MELRILIX.Document.ClientLogic.Classes
             get
             {
                 return _metadataToCheckIn;
+            }
+        }
+
+        //Returns the file the process was started with.
+        public string FileName
+        {
+            get
+            {
+                return _fileName;
             }
         }
         #endregion Public Methods
@@ -231,7 +242,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
         {
             try
             {
-                FileStream fs = File.Open(this.StartInfo.FileName, FileMode.Open,
+                FileStream fs = File.Open(_fileName, FileMode.Open,
                     FileAccess.ReadWrite, FileShare.None);
                 fs.Close();
                 fs = null;

@@ -1078,6 +1078,21 @@ namespace MELRILIX.Document.ClientLogic.Classes
             }
         }
         /// <summary>
+        /// The start of a file in the program the desktop associates with it. Mono's shell execute
+        /// on Linux never reaches xdg-open for a document (it gives up with "Access denied"), so
+        /// there xdg-open is started itself; it ends when the program it ran is closed.
+        /// </summary>
+        public static System.Diagnostics.ProcessStartInfo GetShellStartInfo(System.Diagnostics.ProcessStartInfo startInfo)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix || !startInfo.UseShellExecute || startInfo.Arguments.Length > 0)
+            {
+                return startInfo;
+            }
+            System.Diagnostics.ProcessStartInfo xdgOpen = new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + startInfo.FileName + "\"");
+            xdgOpen.UseShellExecute = false;
+            return xdgOpen;
+        }
+        /// <summary>
         /// To get the Date
         /// </summary>
         /// <param name="dateTime">*this* value</param>
