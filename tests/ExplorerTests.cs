@@ -55,7 +55,7 @@ namespace MELRILIX.Document.Tests
     /// every run is a fresh program start; needs the document server on 8086 and install.sh run
     /// for 004's build output.
     /// </summary>
-    public class ExplorerTests : IClassFixture<ExplorerFixture>
+    public partial class ExplorerTests : IClassFixture<ExplorerFixture>
     {
         private static void Run(string job)
         {
@@ -106,7 +106,7 @@ namespace MELRILIX.Document.Tests
     /// The jobs, driven through the window's own controls and menu items from the test's thread;
     /// modal dialogs are found in Application.OpenForms and answered there.
     /// </summary>
-    public static class ExplorerJobs
+    public static partial class ExplorerJobs
     {
         private static Thread program;
         private static docExplorerBrowser window;
