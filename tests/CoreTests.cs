@@ -65,6 +65,15 @@ namespace MELRILIX.Document.Tests
             this.session = session;
         }
 
+        // The grid's Status captions: a status with another name for the same value still shows its own.
+        [Fact]
+        public void StatusCaptionsComeFromTheNamedStatus()
+        {
+            Assert.Equal("New", GeneralFunctions.GetDescription(DocumentStatus.New));
+            Assert.Equal("Deleted", GeneralFunctions.GetDescription(DocumentStatus.Deleted));
+            Assert.Equal("Checked Out in Portal", GeneralFunctions.GetDescription(DocumentStatus.PortalCheckedOut));
+        }
+
         [Fact]
         public void OfflineSignInLoadsProfileAndCreatesDefaultPreferences()
         {
