@@ -74,7 +74,7 @@ namespace MELRILIX.Document.Tests
         [Fact] public void ChoosingAClientFillsTheGrid() { Run("ChooseClient"); }
         [Fact] public void GridCheckOutAndCancelCheckOut() { Run("GridCommands"); }
         [Fact] public void EditChecksOutOpensAndChecksInWhenTheEditorCloses() { Run("DirectEdit"); }
-        [Fact(Skip = "The word search's results did not reach the grid in time; not yet investigated")] public void WordAndAdvancedSearchFillTheGrid() { Run("Search"); }
+        [Fact] public void WordAndAdvancedSearchFillTheGrid() { Run("Search"); }
         [Fact] public void SettingsAreSavedAndReadBack() { Run("Settings"); }
         [Fact] public void HelpOpensThePdfThroughTheFileAssociation() { Run("Help"); }
     }
