@@ -1,7 +1,8 @@
 // Stand-in for the document server, written from the client's calls. The HTTP handlers at the
 // office's DocumentUrl: checkin.ashx (add and check in, two steps), checkout.ashx, download.ashx
-// and scan.ashx. Metadata travels in headers as Base64 UTF-8 XML of the entity; files travel as
-// a zip of one entry. A failure answers 500 with the DocumentWebException XML the client reads.
+// scan.ashx and client.ashx (the office's own upkeep of its clients). Metadata travels in headers
+// as Base64 UTF-8 XML of the entity; files travel as a zip of one entry. A failure answers 500
+// with the DocumentWebException XML the client reads.
 using System;
 using System.IO;
 using System.Linq;
@@ -253,6 +254,34 @@ namespace DocumentServer
             else if (flags != "100")
                 throw new ApplicationException("Unknown scan step " + flags + ".");
             context.Response.AddHeader("status", "200");
+        }
+    }
+
+    /// <summary>
+    /// Not called by the client: the office's own upkeep of its client list, as an administrator
+    /// does it on the server. A POST of ClientId, ClientName and OrganizationCode adds the client
+    /// to the caller's office, or changes the one with that id; IsActive=false removes it from
+    /// the lists. Answers the client's guid.
+    /// </summary>
+    public class ClientHandler : HandlerBase
+    {
+        protected override void Process(HttpContext context, Store store, User user)
+        {
+            HttpRequest request = context.Request;
+            Office office = store.FindOffice(user.OfficeId, user);
+            if (string.IsNullOrEmpty(request.Form["ClientId"]))
+                throw new ApplicationException("The request names no ClientId.");
+            Client client = store.Clients.FirstOrDefault(c => c.OfficeId == office.OfficeId && c.ClientId == request.Form["ClientId"]);
+            if (client == null)
+            {
+                client = new Client { ClientGuid = Guid.NewGuid(), ClientId = request.Form["ClientId"], OfficeId = office.OfficeId, Created = DateTime.Now };
+                store.Clients.Add(client);
+            }
+            client.ClientName = request.Form["ClientName"] ?? client.ClientName;
+            client.OrganizationCode = store.FindOrganization(office, request.Form["OrganizationCode"] ?? client.OrganizationCode).Code;
+            client.IsActive = request.Form["IsActive"] != "false";
+            client.Updated = DateTime.Now;
+            context.Response.Write(client.ClientGuid);
         }
     }
 }
