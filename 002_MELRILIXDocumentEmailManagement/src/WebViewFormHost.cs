@@ -443,7 +443,7 @@ namespace MELRILIX.Document.EmailManagement
                     newEntity.Status = DocumentStatus.CheckedIn;
                     break;
                 case "O":
-                    newEntity.Status = DocumentStatus.Checkedout;
+                    newEntity.Status = DocumentStatus.CheckedOut;
                     break;
                 case "D":
                     newEntity.Status = DocumentStatus.Deleted;
@@ -499,7 +499,7 @@ namespace MELRILIX.Document.EmailManagement
                     newEntity.Status = DocumentStatus.CheckedIn;
                     break;
                 case "O":
-                    newEntity.Status = DocumentStatus.Checkedout;
+                    newEntity.Status = DocumentStatus.CheckedOut;
                     break;
                 case "D":
                     newEntity.Status = DocumentStatus.Deleted;

@@ -137,7 +137,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                                 if (info != null)
                                 {
                                     MetadataEntity spawnedMetadata = services.GetMetadata(officeId, docGuid);
-                                    if (spawnedMetadata.Status != DocumentStatus.NoSpawningClient)
+                                    if (spawnedMetadata.Status != DocumentStatus.Deleted)
                                     {
                                         if ((info.State & DocumentState.Notification) == DocumentState.Notification)
                                         {

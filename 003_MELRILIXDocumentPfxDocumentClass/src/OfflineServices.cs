@@ -204,7 +204,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     metadata.State = metadata.State | DocumentState.DownloadFailed;
                 }
 
-                metadata.Status = DocumentStatus.Available;
+                metadata.Status = DocumentStatus.New;
                 metadata.Size = filename == null ? 0 : Convert.ToInt32(new FileInfo(filename).Length);
                 metadata.LastModified = DateTime.Now;
                 metadata.LastDownloaded = DateTime.MinValue;
@@ -305,12 +305,12 @@ namespace MELRILIX.Document.PfxDocument.Classes
 
                     if ((metadata.State & DocumentState.Indexing) == DocumentState.Indexing)
                     {
-                        metadata.Status = DocumentStatus.Available;
+                        metadata.Status = DocumentStatus.New;
                     }
                     else
                     {
                         metadata.State = metadata.State | DocumentState.TextExtracting;
-                        metadata.Status = DocumentStatus.TextExtracting;
+                        metadata.Status = DocumentStatus.CheckedIn;
                     }
 
                     if (saveLocalCopy)
@@ -398,16 +398,16 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 DocumentState state = metadata.State;
                 DocumentStatus status = metadata.Status;
 
-                if (status == DocumentStatus.Available && (state & DocumentState.Indexing) == DocumentState.Indexing)
+                if (status == DocumentStatus.New && (state & DocumentState.Indexing) == DocumentState.Indexing)
                 {
                     metadata.Status = DocumentStatus.CheckedOut;
                 }
-                else if (status == DocumentStatus.TextExtracting && state == (state & DocumentState.TextExtracting))
+                else if (status == DocumentStatus.CheckedIn && state == (state & DocumentState.TextExtracting))
                 {
                     metadata.State = DocumentState.Normal;
                     metadata.Status = DocumentStatus.CheckedOut;
                 }
-                else if (status == DocumentStatus.TextExtracting && state == (state & DocumentState.CancelCheckIn))
+                else if (status == DocumentStatus.CheckedIn && state == (state & DocumentState.CancelCheckIn))
                 {
                     metadata.State = DocumentState.Normal;
                     metadata.Status = DocumentStatus.CheckedOut;
@@ -499,12 +499,12 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     if (state == DocumentState.Normal)
                     {
                         metadataEntity.State = metadataEntity.State | DocumentState.CancelCheckIn;
-                        metadataEntity.Status = DocumentStatus.TextExtracting;
+                        metadataEntity.Status = DocumentStatus.CheckedIn;
                     }
                     else if ((state & DocumentState.Indexing) == DocumentState.Indexing)
                     {
                         metadataEntity.State = DocumentState.Indexing;
-                        metadataEntity.Status = DocumentStatus.Available;
+                        metadataEntity.Status = DocumentStatus.New;
                     }
 
                     metadataEntity.Emails = email;
@@ -617,7 +617,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 DocumentState state = metadataEntity.State;
                 DocumentStatus status = metadataEntity.Status;
 
-                if (status == DocumentStatus.Available && (state & DocumentState.Indexing) == DocumentState.Indexing)
+                if (status == DocumentStatus.New && (state & DocumentState.Indexing) == DocumentState.Indexing)
                 {
                     //Metadata Update
                     metadataEntity.Description = comments;

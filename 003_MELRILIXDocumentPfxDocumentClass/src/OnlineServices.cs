@@ -372,7 +372,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 {
                     metadata.State = metadata.State | Services.Entity.DocumentState.CheckedoutDirectEdit;
                 }
-                metadata.Status = Services.Entity.DocumentStatus.None;
+                metadata.Status = Services.Entity.DocumentStatus.New;
                 // The size is the uncompressed length, taken before zipping. Convert.ToInt32
                 // throws OverflowException for files larger than 2 GB, and that is reported as
                 // "Add document failed."
@@ -564,7 +564,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 metadata.Description = comments;
                 metadata.Emails = email;
                 metadata.State = Services.Entity.DocumentState.CheckedIn;
-                metadata.Status = Services.Entity.DocumentStatus.NotCheckedOut;
+                metadata.Status = Services.Entity.DocumentStatus.CheckedIn;
                 metadata.Size = Convert.ToInt32(streamTest.Length);
                 // An empty file is reported to the server as 1 byte, because a 0 KB check-in is
                 // not accepted.

@@ -1304,15 +1304,7 @@ namespace MELRILIX.Document.Services.Entity
         PortalCheckedIn = 7,
         [XmlEnum("Z")]
         [Description("Checked Out in Portal")]
-        PortalCheckedOut = 8,
-        // Names the client and service code use for the same statuses.
-        Available = New,
-        None = New,
-        Active = CheckedIn,
-        TextExtracting = CheckedIn,
-        NotCheckedOut = CheckedIn,
-        Checkedout = CheckedOut,
-        NoSpawningClient = Deleted
+        PortalCheckedOut = 8
     }
 
     /// <summary>

@@ -77,7 +77,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
             // && binds tighter than ||, so this reads: checked out by the current user, OR checked
             // in, OR not stored. Only those documents become editable (NonProtected); everything
             // else, including documents checked out by another user, stays Protected.
-            if ((metadata.Status == DocumentStatus.Checkedout) && (metadata.CheckedoutUser == UserSessionManager.CurrentInstance.DocService.CurrentUser.UserId)
+            if ((metadata.Status == DocumentStatus.CheckedOut) && (metadata.CheckedoutUser == UserSessionManager.CurrentInstance.DocService.CurrentUser.UserId)
                 || metadata.State == DocumentState.CheckedIn
                 || metadata.State == DocumentState.NotStored)
             {
@@ -720,7 +720,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
             {
                 filepath = Path.Combine(PfxDocumentServices.UserDownloadPath, documentGuid);
             }
-            else if (docStatus == DocumentStatus.Checkedout)
+            else if (docStatus == DocumentStatus.CheckedOut)
             {
                 filepath = Path.Combine(PfxDocumentServices.UserCheckOutPath, documentGuid);
             }

@@ -1267,7 +1267,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                 metaEntity.FileName = this.UploadFileName;
                 metaEntity.ModifiedUser = UserSessionManager.CurrentInstance.DocService.CurrentUser.UserId;
                 metaEntity.State = DocumentState.CheckedIn;
-                metaEntity.Status = DocumentStatus.Active;
+                metaEntity.Status = DocumentStatus.CheckedIn;
 
                 if (this.ClassDropdown.SelectedItem != null)
                 {

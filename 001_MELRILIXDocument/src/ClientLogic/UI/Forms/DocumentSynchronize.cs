@@ -199,7 +199,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
                 // the old name and the new name goes to RenameDocumentLocal. The rename therefore
                 // starts from metadata that still matches the local copy. Documents that are not
                 // active, or whose names are unchanged, keep the single save above.
-                if (eMeta.Status == DocumentStatus.Active && oldName != eMeta.DisplayName)
+                if (eMeta.Status == DocumentStatus.CheckedIn && oldName != eMeta.DisplayName)
                 {
                     // Holds the new name chosen in the dialog, because eMeta.DisplayName is about
                     // to be reset to the old name.
