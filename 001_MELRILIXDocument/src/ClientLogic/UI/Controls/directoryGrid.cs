@@ -2054,13 +2054,14 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
             try
             {
                 DocumentEntity[] docs = ConvertSelectedRows();
+                List<DocumentEntity> checkedOutDocs = new List<DocumentEntity>();
                 MetadataEntity md = null;
                 for (int i = 0; i < docs.Length; i++)
                 {
                     // Documents still marked New exist only locally. They are uploaded to the
                     // server before the check-in dialog runs.
                     md = null;
-                    md = UserSessionManager.CurrentInstance.DocService.GetMetadata(docs[i].OfficeId, docs[i].DocumentGuid);
+                    md = UserSessionManager.CurrentInstance.DocService.GetMetadataLocal(docs[i].OfficeId, docs[i].DocumentGuid);
                     if (md.Status == DocumentStatus.New)
                     {
                         try
@@ -2089,13 +2090,20 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                             LogFunctions.WriteLog(ex);
                         }
                     }
+                    else
+                    {
+                        checkedOutDocs.Add(docs[i]);
+                    }
                 }
-                // The dialog gets the entities read before the upload, so documents that were New
-                // still carry that status in this list.
-                DocumentCheckin checkinDlg = new DocumentCheckin(docs);
-                if (checkinDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                // The upload above checks in the documents that were New (their local copy is
+                // gone), so the dialog gets only the others.
+                if (checkedOutDocs.Count > 0)
                 {
-                    checkinDlg.Dispose();
+                    DocumentCheckin checkinDlg = new DocumentCheckin(checkedOutDocs.ToArray());
+                    if (checkinDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        checkinDlg.Dispose();
+                    }
                 }
                 // Reads metadata again after the dialog so that the rows show the status after
                 // check-in.
