@@ -165,6 +165,7 @@ namespace DocumentExplorer
     private void clientListPanel_UpdatedocumentGrid(object sender, UpdateDirectoryViewArgs e)
     {
       UpdateStatus(MELRILIX.Document.ClientLogic.Classes.UserSessionManager.CurrentInstance.DocService.ConnectionStatus);
+      UserSessionManager.CurrentInstance.CurrentClientInfo = e.UpdatedClientRoutingInfo;
       documentGrid.UpdateDirectoryView(e.UpdatedClientRoutingInfo);
     }
 
