@@ -24,8 +24,6 @@ namespace MELRILIX.Document.Tests
 
     public static partial class ExplorerJobs
     {
-        private static readonly string[] DemoCompany = { "Demo Accounting Firm", "Main Office", "Demo Company" };
-
         /// <summary>A document added while offline: kept in the user's check-in folder until synchronized.</summary>
         private static Guid AddOffline(string name, Guid clientGuid, string clientId, string clientName)
         {
@@ -88,7 +86,7 @@ namespace MELRILIX.Document.Tests
             WaitFor(() => services.GetMetadataLocal(1, lost).Keywords == "client to set up again", "the edited metadata");
             On(failures, () => Field<Button>(failures, "cmdCancel").PerformClick());
 
-            Choose(DemoCompany.Concat(new[] { "Baker & Sons", "Correspondence" }).ToArray());
+            Choose(Client("Baker & Sons").Concat(new[] { "Correspondence" }).ToArray());
             WaitFor(() => Documents().Contains("Offline minutes.txt"), "the synchronized document on the server");
         }
 
@@ -99,7 +97,7 @@ namespace MELRILIX.Document.Tests
             try
             {
                 Post(window, () => Field<ToolStripMenuItem>(window, "clientListToolStripMenuItem").PerformClick());
-                WaitFor(() => Children(DemoCompany).Contains("Dalton Partners"), "the new client in the client list");
+                WaitFor(() => Children(Company).Contains("Dalton Partners"), "the new client in the client list");
             }
             finally
             {

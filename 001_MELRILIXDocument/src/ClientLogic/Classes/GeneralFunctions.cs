@@ -1111,14 +1111,8 @@ namespace MELRILIX.Document.ClientLogic.Classes
         {
 
             //here we are going to get
-            //  the description attribute of the field; of the names a value has, the one that
-            //  carries a description (Mono's ToString may give another name of the same value)
-            DescriptionAttribute da = null;
-            foreach (FieldInfo field in @enum.GetType().GetFields(BindingFlags.Public | BindingFlags.Static))
-            {
-                if (da == null && field.GetValue(null).Equals(@enum))
-                    da = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
-            }
+            //  the description attribute of the field
+            DescriptionAttribute da = (DescriptionAttribute)Attribute.GetCustomAttribute(@enum.GetType().GetField(@enum.ToString()), typeof(DescriptionAttribute));
 
             //if there is a description attribute
             if (da != null)
