@@ -170,7 +170,7 @@ namespace MELRILIX.Document.Tests
 
             Select("Board Minutes.txt");
             Command("viewReadOnly");
-            string shown = File.ReadAllText("/proc/" + Editor("Board Minutes.txt").Id + "/cmdline").Split('\0').Last(a => a.Length > 0);
+            string shown = OpenedFile(Editor("Board Minutes.txt"));
             Assert.Equal("Board Minutes.txt of 3 Rivers Ltd\n", File.ReadAllText(shown));
 
             Select("Board Minutes.txt");

@@ -50,7 +50,7 @@ namespace MELRILIX.Document.Tests
             Process editor = Editor("Trial Balance.csv");
             Assert.Equal(DocumentStatus.CheckedOut, services.GetMetadata(officeId, document).Status);
 
-            string file = File.ReadAllText("/proc/" + editor.Id + "/cmdline").Split('\0').Last(a => a.Length > 0);
+            string file = OpenedFile(editor);
             File.AppendAllText(file, "Adjustments,0\n");
             editor.Kill();
             WaitFor(() => services.GetMetadata(officeId, document).Status == DocumentStatus.CheckedIn, "the check-in after the editor closed", 90);
@@ -66,14 +66,16 @@ namespace MELRILIX.Document.Tests
             Post(window, () => { pickup = (Form)Activator.CreateInstance(type, 1, 1, "DEMO"); pickup.ShowDialog(window); });
             Form dialog = Dialog("UserPickup");
             DevExpress.XtraGrid.Views.Grid.GridView users = Field<DevExpress.XtraGrid.Views.Grid.GridView>(dialog, "userListGridView");
-            Assert.Equal(new[] { "demo", "jane" }, On(dialog, () => Enumerable.Range(0, users.DataRowCount).Select(i => users.GetRowCellValue(i, users.Columns["UserId"]).ToString()).OrderBy(u => u).ToArray()));
+            // the list is filled by the dialog's Load and by Find; the grid shows it once bound
+            Func<string[]> shown = () => On(dialog, () => Enumerable.Range(0, users.DataRowCount).Select(i => Convert.ToString(users.GetRowCellValue(i, users.Columns["UserId"]))).OrderBy(u => u).ToArray());
+            WaitFor(() => shown().SequenceEqual(new[] { "demo", "jane" }), "the server's users");
 
             On(dialog, () =>
             {
                 Field<TextBox>(dialog, "txtUserId").Text = "jan";
                 Field<Button>(dialog, "cmdFind").PerformClick();
             });
-            Assert.Equal(1, On(dialog, () => users.DataRowCount));
+            WaitFor(() => shown().SequenceEqual(new[] { "jane" }), "the one user found");
             On(dialog, () =>
             {
                 users.FocusedRowHandle = 0;

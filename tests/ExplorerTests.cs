@@ -155,7 +155,7 @@ namespace MELRILIX.Document.Tests
         private static Form Dialog(string typeName, int seconds = 60)
         {
             Form found = null;
-            WaitFor(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible)) != null, typeName, seconds);
+            WaitFor(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible && f.IsHandleCreated)) != null, typeName, seconds);
             return found;
         }
 
@@ -309,6 +309,12 @@ namespace MELRILIX.Document.Tests
             editors.Add(found);
             return found;
         }
+
+        /// <summary>The file an editor the desktop opened is showing: the last argument on its command line.</summary>
+        private static string OpenedFile(Process editor)
+        {
+            return File.ReadAllText("/proc/" + editor.Id + "/cmdline").Split('\0').Last(a => a.Length > 0);
+        }
         #endregion
 
         public static void SignIn()
@@ -384,7 +390,7 @@ namespace MELRILIX.Document.Tests
             Assert.Contains("Engagement Letter.txt", Answer("No"));
             Assert.True(On(window, () => window.Visible));
 
-            string file = File.ReadAllText("/proc/" + editor.Id + "/cmdline").Split('\0').Last(a => a.Length > 0);
+            string file = OpenedFile(editor);
             File.AppendAllText(file, "Signed copy received.\n");
             editor.Kill();
             WaitFor(() => Cell("Engagement Letter.txt", "Status") == "Checked In", "the check-in after the editor closed", 90);
