@@ -155,7 +155,8 @@ namespace MELRILIX.Document.Tests
         private static Form Dialog(string typeName, int seconds = 60)
         {
             Form found = null;
-            WaitFor(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible && f.IsHandleCreated)) != null, typeName, seconds);
+            // On Mono a dialog is visible, with its handle, before its Load has run; Shown comes after.
+            WaitFor(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible && Field<bool>(f, "shown_raised"))) != null, typeName, seconds);
             return found;
         }
 
@@ -163,12 +164,9 @@ namespace MELRILIX.Document.Tests
         private static string Answer(string button)
         {
             Form box = Dialog("MessageBoxForm");
-            return On(box, () =>
-            {
-                string text = Field<string>(box, "msgbox_text");
-                box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
-                return text;
-            });
+            string text = On(box, () => Field<string>(box, "msgbox_text"));
+            Post(box, () => box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
+            return text;
         }
 
         private static void SignIn(string password)
@@ -296,9 +294,10 @@ namespace MELRILIX.Document.Tests
             Post(window, () => item.PerformClick());
         }
 
+        /// <summary>Clicks OK without waiting, so a message box it opens is seen by the next wait.</summary>
         private static void ClickOk(Form dialog)
         {
-            On(dialog, () => Field<Button>(dialog, "cmdOk").PerformClick());
+            Post(dialog, () => Field<Button>(dialog, "cmdOk").PerformClick());
         }
 
         /// <summary>The program the desktop opened for a file (xedit, or xpdf.real for a PDF), found by the file on its command line.</summary>
@@ -441,7 +440,8 @@ namespace MELRILIX.Document.Tests
             Post(window, () => Field<ToolStripMenuItem>(window, "backgroundServiceToolStripMenuItem").PerformClick());
             preferences = Dialog("DocUserPreferences");
             Assert.Equal(7m, On(preferences, () => Field<NumericUpDown>(preferences, "numRecentFolders").Value));
-            On(preferences, () => preferences.Close());
+            Post(preferences, () => Field<Button>(preferences, "cmdCancel").PerformClick());
+            WaitFor(() => !preferences.Visible, "the settings dialog to close");
         }
 
         public static void Help()

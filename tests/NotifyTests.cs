@@ -136,7 +136,8 @@ namespace MELRILIX.Document.Tests
                 string uploaded = Path.Combine(server.Data, "scan", run.UserId, "receipt.pdf");
                 WaitUntil(() => File.Exists(uploaded), 60);
                 WaitUntil(() => ServerDocuments("1040-" + run.UserId + ".pdf").Length == 1, 60);
-                Assert.False(File.Exists(scan));
+                // the local scan goes once its upload has returned
+                WaitUntil(() => !File.Exists(scan), 30);
                 Assert.Equal("scanned receipt", File.ReadAllText(uploaded));
             }
         }
