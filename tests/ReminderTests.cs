@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MELRILIX.Document.VirtualDrive.Reminder;
@@ -55,11 +55,19 @@ namespace MELRILIX.Document.Tests
             return Get<ListBox>(form, list).Items.Cast<object>().Select(item => item.ToString()).ToArray();
         }
 
+        /// <summary>
+        /// Double-clicks the row with the mouse (xdotool), as a user does; the row is then in the
+        /// box and the Add button reads Save. The new text is typed in and saved.
+        /// </summary>
         static void Edit(Form form, string list, string row, string box, string text, string button)
         {
             ListBox listBox = Get<ListBox>(form, list);
-            listBox.SelectedIndex = Array.IndexOf(Items(form, list), row);
-            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(listBox, new object[] { EventArgs.Empty });
+            Rectangle item = listBox.GetItemRectangle(Array.IndexOf(Items(form, list), row));
+            Point point = listBox.PointToScreen(new Point(item.X + item.Width / 2, item.Y + item.Height / 2));
+            Process.Start(new ProcessStartInfo("xdotool", "mousemove " + point.X + " " + point.Y + " click --repeat 2 --delay 100 1") { UseShellExecute = false }).WaitForExit();
+            Pump(() => Get<Button>(form, button).Text == "Save", 5000);
+            Assert.Equal(row, Get<TextBox>(form, box).Text);
+            Assert.Equal("Save", Get<Button>(form, button).Text);
             Get<TextBox>(form, box).Text = text;
             Click(form, button);
         }
@@ -103,8 +111,8 @@ namespace MELRILIX.Document.Tests
                 Assert.Equal(new[] { "xed" }, Items(settings, "lstApplicationExclusions"));
 
                 Add(settings, "txtEventName", "Export", "cmdAddEvents");
-                Edit(settings, "lstMonitorEvents", "Save", "txtEventName", "Save Copy", "cmdAddEvents");
-                Remove(settings, "lstMonitorEvents", "Save As", "cmdRemoveEvents");
+                Edit(settings, "lstMonitorEvents", "Save As", "txtEventName", "Save Copy", "cmdAddEvents");
+                Remove(settings, "lstMonitorEvents", "Save", "cmdRemoveEvents");
                 Assert.Equal(new[] { "Save Copy", "Export" }, Items(settings, "lstMonitorEvents"));
 
                 Menu(settings, "Disable Reminders").PerformClick();
@@ -141,6 +149,44 @@ namespace MELRILIX.Document.Tests
             }
             finally
             {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TwoMonitoredDialogsOpenTogetherAreRemindedOnceEachWhileOpen()
+        {
+            string title = "Save report " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string file = Path.Combine(Path.GetTempPath(), "reminder-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<dsAppSettings><settings><pollingfreq>100</pollingfreq><maxdialog>100</maxdialog><autostart>false</autostart></settings>" +
+                "<dialogevents><eventname>" + title + " As</eventname><eventtype>save</eventtype></dialogevents>" +
+                "<dialogevents><eventname>" + title + "</eventname><eventtype>save</eventtype></dialogevents></dsAppSettings>");
+            Process first = null, second = null, again = null;
+            frmSettings settings = null;
+            try
+            {
+                settings = Start(file);
+                first = Window(title + " As");
+                second = Window(title);
+                Pump(() => Reminders().Length >= 2, 15000);
+                Pump(() => false, 2000);
+                Assert.Equal(2, Reminders().Length);
+
+                // Closed and opened anew: one more reminder, and only one.
+                first.Kill();
+                first.WaitForExit();
+                Pump(() => false, 1000);
+                again = Window(title + " As");
+                Pump(() => Reminders().Length >= 3, 15000);
+                Pump(() => false, 2000);
+                Assert.Equal(3, Reminders().Length);
+            }
+            finally
+            {
+                foreach (Form reminder in Reminders()) reminder.Close();
+                if (settings != null) Menu(settings, "Close").PerformClick();
+                foreach (Process window in new[] { first, second, again })
+                    if (window != null && !window.HasExited) window.Kill();
                 File.Delete(file);
             }
         }

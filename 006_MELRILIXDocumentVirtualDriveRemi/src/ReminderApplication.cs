@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -18,7 +19,7 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 		NotifyIcon oNotifyIcon;
 		Timer oPollTimer;
 		Icon oIcon;
-		int intRemindedWindow;
+		List<int> lstRemindedWindows = new List<int>();
 		#endregion
 
 		/// <summary>
@@ -80,37 +81,36 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 		private void oAppSetting_PollingStatusChanged(object sender, PollingStatusEventArgs e)
 		{
 			oPollTimer.Enabled = e.PollingStatus == PollingStatusValues.Enable;
-			intRemindedWindow = 0;
+			lstRemindedWindows.Clear();
 		}
 
 		/// <summary>
 		/// Shows the reminder once for each window titled as a monitored dialog, unless the program
-		/// that owns it is excluded. Once no such window is left, or reminders are enabled again, the
-		/// next one is new even if the display gives it the same handle.
+		/// that owns it is excluded. A window is new again once a poll has not found it, or when
+		/// reminders are enabled again, even if the display gives it the same handle.
 		/// </summary>
 		private void oPollTimer_Tick(object sender, EventArgs e)
 		{
-			int intFound = 0;
+			List<int> lstFound = new List<int>();
 			foreach (DialogInfo oDlg in oAppSetting.DialogTitles)
 			{
 				int intHwnd = Win32.FindWindowName(oDlg.Title);
-				intFound = intFound == 0 ? intHwnd : intFound;
-				if (intHwnd == 0 || intHwnd == intRemindedWindow)
+				if (intHwnd == 0 || lstFound.Contains(intHwnd))
 				{
 					continue;
 				}
-				intRemindedWindow = intHwnd;
+				lstFound.Add(intHwnd);
+				if (lstRemindedWindows.Contains(intHwnd))
+				{
+					continue;
+				}
 				string strApp = Win32.GetApplicationName(ref intHwnd);
 				if (!oAppSetting.ExcludeApplication.Contains(strApp))
 				{
 					new frmReminder(oIcon, strApp).Show();
 				}
-				return;
 			}
-			if (intFound == 0)
-			{
-				intRemindedWindow = 0;
-			}
+			lstRemindedWindows = lstFound;
 		}
 
 		private void ofrmSettings_ExitClicked(object sender, EventArgs e)

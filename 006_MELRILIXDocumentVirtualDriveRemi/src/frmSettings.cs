@@ -960,8 +960,8 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 			lstMonitorEvents.Items.Remove(oCurEntry);
         }
         /// <summary>
-        /// A single click fires this before DoubleClick. Double-clicking therefore first resets to
-        /// AddNew, then switches to Update.
+        /// A single click fires this before DoubleClick (Mono fires it after DoubleClick too).
+        /// Double-clicking therefore first resets to AddNew, then switches to Update.
         /// </summary>
         private void lstApplicationExclusions_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -971,6 +971,13 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
         }
         private void lstApplicationExclusions_DoubleClick(object sender, System.EventArgs e)
         {
+            // Mono raises SelectedIndexChanged right after DoubleClick, which would drop the edit,
+            // so the edit starts once that has run (called back without a sender).
+            if (sender != null)
+            {
+                BeginInvoke(new EventHandler(lstApplicationExclusions_DoubleClick), null, e);
+                return;
+            }
 			if (lstApplicationExclusions.SelectedIndex <= -1)
             {
 				return;
@@ -992,6 +999,12 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
         }
         private void lstMonitorEvents_DoubleClick(object sender, System.EventArgs e)
         {
+            // As for the exclusions: the edit starts after Mono's SelectedIndexChanged.
+            if (sender != null)
+            {
+                BeginInvoke(new EventHandler(lstMonitorEvents_DoubleClick), null, e);
+                return;
+            }
             if (lstMonitorEvents.SelectedIndex <= -1)
             {
             }
