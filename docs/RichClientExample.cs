@@ -76,7 +76,8 @@ class Page
         string share = Path.GetFullPath("fileserver/docs"), drive = Path.GetFullPath("z");
         MapDrive(drive, share);
         Console.WriteLine("mapped: " + NetworkShares.GetConnectedNetworkShare(share).LocalDriveName);
-        new DirectEdit().DoDirectEdit(share + "/acme/notes.txt");
+        new DirectEdit().DoDirectEdit(share + "/Acme/Notes.txt");
+        Console.WriteLine("direct edit: " + UserSeesEditor("Notes.txt"));
     }
 
     static void Report(RichClientUpload upload)
@@ -121,6 +122,23 @@ class Page
     static Control[] All(Control control)
     {
         return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All)).ToArray();
+    }
+
+    // The user's part: the editor the desktop's file association opened the document in (its
+    // command line), closed again.
+    static string UserSeesEditor(string file)
+    {
+        for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(100))
+            foreach (System.Diagnostics.Process editor in System.Diagnostics.Process.GetProcesses())
+            {
+                string command = File.Exists("/proc/" + editor.Id + "/cmdline") ? File.ReadAllText("/proc/" + editor.Id + "/cmdline").Replace('\0', ' ').Trim() : "";
+                if (command.EndsWith(file) && !command.Contains("xdg-open"))
+                {
+                    editor.Kill();
+                    return command;
+                }
+            }
+        return "none";
     }
 
     // The user's part: the drive mapped to the share, as "net use" does.

@@ -333,24 +333,26 @@ namespace MELRILIX.Document.Tests
         }
 
         /// <summary>
-        /// The file is started through the drive. This Mono starts only files it can execute (its
-        /// fallback to the desktop's opener fails), so the document is a script that records the
-        /// path it was started as.
+        /// The document is started through the drive, in the path's own case, by the desktop's
+        /// file association (associate.sh: a .txt opens in xedit).
         /// </summary>
         [Fact]
         public void DirectEditOpensTheFileThroughTheMappedDrive()
         {
-            string record = Path.Combine(folder, "started");
-            System.IO.File.WriteAllText(Path.Combine(share, "acme", "open.sh"), "#!/bin/sh\necho \"$0\" > " + record + "\n");
-            Run("chmod", "+x " + Path.Combine(share, "acme", "open.sh"));
+            Directory.CreateDirectory(Path.Combine(share, "Acme Corporation"));
+            System.IO.File.WriteAllText(Path.Combine(share, "Acme Corporation", "Board Minutes.txt"), "minutes\n");
             Run("ln", "-s " + share + " " + drive);
             WNetAddConnection2A(new NetResource { LocalName = drive, RemoteName = share }, null, null, 0);
 
-            new DirectEdit().DoDirectEdit(Path.Combine(share, "acme", "open.sh"));
+            new DirectEdit().DoDirectEdit(Path.Combine(share, "Acme Corporation", "Board Minutes.txt"));
 
-            for (int i = 0; i < 100 && !System.IO.File.Exists(record); i++)
-                Thread.Sleep(100);
-            Assert.Equal(Path.Combine(drive, "acme", "open.sh"), System.IO.File.ReadAllText(record).Trim());
+            Process editor = null;
+            for (int i = 0; i < 100 && editor == null; i++, Thread.Sleep(100))
+                editor = Process.GetProcessesByName("xedit").FirstOrDefault(p => System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(folder));
+            Assert.NotNull(editor);
+            string opened = System.IO.File.ReadAllText("/proc/" + editor.Id + "/cmdline").Split('\0').Last(a => a.Length > 0);
+            editor.Kill();
+            Assert.Equal(Path.Combine(drive, "Acme Corporation", "Board Minutes.txt"), opened);
         }
     }
 }

@@ -35,7 +35,6 @@ namespace MELRILIX.Document.RichClient
                 {
                     throw new ApplicationException("Document not found in the specified path.");
                 }
-                fullFilePath = fullFilePath.ToLower();
                 //Strip server name
                 shareName = fullFilePath;
                 while ((shareName = Path.GetDirectoryName(shareName)) != null)
@@ -43,11 +42,20 @@ namespace MELRILIX.Document.RichClient
                     if ((mappedDrive = NetworkShares.GetConnectedNetworkShare(shareName)) != null)
                     {
                         //Replace server share with local mapped drive name.
-                        fullFilePath = fullFilePath.Replace(mappedDrive.ShareLocation.ToLower(), mappedDrive.LocalDriveName);
+                        // The part of the path that named the share, in the path's own case.
+                        fullFilePath = mappedDrive.LocalDriveName + fullFilePath.Substring(shareName.Length);
                         break;
                     }
                 }
-                Process.Start(fullFilePath);
+                ProcessStartInfo start = new ProcessStartInfo(fullFilePath);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    // Mono's shell execute never hands a document to the desktop's opener, so
+                    // xdg-open is started itself, as 001's GeneralFunctions.GetShellStartInfo does.
+                    start = new ProcessStartInfo("xdg-open", "\"" + fullFilePath + "\"");
+                    start.UseShellExecute = false;
+                }
+                Process.Start(start);
             }
             catch (System.ComponentModel.Win32Exception wex)
             {
