@@ -97,9 +97,15 @@ static class OutlookHost
         GridControl grid = Find<GridControl>(host, "documentGridControl");
         GridView view = (GridView)grid.MainView;
 
-        // (1) Options, "Document Management": auto-save sent mail, "Detach" removes attachments.
+        // The Sent Items timer runs at the interval saved when the add-in started: 2 minutes at
+        // first, at least 5 once the options page has saved it (on an earlier run).
+        int sentItemsMinutes = UserSettings.Default.ClientSyncTimerMinuteCount;
+
+        // (1) Options, "Document Management": auto-save sent mail, "Detach" removes attachments,
+        // keep the mail saved (an earlier run chose to delete it).
         Option(outlook, "autoSaveEmailOption");
         Option(outlook, "RemoveAttachmentOnDetachOption");
+        Option(outlook, "keepEmailAfterSaveOption");
         Console.WriteLine("(1) saved settings: auto-save {0}, detach removes {1}, keep mail {2}", UserSettings.Default.AutoSaveEmails,
             UserSettings.Default.AttachmentRemovedOnSave, !UserSettings.Default.EmailDeletedFromInbox);
 
@@ -120,7 +126,7 @@ static class OutlookHost
         reply.Send();
         Console.WriteLine("(3) sent, stamped {0}, queued {1}; waiting for the timer", reply.UserProperties.Find("CCHUID", true).Value,
             UserSettings.Default.SaveToDocumentQueue.Count);
-        for (DateTime end = DateTime.Now.AddMinutes(3); UserSettings.Default.SaveToDocumentQueue.Count > 0 && DateTime.Now < end; System.Threading.Thread.Sleep(50))
+        for (DateTime end = DateTime.Now.AddMinutes(sentItemsMinutes + 1); UserSettings.Default.SaveToDocumentQueue.Count > 0 && DateTime.Now < end; System.Threading.Thread.Sleep(50))
             Application.DoEvents();
         Console.WriteLine("(3) queue {0}, noted in Sent Items: {1}", UserSettings.Default.SaveToDocumentQueue.Count, reply.HTMLBody.Contains("was saved to the client"));
 
