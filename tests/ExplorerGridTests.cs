@@ -17,7 +17,7 @@ namespace MELRILIX.Document.Tests
     {
         [Fact] public void GridCheckInOfANewFileAndOfACheckedOutDocument() { Run("CheckInAndAdd"); }
         [Fact] public void GridLockThenUnlock() { Run("LockUnlock"); }
-        [Fact] public void GridRenamePublishAndDelete() { Run("RenameDeletePublish"); }
+        [Fact] public void GridRenameRefusesAnEmptyNameThenRenamesAndPublishesAndDeletes() { Run("RenameDeletePublish"); }
         [Fact] public void GridPropertiesReadOnlyViewAndClipboardCopy() { Run("ViewAndCopy"); }
         [Fact] public void GridDoubleClickEditsAndADraggedRowDropsAsAFile() { Run("DoubleClickAndDrag"); }
     }
@@ -137,6 +137,10 @@ namespace MELRILIX.Document.Tests
             Select("Draft Report.txt");
             Command("renameMenuItem");
             Form rename = Dialog("DocumentRename");
+            On(rename, () => { Field<TextBox>(rename, "txtNewName").Text = ""; });
+            ClickOk(rename);
+            Assert.StartsWith("Enter a document name", Answer("OK"));
+            Assert.Same(rename, Dialog("DocumentRename"));
             On(rename, () => { Field<TextBox>(rename, "txtNewName").Text = "Final Report"; });
             ClickOk(rename);
             WaitFor(() => Documents().Contains("Final Report.txt") && !Documents().Contains("Draft Report.txt"), "the new name");

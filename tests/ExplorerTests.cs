@@ -69,13 +69,13 @@ namespace MELRILIX.Document.Tests
             Assert.True(failure == null, failure);
         }
 
-        [Fact] public void SignInRefusesAWrongPasswordThenOpensTheMainWindow() { Run("SignIn"); }
+        [Fact] public void SignInRefusesAnEmptyUserIdAndAWrongPasswordThenOpensTheMainWindow() { Run("SignIn"); }
         [Fact] public void MainWindowShowsClientsRecentFoldersAlphaGroupsAndLocalFiles() { Run("MainWindow"); }
         [Fact] public void ChoosingAClientFillsTheGrid() { Run("ChooseClient"); }
         [Fact] public void GridCheckOutAndCancelCheckOut() { Run("GridCommands"); }
         [Fact] public void EditChecksOutOpensAndChecksInWhenTheEditorCloses() { Run("DirectEdit"); }
         [Fact] public void WordAndAdvancedSearchFillTheGrid() { Run("Search"); }
-        [Fact] public void SettingsAreSavedAndReadBack() { Run("Settings"); }
+        [Fact] public void SettingsKeepTheDialogOpenWithoutATaxFolderAreSavedAndReadBack() { Run("Settings"); }
         [Fact] public void HelpOpensThePdfThroughTheFileAssociation() { Run("Help"); }
     }
 
@@ -319,6 +319,11 @@ namespace MELRILIX.Document.Tests
         public static void SignIn()
         {
             Start(true);
+            Form login = Dialog("LoginFormNONASP");
+            On(login, () => { Field<TextBox>(login, "txtUserId").Text = ""; });
+            ClickOk(login);
+            Assert.Equal("Enter your User ID.", Answer("OK"));
+            Assert.Same(login, Dialog("LoginFormNONASP"));
             SignIn("wrong");
             Assert.Contains("We are unable to verify the information that you have entered", Answer("OK"));
             SignIn("demo");
@@ -423,8 +428,14 @@ namespace MELRILIX.Document.Tests
             StartSignedIn();
             Post(window, () => Field<ToolStripMenuItem>(window, "backgroundServiceToolStripMenuItem").PerformClick());
             Form preferences = Dialog("DocUserPreferences");
+            string tax = On(preferences, () => Field<TextBox>(preferences, "txtTaxFolder").Text);
+            On(preferences, () => { Field<TextBox>(preferences, "txtTaxFolder").Text = ""; });
+            ClickOk(preferences);
+            Assert.Equal("Please enter the tax, scan and Drop-Box folders.", Answer("OK"));
+            Assert.Same(preferences, Dialog("DocUserPreferences"));
             On(preferences, () =>
             {
+                Field<TextBox>(preferences, "txtTaxFolder").Text = tax;
                 Field<NumericUpDown>(preferences, "numRecentFolders").Value = 7;
                 Field<ComboBox>(preferences, "cboLoggingLevel").SelectedItem = "Verbose";
             });

@@ -75,6 +75,7 @@ namespace MELRILIX.Document.ClientLogic
             // cmdOk
             // 
             this.cmdOk.Text = "&Publish";
+            this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdOk.Click += new System.EventHandler(this.cmdOk_Click);
             // 
             // pnlBottom
@@ -261,7 +262,6 @@ namespace MELRILIX.Document.ClientLogic
             if (cabinet == null || folder == null)
             {
                 MessageBox.Show("Select a cabinet and a folder.", "Publish Document", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -304,6 +304,7 @@ namespace MELRILIX.Document.ClientLogic
             {
                 MessageBox.Show("The following documents cannot be Published:\n" + strMessage, "Publish Document", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            DialogResult = DialogResult.OK;
         }
         #endregion
     }

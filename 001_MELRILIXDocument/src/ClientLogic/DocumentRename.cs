@@ -75,6 +75,7 @@ namespace MELRILIX.Document.ClientLogic
             // cmdOk
             // 
             this.cmdOk.Text = "&Rename";
+            this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdOk.Click += new System.EventHandler(this.cmdOk_Click);
             // 
             // pnlBottom
@@ -179,7 +180,6 @@ namespace MELRILIX.Document.ClientLogic
             if (newName == string.Empty || newName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
             {
                 MessageBox.Show("Enter a document name without any of these characters: \\ / : * ? \" < > |", "Rename Document", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                DialogResult = DialogResult.None;
                 return;
             }
             // A name typed without an extension keeps the document's own, so the file type stays.
@@ -204,12 +204,12 @@ namespace MELRILIX.Document.ClientLogic
                 {
                     _metaDataEntity = UserSessionManager.CurrentInstance.DocService.RenameDocumentLocal(_document.OfficeId, _document.DocumentGuid, newName, txtComments.Text.Trim());
                 }
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
                 LogFunctions.WriteLog(ex, false);
                 MessageBox.Show("The document cannot be renamed.\n" + ex.Message, "Rename Document", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                DialogResult = DialogResult.None;
             }
             finally
             {

@@ -100,6 +100,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             // cmdOk
             // 
             this.cmdOk.Location = new System.Drawing.Point(150, 7);
+            this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdOk.Click += new System.EventHandler(this.cmdOk_Click);
             // 
             // cmdCancel
@@ -260,11 +261,11 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             if (tvDirectories.SelectedNode == null)
             {
                 // Nothing chosen: keep the dialog open.
-                DialogResult = DialogResult.None;
                 return;
             }
             _selectedDirectoryCode = (int)tvDirectories.SelectedNode.Tag;
             _selectedPath = GetPath(tvDirectories.SelectedNode);
+            DialogResult = DialogResult.OK;
         }
         #endregion
     }

@@ -43,6 +43,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             this.pnlBottom.SuspendLayout();
             this.SuspendLayout();
             this.lblSubTitle.Text = "Settings";
+            this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdOk.Click += new System.EventHandler(this.cmdOk_Click);
 
             this.cboDefaultTab = (ComboBox)AddRow("Open &tab", new ComboBox(), null);
@@ -170,7 +171,6 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             if (txtTaxFolder.Text.Trim().Length == 0 || txtScanFolder.Text.Trim().Length == 0 || txtDropboxFolder.Text.Trim().Length == 0)
             {
                 MessageBox.Show(this, "Please enter the tax, scan and Drop-Box folders.", this.Text);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             DocumentUserSettings settings = UserSessionManager.CurrentInstance.DocUserSettings;
@@ -191,6 +191,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             settings.IsLoggingEnabled = chkLogging.Checked;
             settings.LoggingLevel = (string)cboLoggingLevel.SelectedItem;
             settings.Save();
+            this.DialogResult = DialogResult.OK;
         }
         #endregion
     }

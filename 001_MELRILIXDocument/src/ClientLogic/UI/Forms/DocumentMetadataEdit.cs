@@ -82,6 +82,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             // cmdOk
             // 
             this.cmdOk.Text = "&Save";
+            this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdOk.Click += new System.EventHandler(this.cmdOk_Click);
             // 
             // pnlBottom
@@ -211,7 +212,6 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             if (edited == null || name == string.Empty || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
             {
                 MessageBox.Show("Enter a document name without any of these characters: \\ / : * ? \" < > |", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                DialogResult = DialogResult.None;
                 return;
             }
             DocumentState state = (DocumentState)(int)edited["State"];
@@ -252,6 +252,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             }
             edited["State"] = (int)state;
             _updatedRow = edited;
+            DialogResult = DialogResult.OK;
         }
         #endregion
     }

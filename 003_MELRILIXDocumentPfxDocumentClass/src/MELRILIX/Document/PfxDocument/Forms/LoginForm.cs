@@ -126,7 +126,6 @@ namespace MELRILIX.Document.PfxDocument.Forms
             // 
             // cmdOk
             // 
-            this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.cmdOk.Location = new System.Drawing.Point(136, 138);
             this.cmdOk.Name = "cmdOk";
             this.cmdOk.Size = new System.Drawing.Size(85, 24);
@@ -198,9 +197,10 @@ namespace MELRILIX.Document.PfxDocument.Forms
             if (this.UserName == string.Empty)
             {
                 MessageBox.Show("Enter your User ID.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                this.DialogResult = DialogResult.None;
                 txtUserId.Focus();
+                return;
             }
+            this.DialogResult = DialogResult.OK;
         }
     }
 }
