@@ -215,7 +215,9 @@ namespace DocumentServer
         }
 
         /// <summary>
-        /// With checkPrivilege the document must also be free for the caller to change.
+        /// With checkPrivilege the caller must also have the right to the document's client (of an
+        /// office of the caller's account). The lists ask so for each document they show, locked
+        /// and checked-out ones too; the commands that change a document check that it is free.
         /// </summary>
         [WebMethod]
         public MetadataEntity GetMetadata(Guid documentGuid, bool checkPrivilege)
@@ -224,7 +226,7 @@ namespace DocumentServer
             {
                 Document document = s.FindDocument(documentGuid, u);
                 if (checkPrivilege)
-                    Store.CheckNotHeld(document, u);
+                    s.FindClient(document.Metadata.ClientGuid, u);
                 return document.Metadata;
             });
         }

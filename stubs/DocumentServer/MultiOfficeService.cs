@@ -179,7 +179,7 @@ namespace DocumentServer
             Set(r, "do_subclassCode", m.SubclassCode); Set(r, "do_subclass", m.SubclassName);
             Set(r, "do_title", m.DisplayName); Set(r, "do_description", m.Description); Set(r, "do_keyword", m.Keywords);
             Set(r, "do_filename", m.FileName); Set(r, "do_sourcefilename", m.SourceFileName);
-            Set(r, "do_filesize", m.Size); Set(r, "do_version", m.Version); Set(r, "do_year", m.Year);
+            Set(r, "do_filesize", Store.Kilobytes(m.Size)); Set(r, "do_version", m.Version); Set(r, "do_year", m.Year);
             Set(r, "do_status", StatusLetter(m.Status)); Set(r, "do_source", "ASHT"[(int)m.Source].ToString());
             Set(r, "CheckOutUserName", m.CheckedoutUser); Set(r, "do_checkoutdate", m.CheckedoutDate); Set(r, "do_expectreturn", m.ExpectedReturn);
             Set(r, "do_expirydate", m.ExpirationDate); Set(r, "do_pub_to_extranet", m.IsPublished ? 1 : 0);

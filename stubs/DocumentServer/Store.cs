@@ -291,6 +291,15 @@ namespace DocumentServer
             return (MetadataEntity)MetadataSerializer.Deserialize(MetadataSerializer.Serialize(metadata, typeof(MetadataEntity)), typeof(MetadataEntity));
         }
 
+        /// <summary>
+        /// The lists (a folder's documents, the search results) give the size as the grids show it:
+        /// whole kilobytes, rounded up (1500 bytes give 2, 0 gives 0); the metadata keeps bytes.
+        /// </summary>
+        public static int Kilobytes(int bytes)
+        {
+            return (int)Math.Ceiling(bytes / 1024.0);
+        }
+
         public static DocumentEntity ToEntity(MetadataEntity m)
         {
             return new DocumentEntity
@@ -298,7 +307,7 @@ namespace DocumentServer
                 DocumentGuid = m.DocumentGuid, ClientGuid = m.ClientGuid, OfficeId = m.OfficeId, FileName = m.FileName, DisplayName = m.DisplayName,
                 State = m.State, Status = m.Status, Version = m.Version, LastModified = m.LastModified, LastDownloaded = m.LastDownloaded,
                 CheckedOutUser = m.CheckedoutUser, ModifiedUser = m.ModifiedUser, CreatedUser = m.CreatedUser, IsPublished = m.IsPublished,
-                Size = m.Size, DocumentMode = DocumentMode.Server, IsCaseware = m.IsCaseware, ProjectGuid = m.ProjectGuid,
+                Size = Kilobytes(m.Size), DocumentMode = DocumentMode.Server, IsCaseware = m.IsCaseware, ProjectGuid = m.ProjectGuid,
                 DocumentPath = m.DocumentPath, DocumentId = m.DocumentId
             };
         }
