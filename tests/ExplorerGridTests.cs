@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using MELRILIX.Document.ClientLogic.Classes;
 using MELRILIX.Document.ClientLogic.DataSets;
+using MELRILIX.Document.ClientLogic.UI.Controls;
 using MELRILIX.Document.Services.Entity;
 using Xunit;
 
@@ -20,6 +21,8 @@ namespace MELRILIX.Document.Tests
         [Fact] public void GridRenamePublishAndDelete() { Run("RenameDeletePublish"); }
         [Fact] public void GridPropertiesReadOnlyViewAndClipboardCopy() { Run("ViewAndCopy"); }
         [Fact] public void GridDoubleClickEditsAndADraggedRowDropsAsAFile() { Run("DoubleClickAndDrag"); }
+        [Fact] public void GridListsALockedDocumentWhenItsClientIsChosenAgain() { Run("LockedListedAgain"); }
+        [Fact] public void GridSizeIsInKilobytesOnLoadAfterACommandAndInASearch() { Run("SizeInKilobytes"); }
     }
 
     public static partial class ExplorerJobs
@@ -209,6 +212,58 @@ namespace MELRILIX.Document.Tests
             WaitFor(() => dropped != null, "the drop");
             Assert.Equal("Cash Flow.txt", Path.GetFileName(dropped));
             Assert.Equal("Cash Flow.txt of 3 Rivers Ltd\n", File.ReadAllText(dropped));
+        }
+
+        public static void LockedListedAgain()
+        {
+            StartSignedIn();
+            Add("Baker & Sons", "Payroll 17.txt");
+            Open("Baker & Sons", "Payroll 17.txt");
+            Select("Payroll 17.txt");
+            Command("lockToolStripMenuItem");
+            Answer("Yes");
+            WaitFor(() => StatusOf("Payroll 17.txt") == "Locked", "the lock");
+
+            // another client, then this one again: the locked document is listed, and unlocks
+            Open("3 Rivers Ltd");
+            WaitFor(() => !Documents().Contains("Payroll 17.txt"), "the other client's documents");
+            Open("Baker & Sons", "Payroll 17.txt");
+            Assert.Equal("Locked", StatusOf("Payroll 17.txt"));
+            Select("Payroll 17.txt");
+            Command("unlockToolStripMenuItem");
+            Answer("Yes");
+            WaitFor(() => StatusOf("Payroll 17.txt") == "Checked In", "the unlock");
+        }
+
+        /// <summary>The document's 38 bytes show as 1 (KB), as the grid's commands fill the row.</summary>
+        public static void SizeInKilobytes()
+        {
+            StartSignedIn();
+            Add("Carter Family Trust", "Wages Book.txt");
+            Open("Carter Family Trust", "Wages Book.txt");
+            Assert.Equal("1", Cell("Wages Book.txt", "Size"));
+
+            Select("Wages Book.txt");
+            Command("checkOutToolStripMenuItem");
+            ClickOk(Dialog("DocumentCheckout"));
+            WaitFor(() => StatusOf("Wages Book.txt") == "Checked Out", "the check-out");
+            Assert.Equal("1", Cell("Wages Book.txt", "Size"));
+            Select("Wages Book.txt");
+            Command("cancelCheckOutMenuItem");
+            Answer("OK");
+            WaitFor(() => StatusOf("Wages Book.txt") == "Checked In", "the cancelled check-out");
+            Assert.Equal("1", Cell("Wages Book.txt", "Size"));
+
+            VertSearchTool search = Field<VertSearchTool>(window, "vertSearchTool");
+            Post(window, () => Field<Button>(window, "searchActivateButton").PerformClick());
+            WaitFor(() => On(window, () => search.Visible), "the search panel");
+            On(window, () =>
+            {
+                Field<TextBox>(search, "DocumentSearchInput").Text = "Wages";
+                Field<Button>(search, "WordSearchButton").PerformClick();
+            });
+            WaitFor(() => Documents().SequenceEqual(new[] { "Wages Book.txt" }), "the word search's results");
+            Assert.Equal("1", Cell("Wages Book.txt", "Size"));
         }
     }
 }

@@ -281,6 +281,77 @@ namespace MELRILIX.Document.Tests
             File.Delete(copy);
         }
 
+        /// <summary>A document of 1500 bytes in Acme's root, added through the add-in's service.</summary>
+        private static string AddToAcme(string name)
+        {
+            name = run + " " + name;
+            string file = Path.Combine(Path.GetTempPath(), name);
+            File.WriteAllText(file, new string('x', 1500));
+            MetadataEntity metadata = new MetadataEntity();
+            metadata.OfficeId = 1;
+            metadata.OrganizationCode = "DEMO";
+            metadata.ClientGuid = ServerSessionFixture.Acme;
+            metadata.ClientId = "ACME01";
+            metadata.ClientName = "Acme Corporation";
+            metadata.DisplayName = metadata.FileName = metadata.SourceFileName = name;
+            metadata.ClassCode = metadata.SubclassCode = 1;
+            metadata.Year = "2024";
+            metadata.DocumentPath = "\\";
+            metadata.UploadFlag = true;
+            UserSessionManager.CurrentInstance.DocService.AddDocument(ref metadata, file);
+            File.Delete(file);
+            return name;
+        }
+
+        private System.Data.DataRow Row(string name)
+        {
+            return Grid.GetDataRow(Array.IndexOf(Rows(), name));
+        }
+
+        [Fact]
+        public void LockedDocumentIsListedWhenTheClientIsChosenAgain()
+        {
+            string ledger = AddToAcme("Ledger.txt");
+            Choose("Acme Corporation");
+            ContextMenuStrip menu = Get<GridControl>(host, "documentGridControl").ContextMenuStrip;
+            Grid.FocusedRowHandle = Array.IndexOf(Rows(), ledger);
+            answers["Lock"] = box => box.DialogResult = DialogResult.Yes;
+            menu.Items["lockToolStripMenuItem"].PerformClick();
+
+            Choose("Baker & Sons");
+            Choose("Acme Corporation");
+
+            Assert.Equal("Locked", Row(ledger)["Status"]);
+            Grid.FocusedRowHandle = Array.IndexOf(Rows(), ledger);
+            answers["Unlock"] = box => box.DialogResult = DialogResult.Yes;
+            menu.Items["unlockToolStripMenuItem"].PerformClick();
+            Assert.Equal("Checked In", Row(ledger)["Status"]);
+        }
+
+        [Fact]
+        public void SizeShowsTheSameKilobytesOnLoadAfterCheckOutAndCancelAndInASearch()
+        {
+            string budget = AddToAcme("Budget.txt");
+            Choose("Acme Corporation");
+            Assert.Equal(2, Row(budget)["Size"]);
+
+            ContextMenuStrip menu = Get<GridControl>(host, "documentGridControl").ContextMenuStrip;
+            Grid.FocusedRowHandle = Array.IndexOf(Rows(), budget);
+            answers["Check Out Document"] = dialog => Get<Button>(dialog, "cmdOk").PerformClick();
+            menu.Items["checkOutToolStripMenuItem"].PerformClick();
+            Assert.Equal("Checked Out", Row(budget)["Status"]);
+            Assert.Equal(2, Row(budget)["Size"]);
+            answers["Cancel Check Out"] = box => box.DialogResult = DialogResult.OK;
+            menu.Items["cancelCheckOutMenuItem"].PerformClick();
+            Assert.Equal("Checked In", Row(budget)["Status"]);
+            Assert.Equal(2, Row(budget)["Size"]);
+
+            Get<TextBox>(host, "DocumentSearchInput").Text = budget;
+            Get<Button>(host, "DoWordSearchButton").PerformClick();
+            Assert.Equal(new[] { budget }, Rows());
+            Assert.Equal(2, Row(budget)["Size"]);
+        }
+
         [Fact]
         public void WordSearchAndAdvancedSearchInTheHostForm()
         {
