@@ -416,6 +416,14 @@ namespace MELRILIX.Document.Tests
                 Field<Button>(search, "searchButton").PerformClick();
             });
             WaitFor(() => Documents().SequenceEqual(new[] { "Trial Balance.csv" }), "the advanced search's results");
+            Assert.Equal("Search Results", Status);
+
+            On(window, () =>
+            {
+                Field<TextBox>(search, "DocumentName").Text = "No such document";
+                Field<Button>(search, "searchButton").PerformClick();
+            });
+            Assert.Equal("Search Results (No results found)", Status);
         }
 
         public static void Settings()

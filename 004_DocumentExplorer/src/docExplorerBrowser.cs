@@ -408,6 +408,7 @@ namespace DocumentExplorer
 
           }
           documentGrid.LoadDocumentData(convertedNodes);
+          docStatusStripLabel.Text = "Search Results";
         }
         else
           docStatusStripLabel.Text = "Search Results (No results found)";
@@ -415,10 +416,10 @@ namespace DocumentExplorer
       catch (Exception ex)
       {
           LogFunctions.WriteLog(ex, true);
+          docStatusStripLabel.Text = "Search Results";
       }
       finally
       {
-          docStatusStripLabel.Text = "Search Results";
           Cursor = Cursors.Default;
       }
     }
