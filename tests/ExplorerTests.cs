@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -300,6 +301,23 @@ namespace MELRILIX.Document.Tests
             Post(dialog, () => Field<Button>(dialog, "cmdOk").PerformClick());
         }
 
+        /// <summary>Whether a button shows its caption: it draws dark text on its face, and no other control lies over its middle.</summary>
+        private static bool ShowsCaption(Button button)
+        {
+            return On(button, () =>
+            {
+                using (Bitmap face = new Bitmap(button.Width, button.Height))
+                {
+                    button.DrawToBitmap(face, new Rectangle(Point.Empty, face.Size));
+                    bool text = false;
+                    for (int x = 4; x < face.Width - 4; x++)
+                        for (int y = 4; y < face.Height - 4; y++)
+                            text |= face.GetPixel(x, y).GetBrightness() < 0.4;
+                    return text && button.Parent.GetChildAtPoint(new Point(button.Left + button.Width / 2, button.Top + button.Height / 2)) == button;
+                }
+            });
+        }
+
         /// <summary>The program the desktop opened for a file (xedit, or xpdf.real for a PDF), found by the file on its command line.</summary>
         private static Process Editor(string fileName, string program = "xedit")
         {
@@ -431,6 +449,9 @@ namespace MELRILIX.Document.Tests
             StartSignedIn();
             Post(window, () => Field<ToolStripMenuItem>(window, "backgroundServiceToolStripMenuItem").PerformClick());
             Form preferences = Dialog("DocUserPreferences");
+            Button[] browse = On(preferences, () => preferences.Controls.OfType<Button>().Where(b => b.Text == "...").ToArray());
+            Assert.Equal(3, browse.Length);
+            Assert.All(browse, b => Assert.True(ShowsCaption(b), "A browse button's caption is hidden."));
             On(preferences, () =>
             {
                 Field<NumericUpDown>(preferences, "numRecentFolders").Value = 7;

@@ -104,7 +104,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
             this.Controls.Add(field);
             if (browse != null)
             {
-                browse.SetBounds(420, rowTop, 28, 21);
+                browse.SetBounds(420, rowTop, 28, 23);
                 browse.Text = "...";
                 browse.Click += delegate
                 {

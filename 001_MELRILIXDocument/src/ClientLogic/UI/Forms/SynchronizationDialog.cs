@@ -73,9 +73,6 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
         {
             try
             {
-                // This fixed position overrides the OK button location loaded from resources.
-                this.cmdOk.Left = 336;
-                this.cmdOk.Top = 8;
                 this.Text = GeneralFunctions.GetConversionValue("Synchronization");
                 this.lblSubTitle.Text = GeneralFunctions.GetConversionValue("Synchronization");
                 // Running asynchronously lets Load return and the form appear before
