@@ -18,18 +18,18 @@ namespace MELRILIX.Document.Tests
 {
     public partial class ExplorerTests
     {
-        [Fact] public void SyncDataFilesUploadsOfflineWorkAndListsAFailureForEditing() { Run("SyncDataFiles"); }
+        [Fact] public void SyncDataFilesUploadsOfflineWorkAndSynchronizesAFailureOnceEdited() { Run("SyncDataFiles"); }
         [Fact] public void SyncClientListShowsAClientAddedOnTheServer() { Run("SyncClientList"); }
     }
 
     public static partial class ExplorerJobs
     {
         /// <summary>A document added while offline: kept in the user's check-in folder until synchronized.</summary>
-        private static Guid AddOffline(string name, Guid clientGuid, string clientId, string clientName)
+        private static Guid AddOffline(string name, int classCode)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(file, "written while offline");
-            MetadataEntity metadata = new MetadataEntity { OfficeId = 1, OrganizationCode = "DEMO", ClientGuid = clientGuid, ClientId = clientId, ClientName = clientName, DisplayName = name, FileName = name, SourceFileName = file, ClassCode = 1, SubclassCode = 1, Year = "2024", DocumentPath = "\\Correspondence", UploadFlag = true };
+            MetadataEntity metadata = new MetadataEntity { OfficeId = 1, OrganizationCode = "DEMO", ClientGuid = new Guid("b7d2e4f1-6a3c-4d8e-9f12-2e0c8a1b3c22"), ClientId = "BAKER01", ClientName = "Baker & Sons", DisplayName = name, FileName = name, SourceFileName = file, ClassCode = classCode, SubclassCode = 1, Year = "2024", DocumentPath = "\\Correspondence", UploadFlag = true };
             UserSessionManager.CurrentInstance.DocService.AddDocument(ref metadata, file);
             File.Delete(file);
             return metadata.DocumentGuid;
@@ -50,14 +50,15 @@ namespace MELRILIX.Document.Tests
             PfxDocumentServices services = UserSessionManager.CurrentInstance.DocService;
             // offline: the server's address does not answer when the client signs in again
             string config = Path.Combine(PfxDocumentServices.ApplicationPath, "Config", "Document Client.config"), online = File.ReadAllText(config);
-            Guid lost;
+            Guid unfiled;
             try
             {
                 File.WriteAllText(config, Regex.Replace(online, @"(?<=URL>http://)[^/]+", "127.0.0.1:1"));
                 UserSessionManager.CurrentInstance.Login();
                 Assert.Equal(ConnectionStates.Offline, services.ConnectionStatus);
-                AddOffline("Offline minutes.txt", new Guid("b7d2e4f1-6a3c-4d8e-9f12-2e0c8a1b3c22"), "BAKER01", "Baker & Sons");
-                lost = AddOffline("Removed client.txt", Guid.NewGuid(), "GONE01", "Gone Ltd");
+                AddOffline("Offline minutes.txt", 1);
+                // a class the company does not have: the server refuses it until the user picks one
+                unfiled = AddOffline("Unfiled note.txt", 9);
             }
             finally
             {
@@ -70,24 +71,32 @@ namespace MELRILIX.Document.Tests
             Form progress = Dialog("SynchronizationDialog");
             Button errors = Field<Button>(progress, "btnErrors");
             WaitFor(() => On(progress, () => errors.Enabled), "the synchronization to finish with a failure");
+            Assert.True(ShowsCaption(Field<Button>(progress, "cmdOk")), "The OK button's caption is hidden.");
             On(progress, () => errors.PerformClick());
 
             Form failures = Dialog("DocumentSynchronize");
             GridView view = Field<GridView>(failures, "grdView1");
-            int row = On(failures, () => Enumerable.Range(0, view.DataRowCount).Single(r => (string)view.GetDataRow(r)["DisplayName"] == "Removed client.txt"));
-            Assert.Contains("Client not found", On(failures, () => (string)view.GetDataRow(row)["ErrorMessage"]));
+            int row = On(failures, () => Enumerable.Range(0, view.DataRowCount).Single(r => (string)view.GetDataRow(r)["DisplayName"] == "Unfiled note.txt"));
+            Assert.Contains("Class 9 / subclass 1 not found", On(failures, () => (string)view.GetDataRow(row)["ErrorMessage"]));
             RepositoryItemHyperLinkEdit edit = Field<RepositoryItemHyperLinkEdit>(failures, "repositoryItemHyperLinkEdit1");
             On(failures, () => { view.FocusedRowHandle = row; });
             Post(failures, () => typeof(RepositoryItemHyperLinkEdit).GetMethod("RaiseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { Field<GridControl>(failures, "grdDocument") }));
             Form metadata = Dialog("DocumentMetadataEdit");
-            Assert.Equal("Removed client.txt", On(metadata, () => Field<TextBox>(metadata, "txtDocName").Text));
-            On(metadata, () => { Field<TextBox>(metadata, "txtKeywords").Text = "client to set up again"; });
+            Assert.Equal("Unfiled note.txt", On(metadata, () => Field<TextBox>(metadata, "txtDocName").Text));
+            On(metadata, () =>
+            {
+                Field<ComboBox>(metadata, "cboClass").SelectedIndex = 0;
+                Field<TextBox>(metadata, "txtKeywords").Text = "filed";
+            });
             ClickOk(metadata);
-            WaitFor(() => services.GetMetadataLocal(1, lost).Keywords == "client to set up again", "the edited metadata");
-            On(failures, () => Field<Button>(failures, "cmdCancel").PerformClick());
+            WaitFor(() => services.GetMetadataLocal(1, unfiled).Keywords == "filed", "the edited metadata");
+            Assert.Equal(1, services.GetMetadataLocal(1, unfiled).ClassCode);
 
+            // Synchronize runs the synchronization again; once it succeeds no further dialog opens
+            ClickOk(failures);
+            WaitFor(() => Status == "Online", "the synchronization to end");
             Choose(Client("Baker & Sons").Concat(new[] { "Correspondence" }).ToArray());
-            WaitFor(() => Documents().Contains("Offline minutes.txt"), "the synchronized document on the server");
+            WaitFor(() => Documents().Contains("Offline minutes.txt") && Documents().Contains("Unfiled note.txt"), "the synchronized documents on the server");
         }
 
         public static void SyncClientList()

@@ -706,6 +706,7 @@ namespace MELRILIX.Document.ClientLogic
                 // list.
                 do
                 {
+                    sd.ShowDetails = false;
                     sd.ShowDialog();
                     if (sd.ShowDetails)
                     {
