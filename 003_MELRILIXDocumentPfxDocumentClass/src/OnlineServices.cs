@@ -420,6 +420,8 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 webResponse = (HttpWebResponse)webrequest.GetResponse();
                 if (webResponse.StatusCode != HttpStatusCode.OK)
                 {
+                    // A response left open keeps one of the two connections to the server.
+                    webResponse.Close();
                     throw new ApplicationException("Add document failed.");
                 }
 
@@ -482,6 +484,8 @@ namespace MELRILIX.Document.PfxDocument.Classes
 
                 if (webResponse.StatusCode != HttpStatusCode.OK)
                 {
+                    // A response left open keeps one of the two connections to the server.
+                    webResponse.Close();
                     throw new ApplicationException("Add document failed.");
                 }
 

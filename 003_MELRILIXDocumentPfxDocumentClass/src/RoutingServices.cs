@@ -839,6 +839,8 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 if (httpWebResponse.StatusCode != HttpStatusCode.OK)
                 {
+                    // A response left open keeps one of the two connections to the server.
+                    httpWebResponse.Close();
                     throw new ApplicationException("Unable to add scan document.");
                 }
                 #endregion
@@ -896,6 +898,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 // server can return a failure inside an HTTP 200 response.
                 if (httpWebResponse.StatusCode != HttpStatusCode.OK || httpWebResponse.Headers["status"] != "200")
                 {
+                    httpWebResponse.Close();
                     throw new ApplicationException("Unable to upload scan document.");
 
                 }

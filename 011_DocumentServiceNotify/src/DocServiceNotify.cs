@@ -1011,7 +1011,10 @@ namespace DocumentServiceNotify
 
             this.dropboxWatcherSyncTimer.Stop();
 
-            this.Dispose(true);
+            // The tray icon goes while the display is still open, and the message loop ends, so
+            // that Main closes the IPC channel and the process ends at once.
+            this.documentServiceSysTrayIcon.Dispose();
+            Application.Exit();
         }
 
         /// <summary>

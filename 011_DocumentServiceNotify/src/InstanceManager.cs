@@ -30,11 +30,12 @@ namespace DocumentServiceNotify
             }
             return true; 
         }
-        public static void StartIpcServer()
+        public static IpcChannel StartIpcServer()
         {
             IpcChannel ipcChannel = new IpcChannel(SyncHelper.IpcServerName);
             ChannelServices.RegisterChannel(ipcChannel, false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(SyncService), "SyncService", WellKnownObjectMode.Singleton);
+            return ipcChannel;
         }
         /// <summary>
         /// Asks the running instance, through the sync service it publishes, to come forward.

@@ -24,8 +24,10 @@ namespace DocumentServiceNotify
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // Other programs refresh the client list through this instance's sync service.
-            InstanceManager.StartIpcServer();
+            System.Runtime.Remoting.Channels.IChannel ipcChannel = InstanceManager.StartIpcServer();
             Application.Run(new DocServiceNotify());
+            // A start after this one finds no instance to ask.
+            System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(ipcChannel);
             // The handle marks this instance as running until here.
             instanceHandle.Close();
         }

@@ -177,7 +177,9 @@ namespace MELRILIX.Document.ClientLogic.Classes
 			}
             // Keeps the rescan timer running while any file was left out (locked, filtered or
             // skipped), so those files are looked at again 10 seconds later.
-            _documentTimer.Enabled = list.Count < files.Length;
+            // A watcher disposed while it worked has no timer left to start.
+            if (!_isDisposed)
+                _documentTimer.Enabled = list.Count < files.Length;
 			return (string[])list.ToArray(typeof(string));
 		}
 

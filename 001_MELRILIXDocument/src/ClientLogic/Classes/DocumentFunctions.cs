@@ -2115,7 +2115,8 @@ namespace MELRILIX.Document.ClientLogic.Classes
 					{
 						notLoadedPath.Create();
 					}
-					string fromPath = UserSessionManager.CurrentInstance.DocUserSettings.ScanWatcherFolder + Path.DirectorySeparatorChar + fileInfoName;
+					// The file where it was found: the settings may name another folder by now.
+					string fromPath = fileName;
 					string errLocation = notLoadedPath.FullName + Path.DirectorySeparatorChar + fileInfoName;
 					string textFilePath = notLoadedPath.FullName + Path.DirectorySeparatorChar + "Scan Upload Errors.txt";
 					File.Move(fromPath, errLocation);

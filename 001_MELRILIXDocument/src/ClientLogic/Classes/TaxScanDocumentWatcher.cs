@@ -48,6 +48,9 @@ namespace MELRILIX.Document.ClientLogic.Classes
                 if (!IsFileExistsInQueue(fileName))
                 {
                     Thread.Sleep(SecondDelayInMilliSeconds);
+                    // A watcher replaced meanwhile (new settings) leaves the file to the new one.
+                    if (_disposed)
+                        return true;
                     if (GeneralFunctions.CanOpen(fileName))
                     {
                         LogFunctions.WriteLog("Second wait delay elapsed. adding document [" + Path.GetFileName(fileName) + "]");
@@ -101,6 +104,9 @@ namespace MELRILIX.Document.ClientLogic.Classes
             QueuedFile file;
             lock (_queuedDocuments.SyncRoot)
             {
+                // Dispose has emptied the queue and stopped the timer.
+                if (_disposed)
+                    return;
                 // The removed entry is only logged; processing happens later through the rescan in
                 // CanSkip once the file is no longer in the queue.
                 file = (QueuedFile)_queuedDocuments.Dequeue();
@@ -155,17 +161,18 @@ namespace MELRILIX.Document.ClientLogic.Classes
             {
                 try
                 {
+                    // Set first, so the watcher's own threads see it before the queue empties.
+                    _disposed = true;
                     if (disposing == true)
                     {
                         _queuedDocuments.Clear();
                         if (_queueTimer != null)
                             _queueTimer.Dispose();
 
-                        _queuedDocuments = null;
+                        // The queue stays: the watcher's own thread may still lock on it.
                         _queueTimer = null;
                         _tmrCallbk = null;
                     }
-                    _disposed = true;
                 }
                 finally
                 {
