@@ -13,6 +13,7 @@ using System.Xml.Linq;
 using DocumentServiceNotify;
 using MELRILIX.Document.ClientLogic.Classes;
 using Microsoft.Win32;
+using Xunit;
 
 namespace MELRILIX.Document.Tests
 {
@@ -25,7 +26,7 @@ namespace MELRILIX.Document.Tests
         public const string Password = "tray-pass";
         public readonly string Root, Folder, Data, Install, Registry, Home;
         public readonly int Port;
-        private readonly string[] users = new string[12];
+        private readonly string[] users = new string[16];
         private int nextUser;
         private Process server;
         private readonly string[] homeFolders;
@@ -540,6 +541,191 @@ namespace MELRILIX.Document.Tests
                 form.BeginInvoke(new MethodInvoker(form.Close));
             foreach (IChannel channel in ChannelServices.RegisteredChannels)
                 ChannelServices.UnregisterChannel(channel);
+        }
+    }
+}
+
+namespace MELRILIX.Document.Tests
+{
+    /// <summary>
+    /// The tray program started as the README says, as a process of its own, on an X display of
+    /// its own where trayer shows its icon; a test works it with xdotool as a person does with the
+    /// mouse and keyboard.
+    /// </summary>
+    public sealed class TrayProcess : IDisposable
+    {
+        public readonly string UserId, UserFolder;
+        public readonly StringBuilder Output = new StringBuilder();
+        public Process Program;
+        private readonly NotifyServerFixture server;
+        private readonly Process xvfb, trayer;
+        private readonly string display;
+        private readonly string[] sharedFiles;
+        private readonly string[] savedFiles;
+
+        public TrayProcess(NotifyServerFixture server)
+        {
+            this.server = server;
+            UserId = server.NextUser();
+            UserFolder = server.UserFolder(UserId);
+            // The sign-in kept per home, as NotifyRun keeps it.
+            sharedFiles = new string[] {
+                Path.Combine(server.Home, ".mono/registry/CurrentUser/software/melrilix/pfxdocumentdrive/desktopsso/values.xml"),
+                Path.Combine(server.Home, "DocumentClient", "Users.xml"), Path.Combine(server.Home, "DocumentClient", "Autologin.xml") };
+            savedFiles = sharedFiles.Select(f => File.Exists(f) ? File.ReadAllText(f) : null).ToArray();
+            foreach (string file in sharedFiles.Where(File.Exists))
+                File.Delete(file);
+            ProcessStartInfo start = new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1024x768x24");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            xvfb = Process.Start(start);
+            display = ":" + xvfb.StandardOutput.ReadLine().Trim();
+            trayer = Run("trayer", "--edge top --align right --widthtype request --height 24");
+            try
+            {
+                NotifyProgram.WaitUntil(() => Window("^panel$") != null, 30);
+            }
+            catch (TimeoutException)
+            {
+                throw new TimeoutException("No tray on " + display + ": " + Output);
+            }
+            Start();
+        }
+
+        private Process Run(string program, string arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(program, arguments);
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = start.RedirectStandardError = true;
+            start.EnvironmentVariables["DISPLAY"] = display;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // The install the tests' server is named in, and the IPC channel's socket in a
+            // folder of these tests.
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = server.Registry;
+            start.EnvironmentVariables["TMPDIR"] = server.Folder;
+            start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Process process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { lock (Output) Output.AppendLine(e.Data); };
+            process.ErrorDataReceived += (s, e) => { lock (Output) Output.AppendLine(e.Data); };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            return process;
+        }
+
+        /// <summary>
+        /// `mono DocumentServiceNotify.exe` in its build output; true once its tray menu opens.
+        /// </summary>
+        public void Start()
+        {
+            Program = Run("mono", "DocumentServiceNotify.exe");
+            NotifyProgram.WaitUntil(() => Window("Document Watcher$") != null || Program.HasExited, 60);
+            Assert.False(Program.HasExited, "The program ended at its start.");
+        }
+
+        public string Xdo(string arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("xdotool", arguments);
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
+            start.EnvironmentVariables["DISPLAY"] = display;
+            using (Process xdo = Process.Start(start))
+            {
+                string output = xdo.StandardOutput.ReadToEnd();
+                xdo.WaitForExit();
+                return output;
+            }
+        }
+
+        /// <summary>
+        /// The top-level window whose title matches, as x, y, width and height on the screen.
+        /// </summary>
+        public int[] Window(string title)
+        {
+            // Mono names some child windows as their form; a form's own window is the largest.
+            return Xdo("search --name \"" + title + "\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(id => Xdo("getwindowgeometry --shell " + id).Split('\n').Where(l => l.StartsWith("X=") || l.StartsWith("Y=") || l.StartsWith("WIDTH=") || l.StartsWith("HEIGHT="))
+                    .Select(l => int.Parse(l.Substring(l.IndexOf('=') + 1))).ToArray())
+                .Where(g => g.Length == 4).OrderByDescending(g => g[2] * g[3]).FirstOrDefault();
+        }
+
+        public int[] WaitForWindow(string title, int seconds)
+        {
+            int[] window = null;
+            NotifyProgram.WaitUntil(() => (window = Window(title)) != null, seconds);
+            return window;
+        }
+
+        public void Click(int x, int y, int button = 1)
+        {
+            Xdo("mousemove " + x + " " + y + " click " + button);
+            Thread.Sleep(500);
+        }
+
+        /// <summary>
+        /// Right-click on the tray icon, then the menu item (the menu opens to the left of the
+        /// icon, its items one under the other).
+        /// </summary>
+        public void Menu(string item)
+        {
+            int[] panel = WaitForWindow("^panel$", 10);
+            int x = panel[0] + panel[2] / 2, y = panel[1] + panel[3] / 2;
+            Click(x, y, 3);
+            int offset = new[] { 12, 34, 63, 85, 107, 136 }[Array.IndexOf(new[] { "Login", "Logout", "Settings", "Sync Client List", "Sync Data Files", "Exit" }, item)];
+            Click(x - 100, y + offset);
+        }
+
+        /// <summary>
+        /// Login from the tray menu, the user's name and password typed into the sign-in dialog.
+        /// </summary>
+        public void Login()
+        {
+            Menu("Login");
+            int[] login = WaitForWindow("^Login$", 60);
+            Click(login[0] + 206, login[1] + 65);
+            Xdo("type " + UserId);
+            Xdo("key Tab");
+            Xdo("type " + NotifyServerFixture.Password);
+            Xdo("key Return");
+            NotifyProgram.WaitUntil(() => File.Exists(Path.Combine(UserFolder, "ClientList.xml")) && Window("^Login$") == null, 60);
+            // The folder watchers start once the client list is loaded.
+            Thread.Sleep(3000);
+        }
+
+        /// <summary>
+        /// Presses OK in the message box with this title.
+        /// </summary>
+        public void Ok(string title)
+        {
+            int[] box = WaitForWindow("^" + title + "$", 60);
+            Click(box[0] + box[2] / 2, box[1] + box[3] - 22);
+            NotifyProgram.WaitUntil(() => Window("^" + title + "$") == null, 30);
+        }
+
+        /// <summary>
+        /// True when the program ends within the seconds given.
+        /// </summary>
+        public bool Ended(int seconds)
+        {
+            return Program.WaitForExit(seconds * 1000);
+        }
+
+        public void Dispose()
+        {
+            foreach (Process process in new[] { Program, trayer, xvfb }.Where(p => p != null))
+            {
+                if (!process.HasExited)
+                    process.Kill();
+                process.WaitForExit();
+                process.Dispose();
+            }
+            for (int i = 0; i < sharedFiles.Length; i++)
+            {
+                if (savedFiles[i] != null)
+                    File.WriteAllText(sharedFiles[i], savedFiles[i]);
+                else if (File.Exists(sharedFiles[i]))
+                    File.Delete(sharedFiles[i]);
+            }
         }
     }
 }

@@ -277,6 +277,87 @@ namespace MELRILIX.Document.Tests
         }
 
         /// <summary>
+        /// A scan put in the scan folder a second time, whose upload the server refuses; its
+        /// message box stays open.
+        /// </summary>
+        private void RefusedScan(TrayProcess tray, string folder, string name)
+        {
+            File.WriteAllText(Path.Combine(folder, name), "scanned " + name);
+            WaitUntil(() => File.Exists(Path.Combine(server.Data, "scan", tray.UserId, name)) && !File.Exists(Path.Combine(folder, name)), 60);
+            File.WriteAllText(Path.Combine(folder, name), "scanned again");
+            tray.WaitForWindow("^Add Scan File Failed$", 60);
+        }
+
+        [Fact]
+        public void SyncClientListAfterRefusedScanUploadsRefreshesTheCacheAtOnce()
+        {
+            using (TrayProcess tray = new TrayProcess(server))
+            {
+                tray.Login();
+                string cache = Path.Combine(tray.UserFolder, "ClientList.xml");
+                for (int round = 0; round < 2; round++)
+                {
+                    RefusedScan(tray, Path.Combine(tray.UserFolder, "Scan"), round + "-a.pdf");
+                    tray.Ok("Add Scan File Failed");
+                    RefusedScan(tray, Path.Combine(tray.UserFolder, "Scan"), round + "-b.pdf");
+                    tray.Ok("Add Scan File Failed");
+                    File.WriteAllText(cache, "<clientListCache />");
+                    tray.Menu("Sync Client List");
+                    WaitUntil(() => File.Exists(cache) && File.ReadAllText(cache).Contains("Carter Family Trust"), 15);
+                }
+            }
+        }
+
+        [Fact]
+        public void SettingsOkWhileAScanUploadIsRefusedRaisesNoErrorAndWatchesTheNewFolder()
+        {
+            using (TrayProcess tray = new TrayProcess(server))
+            {
+                tray.Login();
+                RefusedScan(tray, Path.Combine(tray.UserFolder, "Scan"), "page.pdf");
+                // With the upload's message box still open, another scan folder in the settings.
+                string scans = Path.Combine(server.Folder, "scans-" + tray.UserId);
+                tray.Menu("Settings");
+                int[] settings = tray.WaitForWindow("^Settings$", 60);
+                tray.Click(settings[0] + 352, settings[1] + 288);
+                tray.Xdo("key ctrl+a");
+                tray.Xdo("type " + scans);
+                tray.Click(settings[0] + 366, settings[1] + 471);
+                WaitUntil(() => tray.Window("^Settings$") == null, 30);
+                tray.Ok("Add Scan File Failed");
+                System.Threading.Thread.Sleep(3000);
+                Assert.Null(tray.Window("^Error$"));
+
+                File.WriteAllText(Path.Combine(scans, "new.pdf"), "scanned");
+                WaitUntil(() => File.Exists(Path.Combine(server.Data, "scan", tray.UserId, "new.pdf")), 60);
+                Assert.True(File.Exists(Path.Combine(scans, "Incomplete", "page.pdf")));
+            }
+        }
+
+        [Fact]
+        public void ExitEndsTheProgramAtOnceAndAStartRightAfterWorks()
+        {
+            using (TrayProcess tray = new TrayProcess(server))
+            {
+                tray.Login();
+                tray.Menu("Exit");
+                Assert.True(tray.Ended(5));
+
+                tray.Start();
+                tray.Login();
+                tray.Menu("Logout");
+                System.Threading.Thread.Sleep(3000);
+                tray.Menu("Exit");
+                Assert.True(tray.Ended(5));
+                Assert.DoesNotContain("FATAL", tray.Output.ToString());
+
+                tray.Start();
+                tray.Menu("Login");
+                tray.WaitForWindow("^Login$", 30);
+            }
+        }
+
+        /// <summary>
         /// A small program of its own that asks the tray program, over its IPC channel, to
         /// refresh the client list.
         /// </summary>
