@@ -671,6 +671,8 @@ namespace MELRILIX.Document.Tests
             int[] panel = WaitForWindow("^panel$", 10);
             int x = panel[0] + panel[2] / 2, y = panel[1] + panel[3] / 2;
             Click(x, y, 3);
+            // the menu's first showing can take a while on a busy machine
+            Thread.Sleep(1000);
             int offset = new[] { 12, 34, 63, 85, 107, 136 }[Array.IndexOf(new[] { "Login", "Logout", "Settings", "Sync Client List", "Sync Data Files", "Exit" }, item)];
             Click(x - 100, y + offset);
         }

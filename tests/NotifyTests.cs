@@ -319,6 +319,8 @@ namespace MELRILIX.Document.Tests
                 string scans = Path.Combine(server.Folder, "scans-" + tray.UserId);
                 tray.Menu("Settings");
                 int[] settings = tray.WaitForWindow("^Settings$", 60);
+                // Mono maps the dialog before its Load has filled it
+                System.Threading.Thread.Sleep(2000);
                 tray.Click(settings[0] + 352, settings[1] + 288);
                 tray.Xdo("key ctrl+a");
                 tray.Xdo("type " + scans);
