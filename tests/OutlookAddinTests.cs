@@ -287,17 +287,8 @@ namespace MELRILIX.Document.Tests
             name = run + " " + name;
             string file = Path.Combine(Path.GetTempPath(), name);
             File.WriteAllText(file, new string('x', 1500));
-            MetadataEntity metadata = new MetadataEntity();
-            metadata.OfficeId = 1;
-            metadata.OrganizationCode = "DEMO";
-            metadata.ClientGuid = ServerSessionFixture.Acme;
-            metadata.ClientId = "ACME01";
-            metadata.ClientName = "Acme Corporation";
-            metadata.DisplayName = metadata.FileName = metadata.SourceFileName = name;
-            metadata.ClassCode = metadata.SubclassCode = 1;
-            metadata.Year = "2024";
+            MetadataEntity metadata = ServerJobTests.NewDocument(name);
             metadata.DocumentPath = "\\";
-            metadata.UploadFlag = true;
             UserSessionManager.CurrentInstance.DocService.AddDocument(ref metadata, file);
             File.Delete(file);
             return name;

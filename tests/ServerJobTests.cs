@@ -111,7 +111,7 @@ namespace MELRILIX.Document.Tests
         /// <summary>
         /// A new document of Acme's correspondence, as the add dialog fills it in.
         /// </summary>
-        private static MetadataEntity NewDocument(string name)
+        internal static MetadataEntity NewDocument(string name)
         {
             MetadataEntity metadata = new MetadataEntity();
             metadata.OfficeId = 1;
