@@ -295,15 +295,23 @@ namespace MELRILIX.Document.Tests
             {
                 tray.Login();
                 string cache = Path.Combine(tray.UserFolder, "ClientList.xml");
-                for (int round = 0; round < 2; round++)
+                // Every 12 s a scan and a tax return; from the fourth on each scan name comes a
+                // second time and its upload is refused. The client list is synchronized after
+                // every second round.
+                for (int round = 1; round <= 6; round++)
                 {
-                    RefusedScan(tray, Path.Combine(tray.UserFolder, "Scan"), round + "-a.pdf");
-                    tray.Ok("Add Scan File Failed");
-                    RefusedScan(tray, Path.Combine(tray.UserFolder, "Scan"), round + "-b.pdf");
-                    tray.Ok("Add Scan File Failed");
-                    File.WriteAllText(cache, "<clientListCache />");
-                    tray.Menu("Sync Client List");
-                    WaitUntil(() => File.Exists(cache) && File.ReadAllText(cache).Contains("Carter Family Trust"), 15);
+                    DateTime next = DateTime.Now.AddSeconds(12);
+                    File.WriteAllText(Path.Combine(tray.UserFolder, "Scan", "s" + round % 3 + ".pdf"), "scanned " + round);
+                    File.WriteAllText(Path.Combine(tray.UserFolder, "Tax", "t" + round % 2 + ".pdf"), "tax return " + round);
+                    if (round > 3)
+                        tray.Ok("Add Scan File Failed");
+                    System.Threading.Thread.Sleep(Math.Max(0, (int)(next - DateTime.Now).TotalMilliseconds));
+                    if (round % 2 == 0)
+                    {
+                        File.WriteAllText(cache, "<clientListCache />");
+                        tray.Menu("Sync Client List");
+                        WaitUntil(() => File.Exists(cache) && File.ReadAllText(cache).Contains("Carter Family Trust"), 15);
+                    }
                 }
             }
         }
@@ -342,6 +350,9 @@ namespace MELRILIX.Document.Tests
             using (TrayProcess tray = new TrayProcess(server))
             {
                 tray.Login();
+                // Exit while the scan watcher waits before it uploads a new scan.
+                File.WriteAllText(Path.Combine(tray.UserFolder, "Scan", "waiting.pdf"), "scanned");
+                System.Threading.Thread.Sleep(2000);
                 tray.Menu("Exit");
                 Assert.True(tray.Ended(5));
 

@@ -21,6 +21,11 @@ namespace DocumentServiceNotify
             {
                 return;
             }
+            // Mono's HttpWebRequest waits on tasks whose continuations, on a thread with this
+            // context (this one, and a watcher thread once it has shown a message box), are
+            // posted to this thread: a Sync Client List waiting here for an answer then waited
+            // for the request's timeout. Without it they run on the thread pool.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // Other programs refresh the client list through this instance's sync service.
@@ -30,6 +35,11 @@ namespace DocumentServiceNotify
             System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(ipcChannel);
             // The handle marks this instance as running until here.
             instanceHandle.Close();
+            // Mono aborts the watchers' threads when Main returns, and one caught waiting before
+            // an upload shows the abort in a message box that keeps the process; ended here they
+            // go with the process, as on .NET. Not when a host runs this in a domain of its own.
+            if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+                Environment.Exit(0);
         }
     }
 }
