@@ -66,7 +66,14 @@ namespace MELRILIX.Document.ClientLogic.Classes
             if (isProcessStarted)
             {
                 //Wait for the window to initialize.
-                process.WaitForInputIdle();                
+                try
+                {
+                    process.WaitForInputIdle();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process has no message loop or has already exited; watching still goes on below.
+                }
 
                 //Setup Exited Event Handler
                 process.EnableRaisingEvents = true;
