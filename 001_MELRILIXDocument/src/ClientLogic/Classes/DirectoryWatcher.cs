@@ -19,6 +19,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
 		private FileSystemWatcher _documentWatcher = null;
 		private bool _isDisposed = false;
 		private bool _processing = false;
+		private readonly object _processingLock = new object();
 		/// <summary>
 		/// Key is the full path, value is the last write time as an XML local date string; written
 		/// under SyncRoot and compared against the file's current last write time.
@@ -185,11 +186,19 @@ namespace MELRILIX.Document.ClientLogic.Classes
 
 		private void CheckDocuments()
 		{
-			// Guards against overlapping runs from watcher and timer events; the flag is a plain
-			// bool, so two threads can still both pass this check.
-			if (_processing == false)
+			// Guards against overlapping runs from watcher and timer events; the flag is checked
+			// and set under a lock, so only one thread can pass this check at a time.
+			bool start = false;
+			lock (_processingLock)
 			{
-				_processing = true;
+				if (_processing == false)
+				{
+					_processing = true;
+					start = true;
+				}
+			}
+			if (start)
+			{
 				try
 				{
 					Created(GetFilesFromWatcherDirectory());
