@@ -1495,7 +1495,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
 				Description = metadataNode.SelectSingleNode("//Description").InnerText,
 				DirectoryCode = System.Int32.Parse(metadataNode.SelectSingleNode("//DirectoryCode").InnerText),
 				DisplayName = metadataNode.SelectSingleNode("//DisplayName").InnerText,
-				DocumentGuid = System.Guid.Empty,
+				DocumentGuid = new System.Guid(metadataNode.SelectSingleNode("//DocumentGuid").InnerText),
 				DocumentId = System.Int32.Parse(metadataNode.SelectSingleNode("//DocumentId").InnerText),
 				DocumentPath = metadataNode.SelectSingleNode("//DocumentPath").InnerText,
 				Emails = metadataNode.SelectSingleNode("//Emails").InnerText,
@@ -1966,18 +1966,29 @@ namespace MELRILIX.Document.ClientLogic.Classes
 				}
 				else
 				{
-					// No is the default button. Yes and Cancel both fall through to uploading the
-					// existing entity when online.
+					// No is the default button. Yes falls through to uploading the existing entity
+					// when online; Cancel stops here.
 					DialogResult result = MessageBox.Show("A return of the name [" + fileInfo.Name + "] already exists. Would you like to overwrite the existing return? \nPress No if you want to add as another return with the same name and different time stamp.", "Tax return already exists", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+					if (result == DialogResult.Cancel)
+					{
+						// The stored return is kept. The new file is set aside in the Incomplete folder
+						// with a timestamp, so the watcher does not offer it again.
+						DirectoryInfo cancelledPath = new DirectoryInfo(UserSessionManager.CurrentInstance.DocUserSettings.TaxWatcherFolder + Path.DirectorySeparatorChar + "Incomplete");
+						if (!cancelledPath.Exists)
+						{
+							cancelledPath.Create();
+						}
+						fileInfo.MoveTo(cancelledPath.FullName + Path.DirectorySeparatorChar + System.IO.Path.GetFileNameWithoutExtension(fileInfo.Name) + DateTime.Now.ToString("_yyyyMMddHHmmss") + System.IO.Path.GetExtension(fileInfo.Name));
+						return;
+					}
 
 					if (result == DialogResult.No) 
 					{
 						// The new name adds a timestamp before the extension, e.g. return.pdf
 						// becomes return_yyyyMMddHHmmss.pdf with the current time.
 						taxDoc = new TaxEntity(System.IO.Path.GetFileNameWithoutExtension(fileInfo.Name) + DateTime.Now.ToString("_yyyyMMddHHmmss") + System.IO.Path.GetExtension(fileInfo.Name));
-						// MoveTo with a bare file name moves the file into the process's current
-						// directory.
-						fileInfo.MoveTo(taxDoc.Name);	
+						// The file is renamed within its own folder.
+						fileInfo.MoveTo(Path.Combine(fileInfo.DirectoryName, taxDoc.Name));	
 						UserSessionManager.CurrentInstance.RoutingServices.AddTaxDocument(ref  taxDoc, fileInfo.FullName);
 					}
 					if(UserSessionManager.CurrentInstance.DocService.ConnectionStatus== ConnectionStates.Online)
