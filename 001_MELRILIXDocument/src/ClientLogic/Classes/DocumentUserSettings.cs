@@ -88,7 +88,6 @@ namespace MELRILIX.Document.ClientLogic.Classes
 
 				XmlSerializer serializer = new XmlSerializer(typeof(DocumentUserSettings));
 				FileInfo fileInfo = new FileInfo(this.CurrentUserSettingsPath);
-				while (fileInfo.IsReadOnly);
 				
 				FileStream fs = fileInfo.OpenRead();
 				DocumentUserSettings docUserSettings = (DocumentUserSettings)serializer.Deserialize(System.Xml.XmlReader.Create(fs));
