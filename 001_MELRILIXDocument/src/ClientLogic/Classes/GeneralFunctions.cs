@@ -306,6 +306,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
                 }
                 finally
                 {
+                    fshortPath.Close();
                     inputStream.Close();
                 }
             }
