@@ -71,7 +71,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
                     syncDoc.XmlResolver = null;
                     syncDoc.Load(syncSettingsLocation);
                     // Changes only this element; any other content of the file is kept.
-                    syncDoc.DocumentElement["LastSyncTime"].InnerText = XmlConvert.ToString(DateTime.Now);
+                    syncDoc.DocumentElement["LastSyncTime"].InnerText = XmlConvert.ToString(lastSyncTime);
                     syncDoc.Save(syncSettingsLocation);
                 }
                 else
@@ -81,7 +81,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
                     XmlDocument syncDoc = new XmlDocument();
                     XmlElement rootElement = syncDoc.CreateElement("SyncSettings");
                     XmlElement syncElement = syncDoc.CreateElement("LastSyncTime");
-                    syncElement.InnerText = XmlConvert.ToString(DateTime.Now);
+                    syncElement.InnerText = XmlConvert.ToString(lastSyncTime);
                     rootElement.AppendChild(syncElement);
                     syncDoc.AppendChild(rootElement);
                     syncDoc.Save(syncSettingsLocation);
