@@ -198,7 +198,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
                 // ClientGuid is not escaped in the filter; this works for GUID values, which
                 // contain no quotes.
                 DataRow[] drow = currentLocalCache.Client.Select("ClientGuid = '" + client.ClientGuid + "'");
-                if (drow.Length > 0)
+                if (drow.Length > 0 && companyRow != null)
                 {
                     ProcessClientRow(client, drow[0] as clientListCache.ClientRow, companyRow, currentLocalCache);
                 }
