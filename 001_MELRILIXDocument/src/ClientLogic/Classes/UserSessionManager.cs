@@ -304,6 +304,8 @@ namespace MELRILIX.Document.ClientLogic.Classes
         public void Login()
         {
             singletonMutex.WaitOne();
+            try
+            {
             string name = string.Empty;
             string password = string.Empty;
             try
@@ -321,7 +323,11 @@ namespace MELRILIX.Document.ClientLogic.Classes
             }else{
                 this.IsUserLoggedIn = false;
             }
-            singletonMutex.ReleaseMutex();
+            }
+            finally
+            {
+                singletonMutex.ReleaseMutex();
+            }
         }
 
         private void loginCallback(string module, bool status) 
