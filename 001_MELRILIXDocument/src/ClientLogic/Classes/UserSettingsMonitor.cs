@@ -10,10 +10,20 @@ namespace MELRILIX.Document.ClientLogic.Classes
     public static class UserSettingsMonitor
     {
         /// <summary>
-        /// Loaded once, in the static constructor. If loading failed, this stays null and every
-        /// property throws NullReferenceException.
+        /// First loaded in the static constructor. If that load failed, the next access loads again
+        /// and any failure surfaces to the caller.
         /// </summary>
-        private static DocumentUserSettings DocUserSettings;
+        private static DocumentUserSettings docUserSettings;
+
+        private static DocumentUserSettings DocUserSettings
+        {
+            get
+            {
+                if (docUserSettings == null)
+                    docUserSettings = LoadSettings();
+                return docUserSettings;
+            }
+        }
 
         #region Public Properties
 
@@ -194,24 +204,29 @@ namespace MELRILIX.Document.ClientLogic.Classes
 
         /// <summary>
         /// Runs on first access to this class, and needs UserSessionManager.CurrentInstance to
-        /// already have a CurrentUser. Otherwise the exception is swallowed and the settings stay
-        /// null for the life of the AppDomain.
+        /// already have a CurrentUser. Otherwise the exception is swallowed here and the settings
+        /// are loaded again on the next property access.
         /// </summary>
         static UserSettingsMonitor()
         {
             try
             {
-                // The folder name is fixed at "DocumentClient", so the UserSettingsFolder value is
-                // ignored when deciding where to read from.
-                DocUserSettings = new DocumentUserSettings
-                {
-                    CurrentUserSettingsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) +
-                        System.IO.Path.DirectorySeparatorChar + "DocumentClient" +
-                        System.IO.Path.DirectorySeparatorChar + UserSessionManager.CurrentInstance.DocService.CurrentUser.UserId +
-                        System.IO.Path.DirectorySeparatorChar + "DocumentUserSettings.xml"
-                }.Load();
+                docUserSettings = LoadSettings();
             }
             catch { }
+        }
+
+        private static DocumentUserSettings LoadSettings()
+        {
+            // The folder name is fixed at "DocumentClient", so the UserSettingsFolder value is
+            // ignored when deciding where to read from.
+            return new DocumentUserSettings
+            {
+                CurrentUserSettingsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) +
+                    System.IO.Path.DirectorySeparatorChar + "DocumentClient" +
+                    System.IO.Path.DirectorySeparatorChar + UserSessionManager.CurrentInstance.DocService.CurrentUser.UserId +
+                    System.IO.Path.DirectorySeparatorChar + "DocumentUserSettings.xml"
+            }.Load();
         }
     }
 }
