@@ -12,6 +12,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
     {
         private string _limitRangeMessage = string.Empty;
         private bool _limitRange = false;
+        private bool _defaultRangeMessage = false;
         private int _maxDigitLength = -1;
 
         /// <summary>
@@ -38,10 +39,10 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                 {
                     if ((_limitRangeMessage == null) || (_limitRangeMessage == string.Empty))
                     {
-                        // The default message captures Minimum and Maximum as they are at this
-                        // moment, so setting the range after LimitToRange leaves the message
-                        // showing the old bounds.
+                        // The default message is rebuilt from the current Minimum and Maximum
+                        // whenever it is read, until a custom message is set.
                         _limitRangeMessage = "The value must be between " + Minimum + " and " + Maximum;
+                        _defaultRangeMessage = true;
                     }
                 }
             }
@@ -53,8 +54,8 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
         [Category("Behavior"), Description("Error message when the typed value exceeds the limit."), DefaultValue("")]
         public string LimitRangeMessage
         {
-            get { return _limitRangeMessage; }
-            set { _limitRangeMessage = value; }
+            get { return _defaultRangeMessage ? "The value must be between " + Minimum + " and " + Maximum : _limitRangeMessage; }
+            set { _limitRangeMessage = value; _defaultRangeMessage = false; }
         }
 
         //Override the validating method so we can validate the text entered
@@ -62,10 +63,10 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
         {
             try
             {
-                // Text that is not a number goes to the catch below and is rejected the same way
-                // as an out-of-range value.
+                // Text that is not a number goes to the catch below and is rejected, whether or
+                // not the range is limited.
                 decimal Value = decimal.Parse(this.Text);
-                if (Value < Minimum || Value > Maximum)
+                if (_limitRange && (Value < Minimum || Value > Maximum))
                 {
                     e.Cancel = true;
                     MessageBox.Show(LimitRangeMessage, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
