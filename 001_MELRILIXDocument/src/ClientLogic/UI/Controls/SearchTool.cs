@@ -699,10 +699,10 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                         folderList.SelectedDirectoryCode = int.Parse(this.DirectoryPath.Tag.ToString());
                         if (folderList.ShowDialog() == DialogResult.OK)
                         {
-                            // Every backslash is stripped for display, and UpdateSearchEntities
+                            // The leading backslash is stripped for display, and UpdateSearchEntities
                             // puts a single one back in front. For example, "\A" shows as "A" and
                             // is sent as "\A".
-                            this.DirectoryPath.Text = folderList.SelectedPath.Replace(@"\", string.Empty);
+                            this.DirectoryPath.Text = folderList.SelectedPath.TrimStart('\\');
                             this.DirectoryPath.Tag = folderList.SelectedDirectoryCode;
                         }
                     }
