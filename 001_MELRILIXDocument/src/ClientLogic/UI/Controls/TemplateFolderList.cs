@@ -60,7 +60,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                 // throw and stops the whole list from being built.
                 clientInfo.FolderCode = int.Parse(node.Attributes["c"].Value);
                 clientInfo.FolderName = node.Attributes["n"].Value;
-                clientInfo.NodeXPath = "//Client[@ClientGuid = '" + clientRow.ClientGuid + "'";
+                clientInfo.NodeXPath = "//Client[@ClientGuid = '" + clientRow.ClientGuid + "']";
                 clientInfo.OfficeId = clientRow.CompanyRow.OfficeID;
                 folder.ClientInfo = clientInfo;
                 this.Add(folder);
