@@ -1155,10 +1155,10 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
 						result = dirList.ShowDialog();
 						if (result == DialogResult.OK)
 						{
-							// Every backslash is removed from the chosen path, and one is put back
-							// in front when the search is built. For example, "\Tax\2012" is shown
-							// as "Tax2012" and sent as "\Tax2012".
-							DirectoryPath.Text = dirList.SelectedPath.Replace(@"\",String.Empty);
+							// The leading backslash is removed from the chosen path, and one is put
+							// back in front when the search is built. For example, "\Tax\2012" is
+							// shown as "Tax\2012" and sent as "\Tax\2012".
+							DirectoryPath.Text = dirList.SelectedPath.TrimStart('\\');
 							DirectoryPath.Tag = dirList.SelectedDirectoryCode;
 						}
 					}
@@ -1224,16 +1224,24 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
 			}
 
 			// Update the client search
-			clientListCache.CompanyRow compRow = (clientListCache.CompanyRow)UserSessionManager.ClientList.Company.Select("CompanyRowID = '" + CompanyDropdown.SelectedValue + "'")[0];
-			clientSearchEnt.co_organizationcode = compRow.CompanyID;
-			clientSearchEnt.co_OfficeId = compRow.OfficeID;
+			// With no company in the list, SelectedValue is null and no company criterion is sent.
+			DataRow[] compRows = CompanyDropdown.SelectedValue != null ? UserSessionManager.ClientList.Company.Select("CompanyRowID = '" + CompanyDropdown.SelectedValue + "'") : new DataRow[0];
+			clientListCache.CompanyRow compRow = compRows.Length > 0 ? (clientListCache.CompanyRow)compRows[0] : null;
+			if (compRow != null)
+			{
+				clientSearchEnt.co_organizationcode = compRow.CompanyID;
+				clientSearchEnt.co_OfficeId = compRow.OfficeID;
+			}
 
 			// Update Document Search Entity
 			docSearchEnt = null;
 			docSearchEnt = new DocumentSearchEntity();
+			if (compRow != null)
+			{
             docSearchEnt.AccountID = compRow.OfficeRow.AccountID;
             docSearchEnt.do_organizationcode = compRow.CompanyID;
             docSearchEnt.do_OfficeId = compRow.OfficeID;
+			}
 			docSearchEnt.do_classCode = -1;
 			docSearchEnt.do_subclassCode = -1;
 			docSearchEnt.do_permtype = -1;
