@@ -1665,6 +1665,8 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
         public void UpdateDirectoryView(ClientRoutingInfo clientRoutingInfo)
         {
             documentGridView.BeginDataUpdate();
+            try
+            {
             UpdateDirectoryViewArgs updateDirectoryViewArgs = null;
             string strTitle = string.Empty;
             if (clientRoutingInfo != null)
@@ -1828,6 +1830,9 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                 }
             }
 
+            }
+            finally
+            {
             // Rebinding to the dataset here means the grid always ends up showing the Documents
             // table, even when loading failed.
             documentGridControl.DataSource = directoryViewData;
@@ -1837,6 +1842,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
             documentGridControl.ContextMenuStrip = UserSessionManager.CurrentInstance.DocService.ConnectionStatus == ConnectionStates.Online ? OnlineContextMenu : OfflineContextMenu;
             documentGridView.RefreshData();
             documentGridView.EndDataUpdate();
+            }
         }
 
         internal void UpdateDirectoryTitle(string newTitle)
@@ -2430,6 +2436,8 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
         /// </summary>
         private void viewReadOnly_Click(object sender, EventArgs e)
         {
+            try
+            {
             DocumentEntity[] docs = ConvertSelectedRows();
             DocumentFunctions.OpenViewOnly(docs);
             //Update MRU
@@ -2440,6 +2448,11 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                 RecentFolderEventArgs e2 = new RecentFolderEventArgs();
                 e2.ClientInfo = this.CreateClientInfo(md);
                 OnAddRecentFolderEvent(sender, e2);
+            }
+            }
+            catch (Exception ex)
+            {
+                LogFunctions.WriteLog(ex, true);
             }
         }
 
@@ -2731,7 +2744,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
         /// </summary>
         private void documentGridControl_MouseClick(object sender, MouseEventArgs e)
         {
-            GridView view = sender as GridView;
+            GridView view = documentGridView;
             if (view != null)
             {
                 downHitInfo = null;
