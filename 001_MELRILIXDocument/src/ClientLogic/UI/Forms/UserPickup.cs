@@ -137,7 +137,9 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
         {
             // A double-click on the header, the auto filter row or empty space gives a negative
             // data source index, so nothing is selected and the dialog stays open.
-            int selectedRow = userListGridView.GetDataSourceRowIndex(userListGridView.FocusedRowHandle);
+            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo =
+                userListGridView.CalcHitInfo(userListGrid.PointToClient(Control.MousePosition));
+            int selectedRow = hitInfo.InRow ? userListGridView.GetDataSourceRowIndex(hitInfo.RowHandle) : -1;
 
             if (selectedRow >= 0)
             {
