@@ -115,6 +115,12 @@ namespace MELRILIX.Document.EmailManagement
                                 {
                                     string attachmentFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal)+ System.IO.Path.DirectorySeparatorChar + MELRILIX.Document.ClientLogic.Classes.UserSettingsMonitor.UserSettingsFolder + System.IO.Path.DirectorySeparatorChar + ClientLogic.Classes.UserSessionManager.CurrentInstance.DocService.CurrentUser.UserId + System.IO.Path.DirectorySeparatorChar + MELRILIX.Document.ClientLogic.Classes.UserSettingsMonitor.UserTempFolder;
                                     string x = attachmentFolder + System.IO.Path.DirectorySeparatorChar + messageAttachment.FileName;
+                                    if (System.IO.File.Exists(x))
+                                    {
+                                        attachmentFolder = attachmentFolder + System.IO.Path.DirectorySeparatorChar + Guid.NewGuid().ToString("N");
+                                        System.IO.Directory.CreateDirectory(attachmentFolder);
+                                        x = attachmentFolder + System.IO.Path.DirectorySeparatorChar + messageAttachment.FileName;
+                                    }
                                     // The attachment file name comes from the message sender, so a
                                     // name like "..\..\x.exe" could resolve outside the temp
                                     // folder. Any attachment that escapes the folder is refused
@@ -611,7 +617,8 @@ namespace MELRILIX.Document.EmailManagement
                                         xDoc.DocumentElement.RemoveChild(node);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(mail);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(mItem);
-                                        continue;
+                                        i--;
+                                        break;
                                     }
                                     catch (Exception ex) // 16208
                                     {
@@ -626,6 +633,8 @@ namespace MELRILIX.Document.EmailManagement
                                         MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(internalException, true);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(mail);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(mItem);
+                                        i--;
+                                        break;
                                     }
                                 }
                             }
