@@ -166,12 +166,13 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     cloneCabinetNavigator.MoveToNext();
 
                     //Move to the first child of the <Folders> node
-                    cloneCabinetNavigator.MoveToFirstChild();
+                    bool hasFolders = cloneCabinetNavigator.MoveToFirstChild();
 
-                    // The do-loop always adds at least one folder. A cabinet with an empty Folders
-                    // element is read wrongly, because the cursor stays on Folders itself.
+                    // The do-loop runs only when the Folders element has children, so a cabinet
+                    // with an empty Folders element gets an empty folder list.
                     cabinet.Folders = new CabinetFoldersEntityList();
                     int attCount;
+                    if (hasFolders)
                     do
                     {
                         cloneCabinetNavigator.MoveToFirstAttribute();
