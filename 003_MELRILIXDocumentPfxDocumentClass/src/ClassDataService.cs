@@ -167,10 +167,10 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     // which is wrapped below.
                     classEntity.RetentionPeriod = Int16.Parse(navigator.Value) ;
                     navigator.MoveToNext();
-                    // If Subclasses is empty this move fails and the loop reads the Subclasses
-                    // element itself as one subclass with default values.
-                    navigator.MoveToFirstChild();
+                    // If Subclasses is empty this move fails and the subclass loop is skipped,
+                    // leaving an empty list.
                     classEntity.Subclasses = new SubclassEntityList();
+                    if (navigator.MoveToFirstChild())
                     do
                     {
                         navigator.MoveToFirstAttribute();
