@@ -60,7 +60,14 @@ namespace MELRILIX.Document.PfxDocument.Classes
             if (isStarted)
 			{
 				// Blocks the caller until the new process has finished starting up.
-				togglerProcess.WaitForInputIdle();
+				try
+				{
+					togglerProcess.WaitForInputIdle();
+				}
+				catch (InvalidOperationException)
+				{
+					// The process has no window or has already exited; monitoring still applies.
+				}
 				togglerProcess.EnableRaisingEvents = true;
 				togglerProcess.Exited += new EventHandler(togglerProcess.customProcess_Exited);
 				// After 10 s the switcher checks the file once. If the file is still locked,
