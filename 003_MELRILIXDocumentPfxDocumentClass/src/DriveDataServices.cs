@@ -159,19 +159,29 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 XmlElement metadataElement = CreateMetadataXmlElement(document, metadata);
                 // Without overwrite, the new element is appended even when a record with the same
                 // DocumentGuid exists, so duplicates are possible. With overwrite, an existing
-                // record is replaced in place.
+                // record is replaced in place, or moved here when it stands under another client.
                 if (overwrite)
                 {
                     xpath = string.Format(
                         "//pfxns:Metadata[ @DocumentGuid='{0}']",
                         metadata.DocumentGuid.ToString());
-                    XmlElement checkMetadata = (XmlElement)clientElement.SelectSingleNode(
+                    XmlElement checkMetadata = (XmlElement)document.SelectSingleNode(
                         xpath,
                         manager);
                     if (checkMetadata == null)
                         clientElement.AppendChild(metadataElement);
-                    else
+                    else if (checkMetadata.ParentNode == clientElement)
                         clientElement.ReplaceChild(metadataElement, checkMetadata);
+                    else
+                    {
+                        // As in UpdatePartialMetadata, an old client left without records is
+                        // removed.
+                        XmlNode oldMetadataList = checkMetadata.ParentNode;
+                        oldMetadataList.RemoveChild(checkMetadata);
+                        if (oldMetadataList.ChildNodes.Count == 0)
+                            oldMetadataList.ParentNode.ParentNode.RemoveChild(oldMetadataList.ParentNode);
+                        clientElement.AppendChild(metadataElement);
+                    }
                 }
                 else
                     clientElement.AppendChild(metadataElement);
@@ -218,7 +228,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 metadataElement["ProjectId"].InnerText = metadata.ProjectId;
                 metadataElement["ProjectName"].InnerText = metadata.ProjectName;
                 metadataElement["ProjectBudgetEndDate"].InnerText = XmlConvert.ToString(metadata.ProjectBudgetEndDate, XmlDateTimeSerializationMode.Local);
-                metadataElement["DocumentPath"].InnerText = metadata.DocumentPath;
+                metadataElement["DocumentPath"].InnerText = (metadata.DocumentPath + string.Empty).StartsWith("\\") ? metadata.DocumentPath : ("\\" + metadata.DocumentPath);
                 metadataElement["DirectoryCode"].InnerText = XmlConvert.ToString(metadata.DirectoryCode);
                 metadataElement["FileName"].InnerText = metadata.FileName;
                 metadataElement["DisplayName"].InnerText = metadata.DisplayName;
