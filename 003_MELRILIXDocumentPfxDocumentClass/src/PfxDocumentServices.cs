@@ -1971,7 +1971,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
         {
             try
             {
-                if (!this.ValidateToken(PfxDocumentServices.UserEntity.Token))
+                if (PfxDocumentServices.UserEntity == null || !this.ValidateToken(PfxDocumentServices.UserEntity.Token))
                 {
                     string authToken = this.GetToken(ref nullString, null);
                     if (authToken == null || authToken == string.Empty)
