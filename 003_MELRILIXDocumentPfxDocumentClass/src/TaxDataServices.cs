@@ -104,11 +104,11 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 XmlDocument document = this.ReadXmlDocument();
 
                 string xpath = "";
-                // The stored name is upper-cased only for a to z, while the argument goes through
-                // ToUpper. For example, "tax 2020" matches "TAX 2020". The literal is quoted by
+                // Both the stored name and the argument are upper-cased only for a to z.
+                // For example, "tax 2020" matches "TAX 2020". The literal is quoted by
                 // ToXPathLiteral, so quotes in the name cannot break the expression.
                 xpath = string.Format("//pfxns:TaxDocuments/pfxns:TaxDocument[ " +
-                        "translate(pfxns:Name,'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ')={0}]", ToXPathLiteral(name.ToUpper()));
+                        "translate(pfxns:Name,'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ')=translate({0},'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ')]", ToXPathLiteral(name));
 
                 XmlNamespaceManager nsmgr = new XmlNamespaceManager(document.NameTable);
                 nsmgr.AddNamespace("pfxns", TaxNamespace);
