@@ -207,6 +207,7 @@ namespace DocumentExplorer
             if (MessageBox.Show(this, message, "Direct Edit Error", MessageBoxButtons.YesNo) == DialogResult.No)
             {
               e.Cancel = true;
+              return;
             }
           }
 
@@ -219,8 +220,15 @@ namespace DocumentExplorer
             if (fi.Exists)
             {
               // The attributes are reset first because FileInfo.Delete throws on a read-only file.
-              fi.Attributes = FileAttributes.Normal;
-              fi.Delete();
+              try
+              {
+                fi.Attributes = FileAttributes.Normal;
+                fi.Delete();
+              }
+              catch (Exception ex)
+              {
+                LogFunctions.WriteLog(ex, false);
+              }
             }
           }
         }
@@ -609,9 +617,9 @@ namespace DocumentExplorer
           catch
           {
             // An exception on one subdirectory, for example access denied while listing its
-            // children, stops the loop. The remaining siblings are not added. An exception from
+            // children, skips that subdirectory. The remaining siblings are still added. An exception from
             // the parent's own GetDirectories call reaches the caller.
-            break;
+            continue;
           }
         }
       }
