@@ -43,10 +43,10 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 			{
 				StringBuilder builder = new StringBuilder(exception.Message);
 				builder.Append("\n Method :" + exception.TargetSite);
-				// TargetSite is null for an exception that was never thrown, which sends this
-				// method into the catch.
-				builder.Append("\n Class :" + exception.TargetSite.DeclaringType.FullName);
-				builder.Append("\n Assembly :" + exception.TargetSite.DeclaringType.Assembly.FullName);
+				// TargetSite is null for an exception that was never thrown, so class and
+				// assembly are then left empty.
+				builder.Append("\n Class :" + (exception.TargetSite != null ? exception.TargetSite.DeclaringType.FullName : string.Empty));
+				builder.Append("\n Assembly :" + (exception.TargetSite != null ? exception.TargetSite.DeclaringType.Assembly.FullName : string.Empty));
 				builder.Append("\n StackTrace :" + exception.StackTrace);
 				if (exception.InnerException != null)
 				{
