@@ -138,6 +138,7 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 						result = MyProcess.szexeFile;
 						break;
 					}
+					break;
 				}
 				else
 				{
