@@ -1012,9 +1012,7 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
             {
                 DialogInfo oDlg = (DialogInfo)lstMonitorEvents.SelectedItem;
                 txtEventName.Text = oDlg.Title;
-                // The dialog type is set to Save on the double-click itself, before the Save
-                // button is pressed.
-                oDlg.DialogType = DialogTypeValues.Save;
+                // The dialog type is set to Save only when the Save button is pressed.
                 lblnMonEventButtonStatus = EntryValueState.Update;
                 cmdAddEvents.Text = "Save";
             }
