@@ -136,9 +136,10 @@ namespace MELRILIX.Document.Utility.Zip
                 displayname = ZipEntry.CleanName(displayname);
 
                 ZipEntry newZipEntry = new ZipEntry(displayname);
-                // The entry size is declared before any data is written. It must match the bytes
-                // that are actually written.
-                newZipEntry.Size = streamLength;
+                // The entry size is declared before any data is written when it is known. It must
+                // match the bytes that are actually written.
+                if (stream.CanSeek || streamLength > 0L)
+                    newZipEntry.Size = streamLength;
                 newZipEntry.DateTime = lastModified;
 
                 _zipOutputStream.PutNextEntry(newZipEntry);
