@@ -44,8 +44,9 @@ namespace MELRILIX.Document.RichClient.Classes
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/PDS/Service1/AddDocument", RequestNamespace="http://tempuri.org/PDS/Service1", ResponseNamespace="http://tempuri.org/PDS/Service1", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void AddDocument(ref PortalCheckInDocumentEntity portalCheckInDocumentInfo, string userId) 
         {
-            this.Invoke("AddDocument", new object[] {
+            object[] results = this.Invoke("AddDocument", new object[] {
                         portalCheckInDocumentInfo,userId});
+            portalCheckInDocumentInfo = ((PortalCheckInDocumentEntity)(results[0]));
         }
         
         /// <remarks/>
@@ -58,7 +59,8 @@ namespace MELRILIX.Document.RichClient.Classes
         /// <remarks/>
         public void EndAddDocument(System.IAsyncResult asyncResult, ref PortalCheckInDocumentEntity portalCheckInDocumentInfo) 
         {
-            this.EndInvoke(asyncResult);
+            object[] results = this.EndInvoke(asyncResult);
+            portalCheckInDocumentInfo = ((PortalCheckInDocumentEntity)(results[0]));
         }
         
         /// <remarks/>
@@ -81,7 +83,8 @@ namespace MELRILIX.Document.RichClient.Classes
         /// <remarks/>
         public void EndValidateDocument(System.IAsyncResult asyncResult, ref PortalCheckInDocumentEntity portalCheckInDocumentInfo) 
         {
-            this.EndInvoke(asyncResult);
+            object[] results = this.EndInvoke(asyncResult);
+            portalCheckInDocumentInfo = ((PortalCheckInDocumentEntity)(results[0]));
         }
     }
 }
