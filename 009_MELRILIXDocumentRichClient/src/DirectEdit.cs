@@ -69,6 +69,10 @@ namespace MELRILIX.Document.RichClient
                         info.ErrorDialog = true;
                         Process.Start(info);
                     }
+                    else
+                    {
+                        throw;
+                    }
                 }
                 catch (Exception ex)
                 {
