@@ -904,13 +904,20 @@ namespace MELRILIX.Document.RichClient
     public static void LogInfo(string infoMsg, bool logException)
     {
       // When LogErrors is false, logging is skipped entirely. EventLog.WriteEntry can throw if the
-      // source cannot be created under the current rights.
+      // source cannot be created under the current rights; logging is then skipped, so a caller's
+      // error handling goes on.
       if (!LogErrors) return;
 
-      if (logException)
-        EventLog.WriteEntry(RichClientLog, infoMsg, EventLogEntryType.Error);
-      else
-        EventLog.WriteEntry(RichClientLog, infoMsg, EventLogEntryType.Information);
+      try
+      {
+        if (logException)
+          EventLog.WriteEntry(RichClientLog, infoMsg, EventLogEntryType.Error);
+        else
+          EventLog.WriteEntry(RichClientLog, infoMsg, EventLogEntryType.Information);
+      }
+      catch (Exception)
+      {
+      }
 
     }
 
