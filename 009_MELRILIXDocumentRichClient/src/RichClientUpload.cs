@@ -291,7 +291,8 @@ namespace MELRILIX.Document.RichClient
                         if (!_selectedFiles.Contains(fileName))
                         {
                             _selectedFiles.Add(fileName);
-                            FileSelected(fileName, Path.GetFileName(fileName));
+                            if (FileSelected != null)
+                                FileSelected(fileName, Path.GetFileName(fileName));
                         }
                     }
                 }
@@ -362,7 +363,8 @@ namespace MELRILIX.Document.RichClient
             bool isPublished = false;
 
             //Notify that Uploading process has begun
-            UploadStarted();
+            if (UploadStarted != null)
+                UploadStarted();
 
             contentsRead = new byte[chunkSize]; //Determine the length of buffer to be used
 
@@ -371,7 +373,8 @@ namespace MELRILIX.Document.RichClient
                 try
                 {
                     fileName = _selectedFiles[fileIndex];
-                    GetMetaData(fileIndex, fileName);
+                    if (GetMetaData != null)
+                        GetMetaData(fileIndex, fileName);
                     fi = new FileInfo(fileName);
 
                     //Here the metadata xml is generated for each file
@@ -394,7 +397,8 @@ namespace MELRILIX.Document.RichClient
             }
             contentsRead = null; //To remove the 'contentsRead' object from memory
             //Notify that Uploading is completed
-            UploadCompleted();
+            if (UploadCompleted != null)
+                UploadCompleted();
         }
         //****************************************
 
@@ -671,7 +675,7 @@ namespace MELRILIX.Document.RichClient
             _portalCheckInDocInfo.PortalCheckInSourceFileName = fileName;
             _portalCheckInDocInfo.PortalComments = portalMetaData[Convert.ToInt32(CPMetadataPosition.POSKeyword)];
             _portalCheckInDocInfo.PortalId = _portalDocInfo.portalId;
-            _portalCheckInDocInfo.PortalOrganizationCode = _portalDocInfo.portalId.ToString();
+            _portalCheckInDocInfo.PortalOrganizationCode = _portalDocInfo.portalOrganizationCode;
             _portalCheckInDocInfo.SubClassCode = 0;            
 
             return _portalCheckInDocInfo;
@@ -741,7 +745,8 @@ namespace MELRILIX.Document.RichClient
 
                         portalWebServiceProxy.UploadFile(contentsRead, readLength, filePath);
 
-                        ShowUploadStatus(_selectedFiles.Count, fileIndex, fileSize.ToString(), length.ToString());
+                        if (ShowUploadStatus != null)
+                            ShowUploadStatus(_selectedFiles.Count, fileIndex, fileSize.ToString(), length.ToString());
 
                         readLength = sourceStream.Read(contentsRead, 0, chunkSize);
                     }
@@ -785,7 +790,8 @@ namespace MELRILIX.Document.RichClient
                 _addToPortal = true;
 
                 //Notify that Uploading process has begun
-                UploadStarted();
+                if (UploadStarted != null)
+                    UploadStarted();
 
                 contentsRead = new byte[chunkSize]; //Determine the length of buffer to be used
 
@@ -795,7 +801,8 @@ namespace MELRILIX.Document.RichClient
                     {
                         fileName = _selectedFiles[fileIndex];
 
-                        GetMetaData(fileIndex, fileName);
+                        if (GetMetaData != null)
+                            GetMetaData(fileIndex, fileName);
 
                         fi = new FileInfo(fileName);
 
@@ -817,7 +824,8 @@ namespace MELRILIX.Document.RichClient
                 contentsRead = null; //To remove the 'contentsRead' object from memory
 
                 //Notify that Uploading is completed
-                UploadCompleted();
+                if (UploadCompleted != null)
+                    UploadCompleted();
             }
             catch (Exception exp)
             {
@@ -847,7 +855,8 @@ namespace MELRILIX.Document.RichClient
                 _addToPortal = false;
 
                 //Notify that Uploading process has begun
-                UploadStarted();
+                if (UploadStarted != null)
+                    UploadStarted();
 
                 contentsRead = new byte[chunkSize]; //Determine the length of buffer to be used
 
@@ -856,7 +865,8 @@ namespace MELRILIX.Document.RichClient
                     try
                     {
                         fileName = _selectedFiles[fileIndex];
-                        GetMetaData(fileIndex, fileName);
+                        if (GetMetaData != null)
+                            GetMetaData(fileIndex, fileName);
 
                         sourceFileInfo = new FileInfo(fileName);
 
@@ -890,7 +900,8 @@ namespace MELRILIX.Document.RichClient
                 contentsRead = null; //To remove the 'contentsRead' object from memory
 
                 //Notify that Uploading is completed
-                UploadCompleted();
+                if (UploadCompleted != null)
+                    UploadCompleted();
             }
             catch (Exception exp)
             {
@@ -970,7 +981,8 @@ namespace MELRILIX.Document.RichClient
                 while ((readLength = inStream.Read(contentsRead, 0, chunkSize)) != 0)
                 {
                     length += readLength;
-                    ShowUploadStatus(_selectedFiles.Count, fileIndex, fileSize.ToString(), length.ToString());
+                    if (ShowUploadStatus != null)
+                        ShowUploadStatus(_selectedFiles.Count, fileIndex, fileSize.ToString(), length.ToString());
                     webStream.Write(contentsRead, 0, readLength);
                 }
                 webStream.Close();
