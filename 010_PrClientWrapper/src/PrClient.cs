@@ -54,7 +54,7 @@ namespace PrClientWrapper
 		private static extern bool FreeLibrary(IntPtr hModule);
 
 		/// <summary>
-		/// Throws unless the registry points to an existing file named PrClient.dll, so a
+		/// Throws unless the registry points to an existing file named PrClient.dll that loads, so a
 		/// constructed instance always reports it as installed.
 		/// </summary>
 		public PrClient()
@@ -81,6 +81,11 @@ namespace PrClientWrapper
 					// Load from the registry path first, so the later imports that name only
 					// PrClient.dll bind to this already loaded copy.
 					_libraryHandle =  LoadLibrary(_dllLocation);
+					if (_libraryHandle == IntPtr.Zero)
+					{
+						_isPracticeInstalled = false;
+						throw new ApplicationException("Practice installed. But the dll cannot be loaded");
+					}
 				}
 				else
 				{
@@ -108,6 +113,7 @@ namespace PrClientWrapper
 				{
 					throw new ApplicationException("Cannot unload the library");
 				}
+				_libraryHandle = IntPtr.Zero;
 				_isDisposed = true;
 			}
 		}
