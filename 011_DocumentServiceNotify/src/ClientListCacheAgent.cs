@@ -302,10 +302,10 @@ namespace DocumentServiceNotify
                         clTemp.Company.AcceptChanges();
                         // Passing an empty string gives the pattern "%", so clients of every
                         // company are synced, not only the new one.
-                        GetClientsForClientList(String.Empty);
+                        SyncClientsForClientList(String.Empty);
                         // Groups are synced after clients, so the ClientGroup column can be set on
                         // client rows that already exist.
-                        GetClientGroupsForClientList(companyRow);
+                        SyncClientGroupsForClientList(companyRow);
                     }
                 }
             }
@@ -376,8 +376,8 @@ namespace DocumentServiceNotify
                     companyRow.TotalClients = docOrg.TotalClients;
                     clTemp.Company.AddCompanyRow(companyRow);
                     clTemp.Company.AcceptChanges();
-                    GetClientsForClientList(String.Empty);
-                    GetClientGroupsForClientList(companyRow);
+                    SyncClientsForClientList(String.Empty);
+                    SyncClientGroupsForClientList(companyRow);
                 }
             }
             return true;
@@ -390,6 +390,13 @@ namespace DocumentServiceNotify
         {
             clTemp = null;
             clTemp = (clientListCache)UserSessionManager.ClientList.Copy();
+            return SyncClientsForClientList(startingCharacter);
+        }
+        /// <summary>
+        /// Client sync on the current clTemp, without taking a new copy.
+        /// </summary>
+        private bool SyncClientsForClientList(String startingCharacter)
+        {
             clientListCache.ClientRow[] docCL_Clients;
             ClientEntityList docClientEntityList;
             // Single quotes are doubled so the value cannot end the quoted literal in the Select
@@ -550,6 +557,13 @@ namespace DocumentServiceNotify
         {
             clTemp = null;
             clTemp = (clientListCache)UserSessionManager.ClientList.Copy();
+            return SyncClientGroupsForClientList(company);
+        }
+        /// <summary>
+        /// Single-company group sync on the current clTemp, without taking a new copy.
+        /// </summary>
+        private Boolean SyncClientGroupsForClientList(clientListCache.CompanyRow company)
+        {
             ClientGroupEntityList docClientGroups = UserSessionManager.CurrentInstance.DocService.GetClientGroups(company.OfficeID, company.CompanyID);
             // Only this company's groups are checked for removal. Other companies are left as they
             // are.
