@@ -102,10 +102,9 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 string queryString;
                 XmlDocument document = this.ReadXmlDocument();
                 // The match ignores case by uppercasing both sides: translate maps only the ASCII
-                // letters a to z on the stored Name, while ToUpper uses the current culture on the
-                // argument. A null name throws before the file is read. Only the first match in
+                // letters a to z on the stored Name and on the argument. Only the first match in
                 // document order is returned.
-                queryString = string.Format("//pfxns:ScanDocuments/pfxns:ScanDocument[ translate(pfxns:Name,'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ')={0}]", ToXPathLiteral(name.ToUpper()));
+                queryString = string.Format("//pfxns:ScanDocuments/pfxns:ScanDocument[ translate(pfxns:Name,'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ')=translate({0},'abcdefghijklmnopqrstuvwxyz','ABCDEFGHIJKLMNOPQRSTUVWXYZ')]", ToXPathLiteral(name));
                 XmlNamespaceManager nsmgr = new XmlNamespaceManager(document.NameTable);
                 nsmgr.AddNamespace("pfxns", ScanNamespace);
 
