@@ -793,6 +793,8 @@ namespace MELRILIX.Document.EmailManagement
         public void UpdateDirectoryView(ClientRoutingInfo clientRoutingInfo)
         {
             this.documentGridView.BeginDataUpdate();
+            try
+            {
             string directoryTitle = string.Empty;
             UpdateDirectoryViewArgs uda = null;
             if (clientRoutingInfo != null)
@@ -910,14 +912,16 @@ namespace MELRILIX.Document.EmailManagement
                     OnDirectoryTitleEvent(directoryTitle, uda);
                 }
             }
-
+            }
+            finally
+            {
             this.documentGridControl.DataSource = directoryViewData;
             this.documentGridControl.DataMember = "Documents";
             this.documentGridControl.ContextMenuStrip = (UserSessionManager.CurrentInstance.DocService.ConnectionStatus == ConnectionStates.Online) ? OnlineContextMenu : OfflineContextMenu;
 
             this.documentGridView.RefreshData();
             this.documentGridView.EndDataUpdate();
-
+            }
         }
 
         internal void UpdateDirectoryTitle(string newTitle)
@@ -1597,6 +1601,8 @@ namespace MELRILIX.Document.EmailManagement
 
         private void viewReadOnly_Click(object sender, EventArgs e)
         {
+            try
+            {
             DocumentEntity[] selectedRows = ConvertSelectedRows();
             DocumentFunctions.OpenViewOnly(selectedRows);
             for (int i = 0; i < selectedRows.Length; i++)
@@ -1608,6 +1614,11 @@ namespace MELRILIX.Document.EmailManagement
                 rce.ClientInfo = this.CreateClientInfo(metadataEntity);
                 OnAddRecentFolderEvent(sender, rce);
 
+            }
+            }
+            catch (Exception ex)
+            {
+                LogFunctions.WriteLog(ex, true);
             }
         }
 
@@ -1822,12 +1833,12 @@ namespace MELRILIX.Document.EmailManagement
         }
 
         /// <summary>
-        /// The sender is the grid control rather than a GridView, so the cast gives null and the
-        /// body is skipped.
+        /// Left or right clicks on a row select that row, so the context menu acts on the clicked
+        /// document.
         /// </summary>
         private void documentGridControl_MouseClick(object sender, MouseEventArgs e)
         {
-            GridView view = sender as GridView;
+            GridView view = this.documentGridView;
             
             if (view != null)
             {
