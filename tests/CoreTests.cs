@@ -88,6 +88,19 @@ namespace MELRILIX.Document.Tests
         }
 
         [Fact]
+        public void ReadOnlyUserSettingsAreRead()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<DocumentUserSettings><RecentClientsShown>7</RecentClientsShown></DocumentUserSettings>");
+            File.SetAttributes(file, FileAttributes.ReadOnly);
+            DocumentUserSettings settings = null;
+            Assert.True(System.Threading.Tasks.Task.Run(() => settings = new DocumentUserSettings { CurrentUserSettingsPath = file }.Load()).Wait(10000));
+            Assert.Equal((byte)7, settings.RecentClientsShown);
+            File.SetAttributes(file, FileAttributes.Normal);
+            File.Delete(file);
+        }
+
+        [Fact]
         public void TaxAndScanQueuesKeepTheirEntries()
         {
             RoutingServices routing = new RoutingServices();
@@ -99,6 +112,12 @@ namespace MELRILIX.Document.Tests
             Assert.Equal(tax.DocumentGuid, routing.GetTaxDocument("1040-final.pdf").DocumentGuid);
             routing.DeleteTaxDocument(tax.DocumentGuid);
             Assert.False(routing.IsTaxDocumentExists(tax.DocumentGuid));
+            // a name with letters beyond a to z is found again
+            tax = new TaxEntity();
+            tax.Name = "Bélanger 1040.pdf";
+            routing.AddTaxDocument(ref tax, null);
+            Assert.Equal(tax.DocumentGuid, routing.GetTaxDocument("Bélanger 1040.pdf").DocumentGuid);
+            routing.DeleteTaxDocument(tax.DocumentGuid);
 
             ScanEntity scan = new ScanEntity();
             scan.Name = "receipt.tif";
@@ -107,6 +126,11 @@ namespace MELRILIX.Document.Tests
             Assert.True(routing.IsScanDocumentExists(scan.DocumentGuid));
             routing.DeleteScanDocument(scan.DocumentGuid);
             Assert.Empty(routing.GetScanDocuments());
+            scan = new ScanEntity();
+            scan.Name = "Bélanger receipt.tif";
+            routing.AddScanDocument(ref scan, null);
+            Assert.Equal(scan.DocumentGuid, routing.GetScanDocument("Bélanger receipt.tif").DocumentGuid);
+            routing.DeleteScanDocument(scan.DocumentGuid);
         }
 
         [Fact]

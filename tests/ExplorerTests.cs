@@ -403,6 +403,11 @@ namespace MELRILIX.Document.Tests
             Choose("Demo Accounting Firm", "Main Office", "Demo Company", "Acme Corporation", "Correspondence");
             WaitFor(() => Documents().Contains("Engagement Letter.txt"), "the folder's documents");
             Select("Engagement Letter.txt");
+            Command("viewReadOnly");
+            Process viewer = Editor("Engagement Letter.txt");
+            string shown = OpenedFile(viewer);
+            viewer.Kill();
+            Select("Engagement Letter.txt");
             Command("directEditToolStripMenuItem");
             Process editor = Editor("Engagement Letter.txt");
             WaitFor(() => Cell("Engagement Letter.txt", "Status") == "Checked Out", "the direct edit's check-out");
@@ -417,6 +422,8 @@ namespace MELRILIX.Document.Tests
             editor.Kill();
             WaitFor(() => Cell("Engagement Letter.txt", "Status") == "Checked In", "the check-in after the editor closed", 90);
             Assert.Equal("2", Cell("Engagement Letter.txt", "Version"));
+            // the read-only copy goes only when the window does
+            Assert.True(File.Exists(shown));
         }
 
         public static void Search()

@@ -705,6 +705,16 @@ namespace MELRILIX.Document.Tests
         }
 
         /// <summary>
+        /// Presses Yes, No or Cancel in the question box with this title (No in the middle).
+        /// </summary>
+        public void Answer(string title, string button)
+        {
+            int[] box = WaitForWindow("^" + title + "$", 60);
+            Click(box[0] + box[2] / 2 + 91 * (Array.IndexOf(new[] { "Yes", "No", "Cancel" }, button) - 1), box[1] + box[3] - 22);
+            NotifyProgram.WaitUntil(() => Window("^" + title + "$") == null, 30);
+        }
+
+        /// <summary>
         /// True when the program ends within the seconds given.
         /// </summary>
         public bool Ended(int seconds)

@@ -143,6 +143,38 @@ namespace MELRILIX.Document.Tests
         }
 
         [Fact]
+        public void TaxReturnOfAStoredNameIsAddedUnderATimestampOrSetAside()
+        {
+            using (TrayProcess tray = new TrayProcess(server))
+            {
+                tray.Login();
+                // Returns of these names are stored already, as a refused upload leaves them.
+                string stored = Path.Combine(tray.UserFolder, "Data", "TaxDocuments.XML");
+                XDocument taxes = XDocument.Load(stored);
+                XNamespace ns = "http://profxdocument/schemas/TaxDocuments.xsd";
+                foreach (string name in new[] { "again.pdf", "kept.pdf" })
+                    taxes.Root.Add(new XElement(ns + "TaxDocument", new XAttribute("DocumentGuid", Guid.NewGuid()), new XElement(ns + "Name", name),
+                        new XElement(ns + "Status", 0), new XElement(ns + "Message"), new XElement(ns + "Created", "2024-04-15T09:00:00"),
+                        new XElement(ns + "LastModified", "2024-04-15T09:00:00"), new XElement(ns + "Size", 0), new XElement(ns + "Retry", "false")));
+                taxes.Save(stored);
+                string folder = Path.Combine(tray.UserFolder, "Tax");
+
+                // No: added as another return, its name stamped with the time
+                File.WriteAllText(Path.Combine(folder, "again.pdf"), "tax return");
+                tray.Answer("Tax return already exists", "No");
+                WaitUntil(() => server.LoadStore().Descendants("DisplayName").Any(n => n.Value.StartsWith("again_")) && !Directory.GetFiles(folder).Any(), 60);
+
+                // Cancel: not uploaded, set aside, and not asked again
+                File.WriteAllText(Path.Combine(folder, "kept.pdf"), "tax return");
+                tray.Answer("Tax return already exists", "Cancel");
+                WaitUntil(() => Directory.GetFiles(Path.Combine(folder, "Incomplete"), "kept_*.pdf").Length == 1, 30);
+                System.Threading.Thread.Sleep(20000);
+                Assert.Null(tray.Window("^Tax return already exists$"));
+                Assert.Empty(ServerDocuments("kept.pdf"));
+            }
+        }
+
+        [Fact]
         public void DropBoxFileIsOfferedOnceIdleThenUploadedAndMoved()
         {
             using (NotifyRun run = new NotifyRun(server))

@@ -57,9 +57,9 @@ namespace MELRILIX.Document.Tests
 
         /// <summary>
         /// Double-clicks the row with the mouse (xdotool), as a user does; the row is then in the
-        /// box and the Add button reads Save. The new text is typed in and saved.
+        /// box and the Add button reads Save.
         /// </summary>
-        static void Edit(Form form, string list, string row, string box, string text, string button)
+        static void DoubleClick(Form form, string list, string row, string box, string button)
         {
             ListBox listBox = Get<ListBox>(form, list);
             Rectangle item = listBox.GetItemRectangle(Array.IndexOf(Items(form, list), row));
@@ -68,8 +68,36 @@ namespace MELRILIX.Document.Tests
             Pump(() => Get<Button>(form, button).Text == "Save", 5000);
             Assert.Equal(row, Get<TextBox>(form, box).Text);
             Assert.Equal("Save", Get<Button>(form, button).Text);
+        }
+
+        /// <summary>
+        /// The row double-clicked, the new text typed in and saved.
+        /// </summary>
+        static void Edit(Form form, string list, string row, string box, string text, string button)
+        {
+            DoubleClick(form, list, row, box, button);
             Get<TextBox>(form, box).Text = text;
             Click(form, button);
+        }
+
+        /// <summary>
+        /// Save, which confirms with a message box, closed as it shows; true once it showed.
+        /// </summary>
+        static bool Save(Form settings)
+        {
+            bool confirmed = false;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != settings && f.Text == "Reminder Settings");
+                if (box == null) return;
+                confirmed = true;
+                box.Close();
+            };
+            closer.Start();
+            Click(settings, "cmdSave");
+            closer.Dispose();
+            return confirmed;
         }
 
         static void Add(Form form, string box, string text, string button)
@@ -121,20 +149,7 @@ namespace MELRILIX.Document.Tests
                 Menu(settings, "Enable Reminders").PerformClick();
                 Assert.True(Menu(settings, "Enable Reminders").Checked);
 
-                // Save confirms with a message box, closed as it shows.
-                bool confirmed = false;
-                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
-                closer.Tick += (s, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != settings && f.Text == "Reminder Settings");
-                    if (box == null) return;
-                    confirmed = true;
-                    box.Close();
-                };
-                closer.Start();
-                Click(settings, "cmdSave");
-                closer.Dispose();
-                Assert.True(confirmed);
+                Assert.True(Save(settings));
 
                 // The Close button only hides the window; Exit ends the program.
                 Click(settings, "cmdCancel");
@@ -146,6 +161,26 @@ namespace MELRILIX.Document.Tests
                 Assert.Equal(new[] { "xed" }, Items(next, "lstApplicationExclusions"));
                 Assert.Equal(new[] { "Save Copy", "Export" }, Items(next, "lstMonitorEvents"));
                 Menu(next, "Close").PerformClick();
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AnOpenEventDoubleClickedButNotChangedIsSavedAsAnOpenEvent()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "reminder-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<dsAppSettings><settings><pollingfreq>1000</pollingfreq><maxdialog>100</maxdialog><autostart>false</autostart></settings>" +
+                "<dialogevents><eventname>Open File</eventname><eventtype>open</eventtype></dialogevents></dsAppSettings>");
+            try
+            {
+                frmSettings settings = Start(file);
+                DoubleClick(settings, "lstMonitorEvents", "Open File", "txtEventName", "cmdAddEvents");
+                Assert.True(Save(settings));
+                Menu(settings, "Close").PerformClick();
+                Assert.Contains("<eventtype>open</eventtype>", File.ReadAllText(file));
             }
             finally
             {

@@ -99,10 +99,7 @@ namespace MELRILIX.Document.Tests
             page.Controls.Add(upload);
             page.Controls.Add(checkIn);
             page.Show();
-            upload.FileSelected += (path, name) => { };
-            upload.UploadStarted += () => { };
-            upload.ShowUploadStatus += (count, index, size, sent) => { };
-            upload.UploadCompleted += () => { };
+            // The page handles only GetMetaData; a test that counts the other events handles them.
             upload.GetMetaData += (index, path) => upload.MetaData = metadata.Replace("{index}", index.ToString());
             upload.SetDocumentInfo(1, 1, "DEMO", "Demo Company", Acme, "Acme Corporation", "\\Correspondence", "1", 1, "demo");
             upload.SetPortalDocumentInfo(true, "DEMO", "ACME01", 1);

@@ -278,6 +278,23 @@ namespace MELRILIX.Document.Tests
         }
 
         [Fact]
+        public void CheckOutOfADocumentViewedThenMovedToAnotherClient()
+        {
+            MetadataEntity added = Add("Agenda.txt", "agenda");
+            Download(added.DocumentGuid);
+            MetadataEntity moved = services.GetMetadata(1, added.DocumentGuid);
+            moved.ClientGuid = new Guid("b7d2e4f1-6a3c-4d8e-9f12-2e0c8a1b3c22");
+            moved.ClientId = "BAKER01";
+            moved.ClientName = "Baker & Sons";
+            services.UpdateMetadata(ref moved);
+
+            Assert.Equal("agenda", File.ReadAllText(CheckOut(added)));
+            MetadataEntity local = services.GetMetadataLocal(1, added.DocumentGuid);
+            Assert.Equal(moved.ClientGuid, local.ClientGuid);
+            Assert.Equal(DocumentStatus.CheckedOut, local.Status);
+        }
+
+        [Fact]
         public void CancelCheckOut()
         {
             MetadataEntity added = Add("Memo.txt", "memo");
