@@ -104,7 +104,7 @@ namespace MELRILIX.Document.Tests
         /// <summary>
         /// A client added on the server: written into its data store while it is stopped.
         /// </summary>
-        public Guid AddClient(string name)
+        public Guid AddClient(string name, string organizationCode = "DEMO")
         {
             StopServer();
             XDocument store = LoadStore();
@@ -112,12 +112,29 @@ namespace MELRILIX.Document.Tests
             string now = System.Xml.XmlConvert.ToString(DateTime.Now, System.Xml.XmlDateTimeSerializationMode.Unspecified);
             store.Root.Element("Clients").Add(new XElement("Client", new XAttribute("ClientGuid", clientGuid),
                 new XAttribute("ClientId", name.Substring(0, 4).ToUpper() + "01"), new XAttribute("ClientName", name),
-                new XAttribute("OfficeId", 1), new XAttribute("OrganizationCode", "DEMO"), new XAttribute("ClientGroupGuid", Guid.Empty),
+                new XAttribute("OfficeId", 1), new XAttribute("OrganizationCode", organizationCode), new XAttribute("ClientGroupGuid", Guid.Empty),
                 new XAttribute("HasPortal", false), new XAttribute("IsActive", true), new XAttribute("Created", now), new XAttribute("Updated", now),
                 new XElement("Directory", new XAttribute("Code", 1), new XAttribute("Path", "\\Correspondence"), new XAttribute("Caseware", false))));
             store.Save(Path.Combine(Data, "store.xml"));
             StartServer();
             return clientGuid;
+        }
+
+        /// <summary>
+        /// A company added to the users' office on the server, with the seed company's settings.
+        /// </summary>
+        public void AddCompany(string code, string name)
+        {
+            StopServer();
+            XDocument store = LoadStore();
+            XElement office = store.Root.Element("Offices").Element("Office");
+            XElement company = new XElement(office.Element("Organization"));
+            company.SetAttributeValue("Code", code);
+            company.SetAttributeValue("Name", name);
+            company.SetAttributeValue("Default", false);
+            office.Add(company);
+            store.Save(Path.Combine(Data, "store.xml"));
+            StartServer();
         }
 
         private void StartServer()

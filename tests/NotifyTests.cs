@@ -250,6 +250,29 @@ namespace MELRILIX.Document.Tests
         }
 
         [Fact]
+        public void ClientListTimerBringsInACompanyAddedOnTheServerWithItsClient()
+        {
+            string userId;
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                userId = run.UserId;
+                run.Login();
+                Assert.True(run.Program.Exit());
+            }
+            server.AddCompany("HARB", "Harbor Partners");
+            server.AddClient("Quill Bakery", "HARB");
+            using (NotifyRun run = new NotifyRun(server, userId))
+            {
+                run.Login();
+                Assert.DoesNotContain("Harbor Partners", run.ClientList);
+                // Account, office, then the company stage, which finds the new company.
+                run.Program.SetInterval("clientListSyncTimer", 200);
+                WaitUntil(() => run.ClientList.Contains("Harbor Partners") && run.ClientList.Contains("Quill Bakery"), 90);
+                Assert.Contains("Acme Corporation", run.ClientList);
+            }
+        }
+
+        [Fact]
         public void FullRebuildRunsInTheConfiguredHourAndTempFilesArePurged()
         {
             using (NotifyRun run = new NotifyRun(server))
