@@ -235,6 +235,36 @@ namespace MELRILIX.Document.Tests
         }
 
         [Fact]
+        public void TwoSentMailsAreBothUploadedByOneTickWhenSentItemsListsThemOutOfQueueOrder()
+        {
+            UserSettings.Default.AutoSaveEmails = true;
+            UserSettings.Default.EmailDeletedFromInbox = false;
+            Choose("Carter Family Trust");
+            Guid carter = new Guid("c5f3a6b2-7b4d-4e9f-8a23-3f1d9b2c4d33");
+            Outlook.MAPIFolder sentItems = outlook.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderSentMail);
+            Outlook.MailItem first = (Outlook.MailItem)outlook.CreateItem(Outlook.OlItemType.olMailItem);
+            first.Subject = "Minutes " + run;
+            first.Send();
+            Outlook.MailItem second = (Outlook.MailItem)outlook.CreateItem(Outlook.OlItemType.olMailItem);
+            second.Subject = "Agenda " + run;
+            second.Send();
+            // the user drags the first out of Sent Items and back, so it is now listed after the second
+            first.Move(outlook.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderDrafts));
+            first.Move(sentItems);
+            Assert.Equal(new object[] { second, first }, sentItems.Items.Cast<object>());
+            Assert.Equal(2, UserSettings.Default.SaveToDocumentQueue.Count);
+
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)typeof(AddinModule).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Single(f => f.FieldType == typeof(System.Windows.Forms.Timer)).GetValue(module);
+            typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
+
+            Assert.Empty(UserSettings.Default.SaveToDocumentQueue);
+            string[] names = OnServer(carter).Select(d => d.DisplayName).ToArray();
+            Assert.Contains("Minutes " + run + ".msg", names);
+            Assert.Contains("Agenda " + run + ".msg", names);
+        }
+
+        [Fact]
         public void SentMailIsNotQueuedWithAutoSaveOff()
         {
             UserSettings.Default.AutoSaveEmails = false;
