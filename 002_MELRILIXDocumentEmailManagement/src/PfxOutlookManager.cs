@@ -104,7 +104,6 @@ namespace MELRILIX.Document.EmailManagement
 
                             message.SaveAs(localPath, Outlook.OlSaveAsType.olMSG);
 
-                            //19521
                             MELRILIX.Document.ClientLogic.Classes.UserSettingsMonitor.TempFilesToDelete.Add(localPath);
                             containerMetadataCollection.ParentFileMetadata = this.CreateEmailMetadata(message, clientInfo, localPath);
                             
@@ -131,12 +130,11 @@ namespace MELRILIX.Document.EmailManagement
                                     {
                                         throw new System.IO.IOException("The attachment file name is not valid: " + messageAttachment.FileName);
                                     }
-                                    //12089
                                     messageAttachment.SaveAsFile(x);
                                     containerMetadataCollection.ChildrenMetadataList.Add(this.CreateAttachmentMetadata(messageAttachment, clientInfo, x));
                                     MELRILIX.Document.ClientLogic.Classes.UserSettingsMonitor.TempFilesToDelete.Add(x);
                                 }
-                                catch (Exception attachment) // 16208
+                                catch (Exception attachment)
                                 {
                                     MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(attachment, false);
                                 }
@@ -149,7 +147,7 @@ namespace MELRILIX.Document.EmailManagement
                             // ChildrenMetadataList.
                             ConnectedMailItems.Add(containerMetadataCollection);
                         }
-                        catch (Exception exc) // 16208
+                        catch (Exception exc)
                         {
                             MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(exc, false);
                         }
@@ -323,7 +321,7 @@ namespace MELRILIX.Document.EmailManagement
             System.Runtime.InteropServices.Marshal.ReleaseComObject(nSpace);
             return im;
         }
-        //12089 *************************SPOOL TO XML FILE*************************************
+        //*************************SPOOL TO XML FILE*************************************
         public void QueueForUpload(MELRILIX.Document.Services.Entity.MetadataEntity mailItemMetadata, MELRILIX.Document.ClientLogic.Classes.ClientRoutingInfo clientInfo, string filePath, string EntryID)
         {
             //Determine file path
@@ -332,7 +330,7 @@ namespace MELRILIX.Document.EmailManagement
             {
                 System.IO.Directory.CreateDirectory(mailItemMetadataCacheFolder);
             }
-            // 19676 - MetadataEntity now uses a GUID instead of a string EntryId.
+            // MetadataEntity now uses a GUID instead of a string EntryId.
             string mailItemMetadataCachePath = System.IO.Path.Combine(mailItemMetadataCacheFolder, mailItemMetadata.DocumentGuid + ".xml");
             System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
             xDoc.CreateXmlDeclaration("1.0", "UTF-8", "yes");
@@ -349,7 +347,7 @@ namespace MELRILIX.Document.EmailManagement
             //Serialize
             xDoc.Save(mailItemMetadataCachePath);
         }
-        // 12089 ****************** SPOOL TO CONFIG XML FILE ******************************************                                                  
+        //****************** SPOOL TO CONFIG XML FILE ******************************************                                                  
         public void QueueForUploadOldLogic(MELRILIX.Document.Services.Entity.MetadataEntity mailItemMetadata, MELRILIX.Document.ClientLogic.Classes.ClientRoutingInfo clientInfo, string filePath, string EntryID)
         {
             //OldLogic
@@ -387,7 +385,7 @@ namespace MELRILIX.Document.EmailManagement
             UserSettings.Default.SaveToDocumentQueue.Add(EntryID);
             UserSettings.Default.Save();    
         }
-        //12089 ************************SEND AS ATTACHMENT***************************************
+        //************************SEND AS ATTACHMENT***************************************
         public bool SendAsAttachment(MELRILIX.Document.Services.Entity.DocumentEntity[] selectedDocuments)
         {
             //Initiate the tempFiles Cache
@@ -413,24 +411,23 @@ namespace MELRILIX.Document.EmailManagement
                 }
                 catch (System.Runtime.InteropServices.COMException noDL)
                 {
-                    Exception ex = new Exception("You do not have the proper permissions to complete this task.  Please check the following permission: Document Download", noDL); //19917, 19919, 19920, 19921, 19922
+                    Exception ex = new Exception("You do not have the proper permissions to complete this task.  Please check the following permission: Document Download", noDL);
                     MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(ex, true);
                     return true;
                 }
                 catch (ApplicationException noDL)
                 {
-                    Exception ex = new Exception("You do not have the proper permissions to complete this task.  Please check the following permission: Document Download", noDL); //19917, 19919, 19920, 19921, 19922
+                    Exception ex = new Exception("You do not have the proper permissions to complete this task.  Please check the following permission: Document Download", noDL);
                     MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(ex, true);
                     return true;
                 }
                 catch (Exception ex)
                 {
-                    Exception internalException = new Exception("You do not have the proper permissions to complete this task.  Please check the following permission: Document Download", ex); //19917, 19919, 19920, 19921, 19922
+                    Exception internalException = new Exception("You do not have the proper permissions to complete this task.  Please check the following permission: Document Download", ex);
                     MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(internalException, true);
                     return true;
                 }
 
-                //19661 Reworked this to a shortened form
                 System.IO.FileInfo downloadedFile = new System.IO.FileInfo(MELRILIX.Document.ClientLogic.Classes.GeneralFunctions.GetDocumentLocation(MELRILIX.Document.ClientLogic.Classes.UserSessionManager.CurrentInstance.DocService.ConnectionStatus, selectedDocuments[i].DocumentGuid.ToString(), selectedDocuments[i].DisplayName, selectedDocuments[i].Status, selectedDocuments[i].State, ClientLogic.Classes.UserSessionManager.CurrentInstance.DocService.CurrentUser.UserId));
                 // The service may report a CheckIn or CheckOut location, but the copy is always
                 // taken from the matching Download folder.
@@ -443,7 +440,7 @@ namespace MELRILIX.Document.EmailManagement
                     tempDirectory.Create();
                 }
 
-                //19651 Making copies
+                // Making copies
                 //Delete the file if it exists already.
                 try
                 {
@@ -454,9 +451,9 @@ namespace MELRILIX.Document.EmailManagement
                         tempFile.Delete();
                     }
                 }
-                catch (Exception ex) // 16208
+                catch (Exception ex)
                 {
-                    MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(ex, true); // 17169
+                    MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(ex, true);
                 }
 
                 // Overwrite is allowed, so the copy still succeeds if the delete above failed.
@@ -467,7 +464,7 @@ namespace MELRILIX.Document.EmailManagement
                 {
                     // The downloaded local copy is no longer needed once it has been copied into
                     // the temp folder.
-                    MELRILIX.Document.ClientLogic.Classes.UserSessionManager.CurrentInstance.DocService.DeleteDocumentLocal(selectedDocuments[i].OfficeId, selectedDocuments[i].DocumentGuid, false); // 17358
+                    MELRILIX.Document.ClientLogic.Classes.UserSessionManager.CurrentInstance.DocService.DeleteDocumentLocal(selectedDocuments[i].OfficeId, selectedDocuments[i].DocumentGuid, false);
                 }
                 catch (Exception ex)
                 {
@@ -498,7 +495,7 @@ namespace MELRILIX.Document.EmailManagement
             System.Runtime.InteropServices.Marshal.ReleaseComObject(message);
             return true;
         }// end of send as attachment
-        // 12089 ******************UPLOAD MESSAGE QUEUE*********************************************                                                  
+        //******************UPLOAD MESSAGE QUEUE*********************************************                                                  
         public void UploadMessageQueue()
         {
             if (UserSettings.Default.SaveToDocumentQueue.Count > 0)
@@ -565,7 +562,7 @@ namespace MELRILIX.Document.EmailManagement
                                         messageQueueMetadata.UploadFlag = true;
                                         messageQueueMetadata.IsPublished = false;
 
-                                        // 19676 Because MetadataEntity now uses GUIDs instead of strings
+                                        // Because MetadataEntity now uses GUIDs instead of strings
                                         MELRILIX.Document.Services.Entity.MetadataEntity temp = messageQueueMetadata;
                                         // The GUID is cleared before ValidateMetadata and
                                         // AddDocument run. The GUID used as the queue key is no
@@ -591,7 +588,7 @@ namespace MELRILIX.Document.EmailManagement
                                             mItem.Save();
                                         }
 
-                                        if (isPublished)//19655
+                                        if (isPublished)
                                         {
                                             try
                                             {
@@ -603,8 +600,8 @@ namespace MELRILIX.Document.EmailManagement
                                             }
                                             catch (Exception ex)
                                             {
-                                                string internalMessage = "Message \"" + mItem.Subject + "\" could not be published from the \"Sent Items\" folder: " + ex.Message; // 16208
-                                                Exception internalException = new Exception(internalMessage, ex); // 16208
+                                                string internalMessage = "Message \"" + mItem.Subject + "\" could not be published from the \"Sent Items\" folder: " + ex.Message;
+                                                Exception internalException = new Exception(internalMessage, ex);
                                                 MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(internalException, true);
                                             }
                                         }
@@ -612,24 +609,24 @@ namespace MELRILIX.Document.EmailManagement
                                         // On success the entry is dropped from both the settings
                                         // queue and the XML cache, and the saved .msg is scheduled
                                         // for deletion.
-                                        UserSettings.Default.TempFilesToDelete.Add(messageQueueMetadata.SourceFileName); //17637
-                                        UserSettings.Default.SaveToDocumentQueue.Remove(UserSettings.Default.SaveToDocumentQueue[i]);//17637
+                                        UserSettings.Default.TempFilesToDelete.Add(messageQueueMetadata.SourceFileName);
+                                        UserSettings.Default.SaveToDocumentQueue.Remove(UserSettings.Default.SaveToDocumentQueue[i]);
                                         xDoc.DocumentElement.RemoveChild(node);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(mail);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(mItem);
                                         i--;
                                         break;
                                     }
-                                    catch (Exception ex) // 16208
+                                    catch (Exception ex)
                                     {
                                         // On failure the entry is still dropped from the queue and
                                         // the cache, so a failed message is not retried on the
                                         // next run. Only the log keeps a record of it.
-                                        UserSettings.Default.TempFilesToDelete.Add(messageQueueMetadata.SourceFileName); //17637
-                                        UserSettings.Default.SaveToDocumentQueue.Remove(UserSettings.Default.SaveToDocumentQueue[i]);//17637
+                                        UserSettings.Default.TempFilesToDelete.Add(messageQueueMetadata.SourceFileName);
+                                        UserSettings.Default.SaveToDocumentQueue.Remove(UserSettings.Default.SaveToDocumentQueue[i]);
                                         xDoc.DocumentElement.RemoveChild(node);
-                                        string internalMessage = "Message \"" + mItem.Subject + "\" could not be added from the \"Sent Items\" folder: " + ex.Message; // 16208
-                                        Exception internalException = new Exception(internalMessage, ex); // 16208
+                                        string internalMessage = "Message \"" + mItem.Subject + "\" could not be added from the \"Sent Items\" folder: " + ex.Message;
+                                        Exception internalException = new Exception(internalMessage, ex);
                                         MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(internalException, true);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(mail);
                                         System.Runtime.InteropServices.Marshal.ReleaseComObject(mItem);
@@ -666,7 +663,7 @@ namespace MELRILIX.Document.EmailManagement
                 form.DeleteFromParent += new MELRILIX.Document.ClientLogic.DeleteFromParentEventHandler(this.AddDocumentsForm_DeleteFromParent);
                 form.DetachAndUpload += new MELRILIX.Document.ClientLogic.DetachAndUploadEventHandler(this.AddDocumentsForm_DetachAndUpload);
                 form.ReleaseAllMessages += new MELRILIX.Document.ClientLogic.ReleaseAllMessagesEventHandler(this.AddDocumentsForm_ReleaseAllMessages);
-                form.InterruptUpload += new MELRILIX.Document.ClientLogic.InterruptUploadEventHandler(this.AddDocumentsForm_InterruptUpload);// 17371
+                form.InterruptUpload += new MELRILIX.Document.ClientLogic.InterruptUploadEventHandler(this.AddDocumentsForm_InterruptUpload);
                 form.Load += new EventHandler(AddDocumentsForm_Load);
                 form.Disposed += new EventHandler(this.AddDocumentsForm_Disposed);
                 // Messages are released whatever the dialog result, so held references never
@@ -687,7 +684,7 @@ namespace MELRILIX.Document.EmailManagement
         }        
         private void AddDocumentsForm_InterruptUpload(object sender, MELRILIX.Document.ClientLogic.AddDocument.AddDocumentEventArgs upload)
         {
-            // 17371 Method to interrupting upload process.
+            // Method to interrupting upload process.
         }
 
         private void AddDocumentsForm_ReleaseAllMessages(object sender, System.EventArgs e)
@@ -699,14 +696,12 @@ namespace MELRILIX.Document.EmailManagement
         {
             ReleaseMessages();
         }
-        //19521
         private void AddDocumentsForm_Load(object sender, System.EventArgs e)
         {
             MELRILIX.Document.ClientLogic.AddDocument addDocs = (MELRILIX.Document.ClientLogic.AddDocument)sender;
             int numberOfConnections = 0;
             foreach (MELRILIX.Document.ClientLogic.Classes.ContainerFileMetadataCollection collection in ConnectedMailItems)
             {
-                // 19676 Changed to new Entity
                 MELRILIX.Document.Services.Entity.MetadataEntity[] fileList = null;
                 if (collection.ChildrenMetadataList != null)
                 {
@@ -724,7 +719,7 @@ namespace MELRILIX.Document.EmailManagement
                     fileList = new MELRILIX.Document.Services.Entity.MetadataEntity[1];
                     fileList[0] = collection.ParentFileMetadata;
                 }
-                addDocs.PopulateFileToGrid(fileList, collection.ParentFileID);// 17179
+                addDocs.PopulateFileToGrid(fileList, collection.ParentFileID);
                 numberOfConnections++;
             }
             addDocs.PopulateGridEditors();
@@ -737,7 +732,6 @@ namespace MELRILIX.Document.EmailManagement
         }      
         private void AddDocumentsForm_DetachAndUpload(object sender, MELRILIX.Document.ClientLogic.AddDocument.DetachAndUploadEventArgs detach)
         {
-            // 19676 Changed to new Entity
             MELRILIX.Document.Services.Entity.MetadataEntity m = (MELRILIX.Document.Services.Entity.MetadataEntity)sender;
             foreach (MELRILIX.Document.ClientLogic.Classes.ContainerFileMetadataCollection collection in ConnectedMailItems)
             {
@@ -758,7 +752,6 @@ namespace MELRILIX.Document.EmailManagement
                             if (a.DisplayName == (System.IO.Path.GetFileNameWithoutExtension(detach.attachmentName)) || a.DisplayName == (System.IO.Path.GetFileName(detach.attachmentName)))
                             {
                                 string usermessage = "The attachment " + a.DisplayName + " is about to be removed from the original email.\n Are you sure you want to do this? This cannot be undone.";
-                                // 19631 fixed message syntax and typo
                                 if (System.Windows.Forms.MessageBox.Show(usermessage, "Data Loss Possible", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                                 {
                                     i.Attachments.Remove(a.Index);
@@ -768,7 +761,7 @@ namespace MELRILIX.Document.EmailManagement
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(a);
                         }
                     }
-                    noticeText += "</div><br /><br />"; //19781 Adding space after Notice
+                    noticeText += "</div><br /><br />"; // Adding space after Notice
                     // Attachment notices are appended at the end of the body, while the
                     // saved-message notice is put at the top.
                     i.HTMLBody = i.HTMLBody + noticeText;
@@ -797,7 +790,6 @@ namespace MELRILIX.Document.EmailManagement
                             if (a.DisplayName == del.attachmentNames[j])
                             {
                                 string usermessage = "The attachment " + a.DisplayName + " is about to be removed from the original email.\n Are you sure you want to do this? This cannot be undone.";
-                                // 19631 fixed message syntax and typo
                                 if (System.Windows.Forms.MessageBox.Show(usermessage, "Data Loss Possible", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                                 {
                                     i.Attachments.Remove(a.Index);
@@ -806,7 +798,7 @@ namespace MELRILIX.Document.EmailManagement
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(a);
                         }
-                        noticeText += "</div><br /><br />"; //19781 Creating space for next Notice
+                        noticeText += "</div><br /><br />"; // Creating space for next Notice
                         i.HTMLBody = i.HTMLBody + noticeText;
                         i.Save();
                     }
@@ -830,7 +822,7 @@ namespace MELRILIX.Document.EmailManagement
                 }
             }
         }
-        // 12089 ************************ UPLOAD EMAIL TO DOCUMENT **************************************
+        //************************ UPLOAD EMAIL TO DOCUMENT **************************************
         private void AddDocumentsForm_DocumentsUpload(object sender, MELRILIX.Document.ClientLogic.AddDocument.AddDocumentEventArgs upload)
         {
             foreach (MELRILIX.Document.ClientLogic.Classes.ContainerFileMetadataCollection collection in ConnectedMailItems)
@@ -842,7 +834,6 @@ namespace MELRILIX.Document.EmailManagement
                         //Add notice to original message
                         if (UserSettings.Default.EmailDeletedFromInbox == false)
                         {
-                            // 19676 Changed to new MetadataEntity
                             MELRILIX.Document.Services.Entity.MetadataEntity messageMetadata = (MELRILIX.Document.Services.Entity.MetadataEntity)sender;
                             string noticeText = "<div style=\"border-bottom:1px solid #444444;border-top:1px solid #444444; background-color:#ecece6; font-family:arial, sans-serif\">";
                             noticeText += "This message was saved to the client: " + messageMetadata.ClientName + "<br />";
@@ -858,10 +849,10 @@ namespace MELRILIX.Document.EmailManagement
                         }
                         else
                         {
-                            //19781 Fixing error thrown when closing outlook after a message ~ILLEGAL CHARACTERS ARE INVALID.
+                            // Fixing error thrown when closing outlook after a message ~ILLEGAL CHARACTERS ARE INVALID.
                             try
                             {
-                                //19589 if we are not adding notices and if setting is set to 'Move to Delete Items', close the mail item and move
+                                // if we are not adding notices and if setting is set to 'Move to Delete Items', close the mail item and move
                                 i.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olDiscard);
                                 Microsoft.Office.Interop.Outlook.Application app = (Microsoft.Office.Interop.Outlook.Application)ADXAddinModule.CurrentInstance.HostApplication;
                                 Microsoft.Office.Interop.Outlook.NameSpace nSpace = app.GetNamespace("MAPI");
