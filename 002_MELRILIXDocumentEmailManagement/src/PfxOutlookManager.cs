@@ -113,12 +113,12 @@ namespace MELRILIX.Document.EmailManagement
                                 try
                                 {
                                     string attachmentFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal)+ System.IO.Path.DirectorySeparatorChar + MELRILIX.Document.ClientLogic.Classes.UserSettingsMonitor.UserSettingsFolder + System.IO.Path.DirectorySeparatorChar + ClientLogic.Classes.UserSessionManager.CurrentInstance.DocService.CurrentUser.UserId + System.IO.Path.DirectorySeparatorChar + MELRILIX.Document.ClientLogic.Classes.UserSettingsMonitor.UserTempFolder;
-                                    string x = attachmentFolder + System.IO.Path.DirectorySeparatorChar + messageAttachment.FileName;
-                                    if (System.IO.File.Exists(x))
+                                    string attachmentPath = attachmentFolder + System.IO.Path.DirectorySeparatorChar + messageAttachment.FileName;
+                                    if (System.IO.File.Exists(attachmentPath))
                                     {
                                         attachmentFolder = attachmentFolder + System.IO.Path.DirectorySeparatorChar + Guid.NewGuid().ToString("N");
                                         System.IO.Directory.CreateDirectory(attachmentFolder);
-                                        x = attachmentFolder + System.IO.Path.DirectorySeparatorChar + messageAttachment.FileName;
+                                        attachmentPath = attachmentFolder + System.IO.Path.DirectorySeparatorChar + messageAttachment.FileName;
                                     }
                                     // The attachment file name comes from the message sender, so a
                                     // name like "..\..\x.exe" could resolve outside the temp
@@ -126,17 +126,17 @@ namespace MELRILIX.Document.EmailManagement
                                     // before SaveAsFile writes anything. The refusal is logged by
                                     // the catch below, and the attachment is left out of the
                                     // upload list.
-                                    if (!IsInsideFolder(attachmentFolder, x))
+                                    if (!IsInsideFolder(attachmentFolder, attachmentPath))
                                     {
                                         throw new System.IO.IOException("The attachment file name is not valid: " + messageAttachment.FileName);
                                     }
-                                    messageAttachment.SaveAsFile(x);
-                                    containerMetadataCollection.ChildrenMetadataList.Add(this.CreateAttachmentMetadata(messageAttachment, clientInfo, x));
-                                    MELRILIX.Document.ClientLogic.Classes.UserSettingsMonitor.TempFilesToDelete.Add(x);
+                                    messageAttachment.SaveAsFile(attachmentPath);
+                                    containerMetadataCollection.ChildrenMetadataList.Add(this.CreateAttachmentMetadata(messageAttachment, clientInfo, attachmentPath));
+                                    MELRILIX.Document.ClientLogic.Classes.UserSettingsMonitor.TempFilesToDelete.Add(attachmentPath);
                                 }
-                                catch (Exception attachment)
+                                catch (Exception ex)
                                 {
-                                    MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(attachment, false);
+                                    MELRILIX.Document.ClientLogic.Classes.LogFunctions.WriteLog(ex, false);
                                 }
                                 // Each attachment COM object is released whether or not its save
                                 // succeeded, so Outlook does not keep references across the loop.
