@@ -144,9 +144,9 @@ namespace MELRILIX.Document.ClientLogic
 
                                 if (existingServer.Status != DocumentStatus.Deleted)
                                 {
-                                    // Bit 1048576 of State marks a local copy that is still busy,
-                                    // so editing is refused until it clears.
-                                    if ((((int)existing.State) & 1048576) == 1048576)
+                                    // The IsDownloading bit of State marks a local copy that is
+                                    // still busy, so editing is refused until it clears.
+                                    if ((existing.State & DocumentState.IsDownloading) == DocumentState.IsDownloading)
                                         throw new ApplicationException("This file is being processed, please wait and try again.");
                                 }
                                 else
