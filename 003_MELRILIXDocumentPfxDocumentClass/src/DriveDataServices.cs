@@ -276,9 +276,9 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     // element is removed with it.
                     if (metadataElement.ParentNode.ChildNodes.Count == 1)
                     {
-                        XmlNode festivalElement = metadataElement.ParentNode.ParentNode;
+                        XmlNode oldClientElement = metadataElement.ParentNode.ParentNode;
                         metadataElement.ParentNode.RemoveChild(metadataElement);
-                        festivalElement.ParentNode.RemoveChild(festivalElement);
+                        oldClientElement.ParentNode.RemoveChild(oldClientElement);
                     }
                     else
                         metadataElement.ParentNode.RemoveChild(metadataElement);

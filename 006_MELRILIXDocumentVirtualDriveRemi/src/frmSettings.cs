@@ -829,7 +829,7 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
                 this.txtMaxallow.Focus();
                 return false;
             }
-            catch (Exception exFormatException)
+            catch (Exception ex)
             {
                 //put default value
                 Maxallow = 100;

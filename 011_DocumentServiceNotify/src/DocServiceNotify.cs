@@ -324,16 +324,16 @@ namespace DocumentServiceNotify
         {
             if (!UserSessionManager.CurrentInstance.IsUserLoggedIn)
             {
-                string cred1 = string.Empty;
-                string cred2 = string.Empty;
+                string userId = string.Empty;
+                string password = string.Empty;
 
                 try
                 {
-                    UserSessionManager.CurrentInstance.DocService.GetAutologinCredentials(out cred1, out cred2);
+                    UserSessionManager.CurrentInstance.DocService.GetAutologinCredentials(out userId, out password);
                 }
                 catch { }
 
-                UserSessionManager.CurrentInstance.DocService.GetToken(ref cred1, cred2);
+                UserSessionManager.CurrentInstance.DocService.GetToken(ref userId, password);
                 // Loads the user's settings and client list and starts the watchers, as Login does.
                 PerformLoginTasks();
             }
@@ -964,10 +964,10 @@ namespace DocumentServiceNotify
         {
             if (!UserSessionManager.CurrentInstance.IsUserLoggedIn)
             {
-                string cred1 = string.Empty;
-                string cred2 = string.Empty;
+                string userId = string.Empty;
+                string password = string.Empty;
 
-                UserSessionManager.CurrentInstance.DocService.GetToken(ref cred1, cred2);
+                UserSessionManager.CurrentInstance.DocService.GetToken(ref userId, password);
             }
 
             // Builds the same path as the tray double-click, but runs even if GetToken left the
