@@ -491,13 +491,13 @@ namespace MELRILIX.Document.EmailManagement
             // back.
             switch (UserSettings.Default.DefaultTabIndex)
             {
-                case (byte)0:
+                case 0:
                     allClientsTabOption.Checked = true;
                     break;
-                case (byte)1:
+                case 1:
                     favoritesTabOption.Checked = true;
                     break;
-                case (byte)2:
+                case 2:
                     recentFoldersTabOption.Checked = true;
                     break;
             }
@@ -549,8 +549,8 @@ namespace MELRILIX.Document.EmailManagement
                 AddinModule module = AddinExpress.MSO.ADXAddinModule.CurrentInstance as AddinModule;
                 if (module != null && module.CurrentCLP != null)
                 {
-                    module.CurrentCLP.RecentFoldersShown = (int)UserSettings.Default.RecentClientsShown;
-                    module.CurrentCLP.ShowAlphaClientMin = (int)UserSettings.Default.ShowAlphaAfterClientCount;
+                    module.CurrentCLP.RecentFoldersShown = UserSettings.Default.RecentClientsShown;
+                    module.CurrentCLP.ShowAlphaClientMin = UserSettings.Default.ShowAlphaAfterClientCount;
                     module.CurrentCLP.ShowAlphaFolders = UserSettings.Default.ShowAlphaAfterClientCountEnabled;
                  
                 }

@@ -148,7 +148,7 @@ namespace MELRILIX.Document.EmailManagement
                 {
                     if (selectedRows.Length > 0)
                     {
-                        DocumentEntity d = (DocumentEntity)selectedRows[i];
+                        DocumentEntity d = selectedRows[i];
 
                         // A document cannot be edited when another user has it checked out, when
                         // it is locked, or when it is a hyperlink.
@@ -418,16 +418,16 @@ namespace MELRILIX.Document.EmailManagement
 
                 if (iconForVirtualFile.Equals(ClientLogic.Properties.Resources.unknownFile))
                 {
-                    dynamicImageComboEditor.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem((int)virtualFileExtensionList.Count + 2));
+                    dynamicImageComboEditor.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(virtualFileExtensionList.Count + 2));
                     virtualFile.Delete();
                     return 1;
                 }
                 else
                 {
-                    dynamicImageComboEditor.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem((int)virtualFileExtensionList.Count + 2));
+                    dynamicImageComboEditor.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(virtualFileExtensionList.Count + 2));
                     dynamicImageList.Images.Add(iconForVirtualFile);
                     virtualFile.Delete();
-                    return (int)virtualFileExtensionList.Count + 2;
+                    return virtualFileExtensionList.Count + 2;
                 }
             }
             return 1;
@@ -974,7 +974,7 @@ namespace MELRILIX.Document.EmailManagement
             docsRow.ProjectID = document.ProjectId;
             // Converts bytes to kilobytes, rounding up. Example: 1500 bytes becomes 2, and 0 stays
             // 0.
-            docsRow.Size = Convert.ToInt32(Math.Ceiling((double)document.Size / (double)1024));
+            docsRow.Size = Convert.ToInt32(Math.Ceiling((double)document.Size / 1024));
 
             switch (document.Status.ToString())
             {

@@ -549,7 +549,7 @@ namespace MELRILIX.Document.EmailManagement
             PfxDocumentServices documentClient = UserSessionManager.CurrentInstance.DocService;
 
             //for multi-office
-            List<OfficeEntity> offices = (List<OfficeEntity>)documentClient.GetOffices(UserSessionManager.CurrentInstance.DocService.CurrentUser.DefaultOffice.AccountId);
+            List<OfficeEntity> offices = documentClient.GetOffices(UserSessionManager.CurrentInstance.DocService.CurrentUser.DefaultOffice.AccountId);
             // The office chosen in the search tool must appear in the account's office list. Its
             // DocumentUrl picks the service endpoint for the multi-office query.
             string documentUrl = offices.Find(
@@ -638,7 +638,7 @@ namespace MELRILIX.Document.EmailManagement
                 this.searchTool.GetSelectedOfficeAndOrganization(out selectOfficeId, out selectOrganizationCode);
                 // The endpoint comes from the office selected in the search tool, not from the
                 // default office. The account id still comes from the default office.
-                selectDocumentUrl = ((List<OfficeEntity>)documentClient.GetOffices(defaultOffice.AccountId)).Find(
+                selectDocumentUrl = documentClient.GetOffices(defaultOffice.AccountId).Find(
                 delegate(OfficeEntity office)
                 {
                     return office.OfficeId == selectOfficeId;

@@ -152,7 +152,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     ClassEntity classEntity = new ClassEntity();
                     classEntity.OrganizationCode = organizationCode;
 
-                    XPathNavigator navigator = (XPathNavigator)nodeIterator.Current.Clone();
+                    XPathNavigator navigator = nodeIterator.Current.Clone();
                     // Code is read from the Class element because the node iterator is positioned
                     // on it.
                     navigator.MoveToAttribute("Code", string.Empty);

@@ -153,7 +153,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     document.DocumentElement.AppendChild(clientElement);
                 }
                 // Records are always added inside the client's MetadataList child.
-                clientElement = (XmlElement)clientElement["MetadataList"];
+                clientElement = clientElement["MetadataList"];
                 // The element is built before the overwrite check, so DocumentPath on the passed
                 // entity is normalised either way.
                 XmlElement metadataElement = CreateMetadataXmlElement(document, metadata);

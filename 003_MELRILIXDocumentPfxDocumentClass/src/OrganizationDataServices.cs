@@ -204,7 +204,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 {
                     OfficeEntity entity = new OfficeEntity();
                     entity.AccountId = accountId;
-                    XPathNavigator navigator = ((XPathNavigator)nodeIterator.Current).Clone();
+                    XPathNavigator navigator = nodeIterator.Current.Clone();
                     navigator.MoveToFirstAttribute();
                     // All attributes are scanned here, with no early stop as in GetAccounts, so
                     // extra attributes are simply ignored.
@@ -344,7 +344,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
             OrganizationEntity organization = new OrganizationEntity();
 
             // Cloned so that moving the navigator does not change the iterator's position.
-            XPathNavigator navigator = ((XPathNavigator)nodeIterator.Current).Clone();
+            XPathNavigator navigator = nodeIterator.Current.Clone();
             navigator.MoveToFirstAttribute();
             // Stops the attribute scan once both Code and Name have been read.
             int bitCounter = 0;
@@ -374,7 +374,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 // Online, the count comes from the XML and must be numeric, or Int32.Parse throws.
                 organization.TotalClients = Int32.Parse(navigator.Value);
                 navigator.MoveToNext();
-                organization.OrganizationTemplates = (string)navigator.Value;
+                organization.OrganizationTemplates = navigator.Value;
             }
             else
             {
@@ -620,7 +620,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 if(nodeIterator.MoveNext())
                 {
                    office = new OfficeEntity();
-                   XPathNavigator navigator = ((XPathNavigator)nodeIterator.Current).Clone();
+                   XPathNavigator navigator = nodeIterator.Current.Clone();
                    navigator.MoveToFirstAttribute();
                    do
                    {

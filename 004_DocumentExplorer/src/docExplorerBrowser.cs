@@ -372,7 +372,7 @@ namespace DocumentExplorer
           break;
       }
 
-      returnDocEntity.Size = (int)searchResult.do_filesize;
+      returnDocEntity.Size = searchResult.do_filesize;
       returnDocEntity.Version = (short)searchResult.do_version;
 
       return returnDocEntity;
@@ -847,7 +847,7 @@ namespace DocumentExplorer
     {
       // Builds a file drop list of full paths so file-based targets can accept the drag. Only Copy
       // is offered.
-      ListView draglist = (ListView)sender as ListView;
+      ListView draglist = sender as ListView;
       StringCollection links = new StringCollection();
 
       // Fill in the list of files we want to drag

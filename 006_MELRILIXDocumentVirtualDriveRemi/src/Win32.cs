@@ -115,7 +115,7 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 			
 			
 			// For a process snapshot the process id argument is ignored, so zero is passed.
-			hSnapshot = CreateToolhelp32Snapshot((int) TH32CS_SNAPPROCESS, 0);
+			hSnapshot = CreateToolhelp32Snapshot(TH32CS_SNAPPROCESS, 0);
 			
 			// Minus one is the invalid-handle value.
 			if (hSnapshot == - 1)

@@ -560,8 +560,8 @@ namespace MELRILIX.Document.ClientLogic
         /// </summary>
         public static int SortByClientName(DataSets.clientListCache.ClientRow clientA, DataSets.clientListCache.ClientRow clientB)
         {
-            string ClientAName = clientA.ClientName as string;
-            string ClientBName = clientB.ClientName as string;
+            string ClientAName = clientA.ClientName;
+            string ClientBName = clientB.ClientName;
 
             // Ordinal by the current culture via CompareTo; a null ClientA name throws.
             return ClientAName.CompareTo(ClientBName);

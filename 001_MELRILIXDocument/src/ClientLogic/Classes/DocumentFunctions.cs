@@ -36,7 +36,7 @@ namespace MELRILIX.Document.ClientLogic.Classes
 				UserSessionManager.CurrentInstance.DocUserSettings.FavoritesList = new StringCollection();
 			}
 		
-			ClientRoutingInfo srcClientNode = (ClientRoutingInfo)clientInfo;
+			ClientRoutingInfo srcClientNode = clientInfo;
 		
 			String templateFolderName = DocumentClientFunctions.GetTemplateFolderName(clientInfo);
 			

@@ -1119,7 +1119,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
 						ProjectName.Text = clientList.SelectedProject.ProjectName;
 						// The project GUID and budget end date are kept in the Tag properties,
 						// while Text holds only what the user sees.
-						ProjectName.Tag = clientList.SelectedProject.BudgetEndDate as object;
+						ProjectName.Tag = clientList.SelectedProject.BudgetEndDate;
 					}
 				}
 			}

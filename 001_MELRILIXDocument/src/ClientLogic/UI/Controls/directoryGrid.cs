@@ -1292,9 +1292,9 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
             dynamicImageList.Images.Clear();
             dynamicImageComboEditor.Items.BeginUpdate();
             dynamicImageComboEditor.Items.Clear();
-            dynamicImageList.Images.Add((Bitmap)MELRILIX.Document.ClientLogic.Properties.Resources.folder.ToBitmap());
-            dynamicImageList.Images.Add((Icon)MELRILIX.Document.ClientLogic.Properties.Resources.unknownFile);
-            dynamicImageList.Images.Add((Icon)MELRILIX.Document.ClientLogic.Properties.Resources.uparrow);
+            dynamicImageList.Images.Add(MELRILIX.Document.ClientLogic.Properties.Resources.folder.ToBitmap());
+            dynamicImageList.Images.Add(MELRILIX.Document.ClientLogic.Properties.Resources.unknownFile);
+            dynamicImageList.Images.Add(MELRILIX.Document.ClientLogic.Properties.Resources.uparrow);
 
             // With an empty client guid only the fixed images are loaded and the table stays
             // empty.
@@ -1469,9 +1469,9 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
             dynamicImageList.Images.Clear();
             dynamicImageComboEditor.Items.BeginUpdate();
             dynamicImageComboEditor.Items.Clear();
-            dynamicImageList.Images.Add((Bitmap)MELRILIX.Document.ClientLogic.Properties.Resources.folder.ToBitmap());
-            dynamicImageList.Images.Add((Icon)MELRILIX.Document.ClientLogic.Properties.Resources.unknownFile);
-            dynamicImageList.Images.Add((Icon)MELRILIX.Document.ClientLogic.Properties.Resources.uparrow);
+            dynamicImageList.Images.Add(MELRILIX.Document.ClientLogic.Properties.Resources.folder.ToBitmap());
+            dynamicImageList.Images.Add(MELRILIX.Document.ClientLogic.Properties.Resources.unknownFile);
+            dynamicImageList.Images.Add(MELRILIX.Document.ClientLogic.Properties.Resources.uparrow);
 
             // Keeps the grid from redrawing after each row while the table fills. EndDataUpdate at
             // the end must always pair with this call.
@@ -1886,7 +1886,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                     // Counts days from the start of tomorrow to the expected return. A return due
                     // at midnight ten days from today gives 9. The cast truncates toward zero, so
                     // a return due later today gives a negative value, not zero.
-                    TimeSpan ts = (DateTime)document.ExpectedReturn - (DateTime)(DateTime.Today.Add(new TimeSpan(1, 0, 0, 0)));
+                    TimeSpan ts = document.ExpectedReturn - DateTime.Today.Add(new TimeSpan(1, 0, 0, 0));
                     directoryDocumentsRow[0].CheckOutDays = (int)ts.TotalDays;
                 }
                 else

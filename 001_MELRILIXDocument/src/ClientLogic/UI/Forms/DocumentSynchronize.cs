@@ -36,9 +36,8 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
                 {
                     DataSets.dsDocumentData.MetadataEntityRow dataRow = table.NewMetadataEntityRow();
 
-                    // Each list item must be a SyncDocumentEntity, or this cast throws.
                     MetadataEntity metaEntity =
-                        ((SyncDocumentEntity)documentErrorList[i]).Metadata;
+                        documentErrorList[i].Metadata;
 
                     dataRow.AccountId = metaEntity.AccountId;
                     dataRow.FirmName = metaEntity.FirmName;
@@ -91,7 +90,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Forms
                     dataRow.DirectoryCode = metaEntity.DirectoryCode;
                     // The error text comes from the sync result, not the metadata, and is used
                     // only for display.
-                    dataRow.ErrorMessage = ((SyncDocumentEntity)documentErrorList[i]).SyncMessage;
+                    dataRow.ErrorMessage = documentErrorList[i].SyncMessage;
                     dataRow.SourceFilename = metaEntity.SourceFileName;
                     table.AddMetadataEntityRow(dataRow);
                 }
