@@ -7,8 +7,8 @@
 # usage: bash install.sh [install dir]   (default: the client library's build output)
 set -euo pipefail
 cd "$(dirname "$0")"
-dir=$(cd "${1:-001_MELRILIXDocument/bin/Debug}" && pwd)
-key=$(grep -o 'OpenSubKey(@"SOFTWARE\\MELRILIX Incorporated\\[^"]*' 001_MELRILIXDocument/src/ClientLogic/Classes/GeneralFunctions.cs \
+dir=$(cd "${1:-MELRILIX.Document.ClientLogic/bin/Debug}" && pwd)
+key=$(grep -o 'OpenSubKey(@"SOFTWARE\\MELRILIX Incorporated\\[^"]*' MELRILIX.Document.ClientLogic/src/ClientLogic/Classes/GeneralFunctions.cs \
       | head -1 | sed 's/.*@"//; s|\\|/|g' | tr 'A-Z' 'a-z')
 root=${MONO_REGISTRY_PATH:-/etc/mono/registry}
 [ -n "${MONO_REGISTRY_PATH:-}" ] || [ -w /etc/mono ] || root=$HOME/.mono/registry
@@ -22,10 +22,10 @@ cat > "$root/LocalMachine/$key/values.xml" <<XML
 XML
 echo "installed: $dir"
 
-pr=010_PrClientWrapper/bin/Debug
+pr=PrClientWrapper/bin/Debug
 if [ -e "$pr/libPrClient.so" ]; then
     ln -sf libPrClient.so "$pr/PrClient.dll"
-    prkey=$(grep -o 'PracticeRegistryKey = @"[^"]*' 010_PrClientWrapper/src/PrClient.cs | sed 's/.*@"//; s|\\|/|g' | tr 'A-Z' 'a-z')
+    prkey=$(grep -o 'PracticeRegistryKey = @"[^"]*' PrClientWrapper/src/PrClient.cs | sed 's/.*@"//; s|\\|/|g' | tr 'A-Z' 'a-z')
     mkdir -p "$HOME/.mono/registry/CurrentUser/$prkey"
     cat > "$HOME/.mono/registry/CurrentUser/$prkey/values.xml" <<XML
 <values>

@@ -22,7 +22,7 @@ namespace MELRILIX.Document.Tests
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "MELRILIX.Document.sln")))
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
-            string source = File.ReadAllText(Path.Combine(root, "010_PrClientWrapper/src/PrClient.cs"));
+            string source = File.ReadAllText(Path.Combine(root, "PrClientWrapper/src/PrClient.cs"));
             keyPath = Regex.Match(source, @"PracticeRegistryKey = @""([^""]+)""").Groups[1].Value;
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(keyPath))
                 oldValue = key.GetValue("TimeEntryDll");

@@ -28,7 +28,7 @@ namespace MELRILIX.Document.Tests
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "MELRILIX.Document.sln")))
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
-            string source = File.ReadAllText(Path.Combine(root, "001_MELRILIXDocument/src/ClientLogic/Classes/GeneralFunctions.cs"));
+            string source = File.ReadAllText(Path.Combine(root, "MELRILIX.Document.ClientLogic/src/ClientLogic/Classes/GeneralFunctions.cs"));
             keyPath = Regex.Match(source, @"OpenSubKey\(@""(SOFTWARE\\MELRILIX Incorporated\\[^""]+)""\)").Groups[1].Value;
 
             if (Directory.Exists(Dir))
