@@ -572,7 +572,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 metadata.Size = Convert.ToInt32(streamTest.Length);
                 // An empty file is reported to the server as 1 byte, because a 0 KB check-in is
                 // not accepted.
-                metadata.Size = metadata.Size < 1 ? 1 : metadata.Size; // A 0 KB file is sent as 1 byte, so it can be checked in.
+                metadata.Size = metadata.Size < 1 ? 1 : metadata.Size;
                 metadata.LastModified = DateTime.Now;
                 metadata.LastDownloaded = DateTime.MinValue;
                 metadata.CreatedUser = PfxDocumentServices.UserEntity.UserId;

@@ -136,7 +136,6 @@ namespace MELRILIX.Document.VirtualDrive.Reminder
 					if (MyProcess.szexeFile != "")
 					{
 						result = MyProcess.szexeFile;
-						break;
 					}
 					break;
 				}

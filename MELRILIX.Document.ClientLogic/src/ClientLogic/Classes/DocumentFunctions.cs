@@ -1969,6 +1969,9 @@ namespace MELRILIX.Document.ClientLogic.Classes
 					// No is the default button. Yes falls through to uploading the existing entity
 					// when online; Cancel stops here.
 					DialogResult result = MessageBox.Show("A return of the name [" + fileInfo.Name + "] already exists. Would you like to overwrite the existing return? \nPress No if you want to add as another return with the same name and different time stamp.", "Tax return already exists", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+					// The new name adds a timestamp before the extension, e.g. return.pdf
+					// becomes return_yyyyMMddHHmmss.pdf with the current time.
+					string stampedName = System.IO.Path.GetFileNameWithoutExtension(fileInfo.Name) + DateTime.Now.ToString("_yyyyMMddHHmmss") + System.IO.Path.GetExtension(fileInfo.Name);
 					if (result == DialogResult.Cancel)
 					{
 						// The stored return is kept. The new file is set aside in the Incomplete folder
@@ -1978,15 +1981,13 @@ namespace MELRILIX.Document.ClientLogic.Classes
 						{
 							cancelledPath.Create();
 						}
-						fileInfo.MoveTo(cancelledPath.FullName + Path.DirectorySeparatorChar + System.IO.Path.GetFileNameWithoutExtension(fileInfo.Name) + DateTime.Now.ToString("_yyyyMMddHHmmss") + System.IO.Path.GetExtension(fileInfo.Name));
+						fileInfo.MoveTo(cancelledPath.FullName + Path.DirectorySeparatorChar + stampedName);
 						return;
 					}
 
 					if (result == DialogResult.No) 
 					{
-						// The new name adds a timestamp before the extension, e.g. return.pdf
-						// becomes return_yyyyMMddHHmmss.pdf with the current time.
-						taxDoc = new TaxEntity(System.IO.Path.GetFileNameWithoutExtension(fileInfo.Name) + DateTime.Now.ToString("_yyyyMMddHHmmss") + System.IO.Path.GetExtension(fileInfo.Name));
+						taxDoc = new TaxEntity(stampedName);
 						// The file is renamed within its own folder.
 						fileInfo.MoveTo(Path.Combine(fileInfo.DirectoryName, taxDoc.Name));	
 						UserSessionManager.CurrentInstance.RoutingServices.AddTaxDocument(ref  taxDoc, fileInfo.FullName);

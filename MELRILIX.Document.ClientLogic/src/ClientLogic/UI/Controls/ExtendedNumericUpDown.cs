@@ -41,7 +41,6 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                     {
                         // The default message is rebuilt from the current Minimum and Maximum
                         // whenever it is read, until a custom message is set.
-                        _limitRangeMessage = "The value must be between " + Minimum + " and " + Maximum;
                         _defaultRangeMessage = true;
                     }
                 }
