@@ -384,8 +384,12 @@ namespace MELRILIX.Document.Tests
                 int[] settings = tray.WaitForWindow("^Settings$", 60);
                 // Mono maps the dialog before its Load has filled it
                 System.Threading.Thread.Sleep(2000);
-                tray.Click(settings[0] + 352, settings[1] + 288);
-                tray.Xdo("key ctrl+a");
+                // The old folder deleted from its start and the new one typed, with no modifier
+                // key and no scrolling of the text: while the upload's box runs on another
+                // thread, Mono's X11 driver can miss a Ctrl and hang a text box that scrolls.
+                tray.Click(settings[0] + 190, settings[1] + 288);
+                tray.Xdo("key Home");
+                tray.Xdo("key --repeat 150 --repeat-delay 10 Delete");
                 tray.Xdo("type " + scans);
                 tray.Click(settings[0] + 366, settings[1] + 471);
                 WaitUntil(() => tray.Window("^Settings$") == null, 30);
