@@ -299,7 +299,8 @@ namespace MELRILIX.Document.Tests
                 File.WriteAllText(Path.Combine(complete, "old.pdf"), "x");
                 run.Program.SetInterval("purgeTempTimer", 200);
                 WaitUntil(() => !Directory.Exists(complete), 30);
-                Assert.Contains("<TempFilePurgeLastRun>" + DateTime.Now.ToString("yyyy-MM-dd"), File.ReadAllText(Path.Combine(run.UserFolder, "DocumentUserSettings.xml")));
+                // The purge is recorded once the folders are gone.
+                WaitUntil(() => File.ReadAllText(Path.Combine(run.UserFolder, "DocumentUserSettings.xml")).Contains("<TempFilePurgeLastRun>" + DateTime.Now.ToString("yyyy-MM-dd")), 10);
                 Directory.CreateDirectory(complete);
                 File.WriteAllText(Path.Combine(complete, "new.pdf"), "x");
                 System.Threading.Thread.Sleep(1000);
