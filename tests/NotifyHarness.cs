@@ -597,10 +597,19 @@ namespace MELRILIX.Document.Tests
             start.RedirectStandardOutput = true;
             xvfb = Process.Start(start);
             display = ":" + xvfb.StandardOutput.ReadLine().Trim();
-            trayer = Run("trayer", "--edge top --align right --widthtype request --height 24");
+            string trayerArguments = "--edge top --align right --widthtype request --height 24";
+            trayer = Run("trayer", trayerArguments);
             try
             {
-                NotifyProgram.WaitUntil(() => Window("^panel$") != null, 30);
+                // On a busy machine a new Xvfb can turn away its first client; trayer then ends
+                // with "cannot open display" and is started once more.
+                NotifyProgram.WaitUntil(() => Window("^panel$") != null || trayer.HasExited, 30);
+                if (trayer.HasExited)
+                {
+                    Thread.Sleep(1000);
+                    trayer = Run("trayer", trayerArguments);
+                    NotifyProgram.WaitUntil(() => Window("^panel$") != null, 30);
+                }
             }
             catch (TimeoutException)
             {
