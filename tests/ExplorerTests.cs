@@ -194,8 +194,10 @@ namespace MELRILIX.Document.Tests
         /// <summary>Waits until the window has loaded the client list.</summary>
         private static void Opened()
         {
+            // Mono creates the handle before Load shows the progress panel, so the start counts as
+            // done once the client lists have been loaded and the panel is gone.
             WaitFor(() => (window = Application.OpenForms.OfType<docExplorerBrowser>().FirstOrDefault()) != null
-                && window.IsHandleCreated && On(window, () => Field<object>(window, "_syncPanel") == null), "the main window");
+                && window.IsHandleCreated && On(window, () => !Panel.SkipLoadingClients && Field<object>(window, "_syncPanel") == null), "the main window");
         }
 
         private static void StartSignedIn()
