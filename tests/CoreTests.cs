@@ -104,14 +104,20 @@ namespace MELRILIX.Document.Tests
         public void TaxAndScanQueuesKeepTheirEntries()
         {
             RoutingServices routing = new RoutingServices();
+            string taxes = PfxDocumentServices.UserTaxFolderPath, scans = PfxDocumentServices.UserScanFolderPath;
+            Directory.CreateDirectory(taxes);
+            File.WriteAllText(taxes + "1040.pdf", "return");
             TaxEntity tax = new TaxEntity();
             tax.Name = "1040.pdf";
-            routing.AddTaxDocument(ref tax, null);
+            routing.AddTaxDocument(ref tax, taxes + "1040.pdf");
             Assert.Equal(RoutingStatus.UnSent, routing.GetTaxDocument(tax.DocumentGuid).Status);
+            // a rename renames the file that the upload and the delete look for
             Assert.Equal("1040-final.pdf", routing.RenameTaxDocument(tax.DocumentGuid, "1040-final.pdf").Name);
             Assert.Equal(tax.DocumentGuid, routing.GetTaxDocument("1040-final.pdf").DocumentGuid);
+            Assert.Equal(new[] { taxes + "1040-final.pdf" }, Directory.GetFiles(taxes));
             routing.DeleteTaxDocument(tax.DocumentGuid);
             Assert.False(routing.IsTaxDocumentExists(tax.DocumentGuid));
+            Assert.Empty(Directory.GetFiles(taxes));
             // a name with letters beyond a to z is found again
             tax = new TaxEntity();
             tax.Name = "Bélanger 1040.pdf";
@@ -130,6 +136,20 @@ namespace MELRILIX.Document.Tests
             scan.Name = "Bélanger receipt.tif";
             routing.AddScanDocument(ref scan, null);
             Assert.Equal(scan.DocumentGuid, routing.GetScanDocument("Bélanger receipt.tif").DocumentGuid);
+            routing.DeleteScanDocument(scan.DocumentGuid);
+            // a rename whose entry can't be written (the store is open elsewhere) fails and puts the file back
+            Directory.CreateDirectory(scans);
+            File.WriteAllText(scans + "scan1.tif", "scan");
+            scan = new ScanEntity();
+            scan.Name = "scan1.tif";
+            routing.AddScanDocument(ref scan, scans + "scan1.tif");
+            string store = File.ReadAllText(PfxDocumentServices.UserScanDocumentsXML);
+            using (new FileStream(PfxDocumentServices.UserScanDocumentsXML, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.Throws<ApplicationException>(() => routing.RenameScanDocument(scan.DocumentGuid, "scan2.tif"));
+            Assert.Equal(new[] { scans + "scan1.tif" }, Directory.GetFiles(scans));
+            // Mono empties a file that it then refuses to write
+            File.WriteAllText(PfxDocumentServices.UserScanDocumentsXML, store);
+            Assert.Equal("scan1.tif", routing.GetScanDocument(scan.DocumentGuid).Name);
             routing.DeleteScanDocument(scan.DocumentGuid);
         }
 

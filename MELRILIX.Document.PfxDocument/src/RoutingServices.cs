@@ -233,10 +233,20 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 entity.LastModified = DateTime.Now;
                 // Renamed is OR-ed in so that earlier flags such as Failed are kept alongside it.
                 entity.Status = entity.Status | RoutingStatus.Renamed;
+                // As in RenameScanDocument, the file in the tax folder is moved first and the entry
+                // updated second. If the update fails, the move is undone.
+                string oldName = entity.Name;
+                File.Move(Path.Combine(PfxDocumentServices.UserTaxFolderPath, oldName), Path.Combine(PfxDocumentServices.UserTaxFolderPath, newName));
                 entity.Name = newName;
-                // Only the stored entry changes here. No file on disk is moved for tax documents,
-                // unlike RenameScanDocument.
-                dataServices.UpdateTaxDocument(entity);
+                try
+                {
+                    dataServices.UpdateTaxDocument(entity);
+                }
+                catch
+                {
+                    File.Move(Path.Combine(PfxDocumentServices.UserTaxFolderPath, newName), Path.Combine(PfxDocumentServices.UserTaxFolderPath, oldName));
+                    throw;
+                }
                 dataServices = null;
             }
             catch (ApplicationException appExc)
@@ -663,8 +673,9 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     throw new ApplicationException("The new file name is invalid");
                 }
                 // The file is moved first and the entry updated second. If the update fails, the
-                // move is undone.
-                File.Move(PfxDocumentServices.UserScanFolderPath + entity.Name, PfxDocumentServices.UserScanFolderPath + newName);
+                // move is undone and the failure passed on.
+                string oldName = entity.Name;
+                File.Move(PfxDocumentServices.UserScanFolderPath + oldName, PfxDocumentServices.UserScanFolderPath + newName);
 
                 try
                 {
@@ -675,10 +686,8 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 }
                 catch
                 {
-                    // After the move is undone the exception is swallowed, so the method returns
-                    // the entity carrying the new name even though neither the disk nor the store
-                    // changed.
-                    File.Move(PfxDocumentServices.UserScanFolderPath + newName, PfxDocumentServices.UserScanFolderPath + entity.Name);
+                    File.Move(PfxDocumentServices.UserScanFolderPath + newName, PfxDocumentServices.UserScanFolderPath + oldName);
+                    throw;
                 }
                 dataServices = null;
             }
