@@ -447,6 +447,10 @@ namespace MELRILIX.Document.Tests
 
                 // and works on what it keeps locally
                 File.WriteAllText(path, "after the trip");
+                services.CheckInDocument(1, taken.DocumentGuid, "edited offline", string.Empty, path, true, false);
+                // checked in with a local copy kept, it is taken out again at the path returned
+                MetadataEntity again;
+                Assert.Equal("after the trip", File.ReadAllText(services.CheckOutDocument(1, taken.DocumentGuid, DateTime.Today.AddDays(7), "editing", string.Empty, false, false, out again)));
                 services.CheckInDocument(1, taken.DocumentGuid, "edited offline", string.Empty, path, false, false);
                 MetadataEntity added = NewDocument(run + " Train note.txt");
                 services.AddDocument(ref added, note);

@@ -402,7 +402,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                 {
                     metadata.Status = DocumentStatus.CheckedOut;
                 }
-                else if (status == DocumentStatus.CheckedIn && state == (state & DocumentState.TextExtracting))
+                else if (status == DocumentStatus.CheckedIn && state == (state & (DocumentState.TextExtracting | DocumentState.SavePortal)))
                 {
                     metadata.State = DocumentState.Normal;
                     metadata.Status = DocumentStatus.CheckedOut;
@@ -432,7 +432,7 @@ namespace MELRILIX.Document.PfxDocument.Classes
                     _driveServices.UpdatePartialMetadata(metadata);
                     metaData = _driveServices.GetMetadata(documentGuid);
 
-                    filename = GeneralFunctions.GetPath(PfxDocumentServices.UserCheckOutPath, metaData.DocumentGuid, metaData.FileName);
+                    filename = GeneralFunctions.GetPath(PfxDocumentServices.UserCheckOutPath, metaData.DocumentGuid, metaData.DisplayName);
                 }
                 catch (Exception ex)
                 {
