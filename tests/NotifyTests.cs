@@ -175,12 +175,19 @@ namespace MELRILIX.Document.Tests
         }
 
         [Fact]
-        public void DropBoxFileIsOfferedOnceIdleThenUploadedAndMoved()
+        public void DropBoxFileIsOfferedOnceIdleThenUploadedAndMovedBesideAnEarlierOneOfItsName()
         {
             using (NotifyRun run = new NotifyRun(server))
             {
                 run.Login();
-                UploadThroughTheDialog(run, Path.Combine(run.UserFolder, "Drop-Box"), "dropped-" + run.UserId + ".txt");
+                string folder = Path.Combine(run.UserFolder, "Drop-Box"), name = "dropped-" + run.UserId;
+                UploadThroughTheDialog(run, folder, name);
+                // the same name, without an extension, again: Complete holds it already
+                DropIdle(Path.Combine(folder, name));
+                Assert.Equal("AddDocument", run.Program.WaitForDialog(30));
+                run.Program.Upload(new Guid("b7d2e4f1-6a3c-4d8e-9f12-2e0c8a1b3c22"));
+                WaitUntil(() => !File.Exists(Path.Combine(folder, name)), 60);
+                Assert.Single(Directory.GetFiles(Path.Combine(folder, "Complete"), name + "(*)"));
             }
         }
 

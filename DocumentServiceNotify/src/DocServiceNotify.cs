@@ -746,12 +746,12 @@ namespace DocumentServiceNotify
                             // already holds a file of that name. The short date and time are
                             // inserted before the extension, with '/' and ':' replaced by '.',
                             // giving "name(<date>-<time>).ext". The text depends on the current
-                            // culture, and the time has minute resolution.
+                            // culture, and the time has second resolution.
                             string repExtension = "(" + DateTime.Now.ToShortDateString().Replace('/', '.') +
-                                "-" + DateTime.Now.ToShortTimeString().Replace(':', '.') + ")" +
+                                "-" + DateTime.Now.ToLongTimeString().Replace(':', '.') + ")" +
                                 queuedFiles[i].Extension;
                             string completeFileRep = completeDI.FullName + Path.DirectorySeparatorChar +
-                                queuedFiles[i].Name.Replace(queuedFiles[i].Extension, repExtension);
+                                Path.GetFileNameWithoutExtension(queuedFiles[i].Name) + repExtension;
                             // An exception from this second move is not caught here; it reaches
                             // the caller.
                             queuedFiles[i].MoveTo(completeFileRep);
@@ -827,10 +827,10 @@ namespace DocumentServiceNotify
                         catch
                         {
                             string repExtension = "(" + DateTime.Now.ToShortDateString().Replace('/', '.') +
-                                "-" + DateTime.Now.ToShortTimeString().Replace(':', '.') + ")" +
+                                "-" + DateTime.Now.ToLongTimeString().Replace(':', '.') + ")" +
                                 queuedFiles[i].Extension;
                             string completeFileRep = completeDI.FullName + Path.DirectorySeparatorChar +
-                                queuedFiles[i].Name.Replace(queuedFiles[i].Extension, repExtension);
+                                Path.GetFileNameWithoutExtension(queuedFiles[i].Name) + repExtension;
                             queuedFiles[i].MoveTo(completeFileRep);
                         }
                     }
