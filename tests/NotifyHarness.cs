@@ -104,7 +104,7 @@ namespace MELRILIX.Document.Tests
         /// <summary>
         /// A client added on the server: written into its data store while it is stopped.
         /// </summary>
-        public Guid AddClient(string name, string organizationCode = "DEMO")
+        public Guid AddClient(string name, string organizationCode = "DEMO", bool hasPortal = false)
         {
             StopServer();
             XDocument store = LoadStore();
@@ -113,7 +113,7 @@ namespace MELRILIX.Document.Tests
             store.Root.Element("Clients").Add(new XElement("Client", new XAttribute("ClientGuid", clientGuid),
                 new XAttribute("ClientId", name.Substring(0, 4).ToUpper() + "01"), new XAttribute("ClientName", name),
                 new XAttribute("OfficeId", 1), new XAttribute("OrganizationCode", organizationCode), new XAttribute("ClientGroupGuid", Guid.Empty),
-                new XAttribute("HasPortal", false), new XAttribute("IsActive", true), new XAttribute("Created", now), new XAttribute("Updated", now),
+                new XAttribute("HasPortal", hasPortal), new XAttribute("IsActive", true), new XAttribute("Created", now), new XAttribute("Updated", now),
                 new XElement("Directory", new XAttribute("Code", 1), new XAttribute("Path", "\\Correspondence"), new XAttribute("Caseware", false))));
             store.Save(Path.Combine(Data, "store.xml"));
             StartServer();
@@ -488,6 +488,45 @@ namespace MELRILIX.Document.Tests
             Form dialog = Dialog();
             dialog.Invoke(new MethodInvoker(delegate { ((DevExpress.XtraEditors.LookUpEdit)Find(dialog, "clientLookupEdit")).EditValue = clientGuid; }));
             Press(dialog, "cmdOk");
+        }
+
+        /// <summary>
+        /// In the open dialog: picks an entry of a drop-down list by its text, as a user's choice
+        /// does (setting the index alone does not raise SelectionChangeCommitted).
+        /// </summary>
+        public void Choose(string list, string text)
+        {
+            Form dialog = Dialog();
+            dialog.Invoke(new MethodInvoker(delegate
+            {
+                ComboBox box = (ComboBox)Find(dialog, list);
+                box.SelectedIndex = box.FindStringExact(text);
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+            }));
+        }
+
+        /// <summary>
+        /// In the Add Documents dialog: the code of the organization its company stands for.
+        /// </summary>
+        public string SelectedOrganization()
+        {
+            Form dialog = Dialog();
+            return (string)dialog.Invoke(new Func<string>(() => ((MELRILIX.Document.ClientLogic.UI.Controls.DocumentMetadataManifest)Find(dialog, "metadataManifest")).SelectedOrgEntity.OrganizationCode));
+        }
+
+        /// <summary>
+        /// In the Add Documents dialog: picks the client and ticks Publish; gives the number of
+        /// portal cabinets offered.
+        /// </summary>
+        public int Publish(Guid clientGuid)
+        {
+            Form dialog = Dialog();
+            return (int)dialog.Invoke(new Func<int>(delegate
+            {
+                ((DevExpress.XtraEditors.LookUpEdit)Find(dialog, "clientLookupEdit")).EditValue = clientGuid;
+                ((CheckBox)Find(dialog, "PublishOption")).Checked = true;
+                return ((ComboBox)Find(dialog, "PortalCabinetDropdown")).Items.Count;
+            }));
         }
 
         private static Control Find(Form form, string name)

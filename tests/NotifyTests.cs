@@ -192,6 +192,29 @@ namespace MELRILIX.Document.Tests
         }
 
         [Fact]
+        public void AddDocumentsDialogChoosesTheOfficesCompanyAndPublishesWhereTheCompanyHasNoCabinets()
+        {
+            // listed ahead of the users' default company, Demo Company
+            server.AddCompany("ABBY", "Abbey Books");
+            Guid reader = server.AddClient("Abbey Reader", "ABBY", true);
+            using (NotifyRun run = new NotifyRun(server))
+            {
+                run.Login();
+                run.Program.SetInterval("dropboxWatcherSyncTimer", 300);
+                DropIdle(Path.Combine(run.UserFolder, "Drop-Box", "office-" + run.UserId + ".txt"));
+                Assert.Equal("AddDocument", run.Program.WaitForDialog(30));
+                // the user's office chosen again brings back its default company
+                run.Program.Choose("CompanyDropdown", "Abbey Books");
+                run.Program.Choose("OfficeDropdown", "Main Office");
+                Assert.Equal("DEMO", run.Program.SelectedOrganization());
+                // a portal client of a company with no portal cabinets
+                run.Program.Choose("CompanyDropdown", "Abbey Books");
+                Assert.Equal(0, run.Program.Publish(reader));
+                run.Program.Cancel();
+            }
+        }
+
+        [Fact]
         public void EngagementFolderFileIsOfferedOnceIdleThenUploadedAndMoved()
         {
             using (NotifyRun run = new NotifyRun(server))

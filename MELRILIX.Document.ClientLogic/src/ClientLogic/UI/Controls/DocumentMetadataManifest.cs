@@ -104,7 +104,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
         {
             get
             {
-                DataSets.clientListCache.CompanyRow[] foundRow = (DataSets.clientListCache.CompanyRow[])UserSessionManager.ClientList.Company.Select("CompanyID = '" + (string)CompanyDropdown.SelectedValue + "'");
+                DataSets.clientListCache.CompanyRow[] foundRow = (DataSets.clientListCache.CompanyRow[])UserSessionManager.ClientList.Company.Select("CompanyRowID = '" + CompanyDropdown.SelectedValue + "'");
                 return DocumentClientFunctions.GetOrgEntFromCompanyID(foundRow[0].CompanyRowID, foundRow[0].OfficeID);
             }
         }
@@ -428,7 +428,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                 // editing expiration. Failures are swallowed, so the previous enabled state stays.
                 if (CompanyDropdown.SelectedIndex != -1 && CompanyDropdown.DataSource != null)
                 {
-                    DataSets.clientListCache.CompanyRow[] foundCompanyList = (DataSets.clientListCache.CompanyRow[])UserSessionManager.ClientList.Company.Select("CompanyID ='" + (string)CompanyDropdown.SelectedValue + "'");
+                    DataSets.clientListCache.CompanyRow[] foundCompanyList = (DataSets.clientListCache.CompanyRow[])UserSessionManager.ClientList.Company.Select("CompanyRowID ='" + CompanyDropdown.SelectedValue + "'");
                     OrganizationEntity organization = DocumentClientFunctions.GetOrgEntFromCompanyID(foundCompanyList[0].CompanyRowID, foundCompanyList[0].OfficeID);
                     if (organization.EditExpiration)
                     {
@@ -697,7 +697,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
         /// <param name="cabinet">Cabinet to access folders in</param>
         private void LoadCabinetFoldersForPortalComboBox(CabinetsEntity cabinet)
         {
-            CabinetFoldersEntityList cabFolderEntities = cabinet.Folders;
+            CabinetFoldersEntityList cabFolderEntities = (cabinet != null) ? cabinet.Folders : null;
             this.currentCabinetFoldersEntities = cabFolderEntities;
 
             this.PortalFolderDropdown.DisplayMember = "FolderName";
@@ -1413,7 +1413,7 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
 
                 // The handler is detached while the lists are cleared. Clearing the cabinet source
                 // would otherwise call LoadCabinetFoldersForPortalComboBox with no selected
-                // cabinet, and that method dereferences the cabinet to read its folders.
+                // cabinet.
                 PortalCabinetDropdown.SelectedIndexChanged -= PortalCabinetDropdown_SelectedIndexChanged;
                 PortalModeDropdown.DataSource = null;
                 PortalCabinetDropdown.DataSource = null;
@@ -1971,11 +1971,11 @@ namespace MELRILIX.Document.ClientLogic.UI.Controls
                     UserSessionManager.ClientList.Company.Select("OfficeID = '" + (int)OfficeDropdown.SelectedValue + "'"
                                                                         + "  AND CompanyID = '" + UserSessionManager.CurrentInstance.DocService.CurrentUser.DefaultOrganization.OrganizationCode + "'");
 
-                CompanyDropdown.SelectedItem = foundRowsWith[0];
+                CompanyDropdown.SelectedValue = foundRowsWith[0].CompanyRowID;
             }
             else
             {
-                CompanyDropdown.SelectedItem = foundRows[0];
+                CompanyDropdown.SelectedValue = foundRows[0].CompanyRowID;
             }
             clientLookupEdit.Refresh();
             LoadTemplateForCompany();
