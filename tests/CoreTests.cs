@@ -74,6 +74,14 @@ namespace MELRILIX.Document.Tests
             Assert.Equal("Checked Out in Portal", GeneralFunctions.GetDescription(DocumentStatus.PortalCheckedOut));
         }
 
+        // Every invalid character goes, and a long name is cut to fit the data path's limit.
+        [Fact]
+        public void FileNamesAreMadeValidAndShortEnough()
+        {
+            Assert.Equal("abc.txt", MELRILIX.Document.ClientLogic.DocumentClientFunctions.ValidateFileName("a/b/c.txt"));
+            Assert.Equal(250, PfxDocumentServices.ApplicationDataPath.Length + MELRILIX.Document.ClientLogic.DocumentClientFunctions.ValidateFileName(new string('x', 300)).Length);
+        }
+
         [Fact]
         public void OfflineSignInLoadsProfileAndCreatesDefaultPreferences()
         {

@@ -50,8 +50,8 @@ namespace MELRILIX.Document.ClientLogic
         public bool CreateClientListXml()
         {
             DateTime now = DateTime.Now;
-            // The cache is reused between calls, so it is emptied before rebuilding.
-            clTemp.Clear();
+            // Each rebuild fills a new cache, so the session's list stays whole until it is replaced.
+            clTemp = new clientListCache();
 
             // The order matters: each level reads the rows the previous level added, from accounts
             // to offices to companies, then clients and groups.
@@ -182,8 +182,8 @@ namespace MELRILIX.Document.ClientLogic
                             }
                             catch (System.ComponentModel.Win32Exception ex)
                             {
-                                // Win32 errors 2 and 5 are written to the console only; other
-                                // Win32 errors are swallowed here.
+                                // Win32 errors 2 and 5 are also written to the console; every
+                                // Win32 error is then reported with the other per-document failures.
                                 if (ex.NativeErrorCode == 2)
                                 {
                                     Console.WriteLine(ex.Message + ". Check the path.");
@@ -192,6 +192,7 @@ namespace MELRILIX.Document.ClientLogic
                                 {
                                     Console.WriteLine(ex.Message + ". You do not have permission to print this file.");
                                 }
+                                throw;
                             }
                         }
                         catch (Exception ex)
@@ -643,20 +644,21 @@ namespace MELRILIX.Document.ClientLogic
 
             foreach (char car in invalidChars)
             {
-                // Removes only the last occurrence of each invalid character.
+                // Removes every occurrence of each invalid character, from the last one back.
                 int index = returnName.LastIndexOf(car);
-                if (index >= 0)
+                while (index >= 0)
                 {
                     returnName = returnName.Remove(index, 1);
+                    index = returnName.LastIndexOf(car);
                 }
             }
 
             int pathLength = returnName.Length + PfxDocumentServices.ApplicationDataPath.Length;
             // Example: a 20-char data path with a 250-char name gives 270, so the name is cut to
-            // 245 characters.
+            // 230 characters, 5 short of the limit.
             if (pathLength > 255)
             {
-                pathLength -= PfxDocumentServices.ApplicationDataPath.Length;
+                pathLength = 255 - PfxDocumentServices.ApplicationDataPath.Length;
                 pathLength -= 5;
                 returnName = returnName.Remove(pathLength);
             }
