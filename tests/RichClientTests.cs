@@ -217,6 +217,16 @@ namespace MELRILIX.Document.Tests
             Assert.Equal("1", (string)stored.Element("FolderCode"));
             Assert.Equal("2024 return", (string)stored.Element("Keywords"));
             Assert.Equal("Tax return", server.File(status[4], 1, ".txt"));
+
+            // then a plain upload from the same page goes to the document store, unpublished
+            upload.DeleteFiles(">" + Path.Combine(folder, "return.txt") + ">");
+            upload.FileUploadStatus = "";
+            UserPicks(NewFile("notes.txt", "Notes"));
+            metadata = "*General*1*1*Correspondence**false*false**false*0";
+            upload.UploadFiles(server.Url + "/Portal/upload.ashx?DskTSSOAuth=" + server.Token, 4096);
+            status = Status().Single();
+            Assert.Equal("True", status[0]);
+            Assert.Equal("false", (string)server.Document(status[4]).Element("IsPublished"));
         }
 
         [Fact]

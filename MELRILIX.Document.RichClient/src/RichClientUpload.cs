@@ -361,6 +361,7 @@ namespace MELRILIX.Document.RichClient
             FileInfo fi = null;
             Byte[] contentsRead = null;
             bool isPublished = false;
+            _addToPortal = false;
 
             //Notify that Uploading process has begun
             if (UploadStarted != null)
